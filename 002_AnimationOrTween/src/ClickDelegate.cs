@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the popup state chosen by the click.
+/// </summary>
+public delegate void ClickDelegate(UIPopupState state);

@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// A plain settings holder, not a component.
+/// </summary>
+public class aLevel  {
+	
+	public string htmlPath;
+	public string levelName = "NO_NAME";
+	public string mapName;
+	
+	public int isAdd_ = 1;
+	public int guidePriority= 2;
+	public int maxEnemy = 5;
+	public int maxAssist = 40;
+	public int starLimit = -1;
+	public int starStart= 1;
+	
+	/// <summary>
+	/// Starts null, so readers must check it before use.
+	/// </summary>
+	public System.Collections.ArrayList playerClassList ;
+	
+	public string addMap;
+	
+	public bool isCheck = false;
+	
+	public bool isAirCraftMap_ = false;
+	
+	public int requiredSeason_ = 0;
+	
+	public int islimitTime ;
+	
+	public float spawnPointDistanceOverride ;
+}

@@ -1,0 +1,245 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Race stopwatch or countdown that runs on real time, with text formatting and wall-clock
+/// readouts.
+/// </summary>
+public class timer : MonoBehaviour {
+	
+	private float Ss;
+	private float acc;
+	private float T;
+	private float timerCountDownSeconds;
+	
+	private float accFaktor = 1.1f;
+	private bool isRunning = false;
+	private bool timerDone = false;
+	private string timeText;
+	private string hText;
+	private string mText;
+	private string sText;
+	private string msText;
+	private int h;
+	private int m;
+	private int s;
+	private int ms;
+	private int hms;
+	private int hrs;
+	private float timer_countDown;
+	
+	private main_car_controller mainCamCon;
+	
+	// Update is called once per frame
+	public void Update () {
+	
+		// Real time since the previous frame, so Time.timeScale does not slow or pause the race
+		// clock.
+		Ss = Mathf.Abs(Time.realtimeSinceStartup - T);
+		if(isRunning){
+			// Time accrues 1.1 times faster than real time: 10 real seconds count as 11.
+			acc += Ss * accFaktor;
+ 
+		}
+		// T moves on every frame, even when stopped, so resuming does not add the paused gap.
+		T = Time.realtimeSinceStartup;
+	}
+	
+	public void StartTimer(){
+		isRunning = true;
+		timerDone = false;
+		// Setting T here keeps the first running frame from counting time from before the start.
+		T = Time.realtimeSinceStartup;
+	}
+	
+	public void StopTimer(){
+		isRunning = false;
+	}
+	public void ResetTimer(){
+		timerDone = false;
+		Ss = 0;
+		T = 0;
+		acc = 0;
+		T = Time.realtimeSinceStartup;
+	}
+	
+	public void SetCountdownTime(float aTime){
+		timerCountDownSeconds = aTime;
+	}
+	
+	public void SetCallback(main_car_controller aRef){
+		mainCamCon = aRef;
+		timerDone = false;
+	}
+	public int GetTime(){
+		
+		// Milliseconds of accumulated time, e.g. acc 12.5 gives 12500.
+		return (int)(acc * 1000 );
+		
+	}
+	public string GetFormattedTime(int returnType){
+		
+		// A positive countdown makes the display count down from it; zero or less shows elapsed
+		// time.
+		if(timerCountDownSeconds > 0){
+			timer_countDown = timerCountDownSeconds - acc;
+			if(timer_countDown < 0){
+				if(!timerDone){
+					// alarmDone fires once per expiry; StartTimer, ResetTimer and SetCallback
+					// re-arm it. SetCallback must run before a countdown can expire.
+					mainCamCon.alarmDone();
+					timerDone = true;
+				}
+				timer_countDown = 0;
+			}
+		}else{
+			timer_countDown = acc;
+		}
+		
+        // ms holds hundredths. Example: 3725.5 s gives h 1, m 2, s 5, ms 50.
+        h = (int)(timer_countDown / 3600);
+		// Hours wrap at 24 here but not in GetHours.
+		h = h % 24;
+        m = (int)(timer_countDown / 60);
+		m = m % 60;
+        s = (int)(timer_countDown % 60);
+		
+		ms = (int)(timer_countDown*100)%100;
+
+        hms = s;
+        sText = hms.ToString();
+        // Values shorter than two characters get the jg.fa() prefix; the same holds for the fields
+        // below.
+        if (sText.Length < 2) sText = jg.fa() + sText;
+
+        hms = m;
+        mText = hms.ToString();
+        if (mText.Length < 2) mText = jg.fa() + mText;
+
+        hms = h;
+        hText = hms.ToString();
+        if (hText.Length < 2) hText = jg.fa() + hText;
+
+        hms = ms;
+        msText = hms.ToString();
+        if (msText.Length < 2) msText = jg.fa() + msText;
+		
+		
+		// 1 gives minutes, seconds and hundredths; 2 gives minutes and seconds; any other value
+		// adds hours. Fields are joined with jg.fB().
+		switch (returnType){
+		case 1:
+			timeText = mText + jg.fB() + sText + jg.fB() + msText;
+		break;
+		case 2:
+			timeText = mText + jg.fB() + sText;
+		break;
+		default:
+			timeText = hText + jg.fB() + mText + jg.fB() + sText + jg.fB() + msText;
+		break;
+		}
+		
+        return timeText;
+		
+		
+		
+	}
+	
+	public int GetHours(){
+		// Same clamp as GetFormattedTime, but reaching zero here never fires alarmDone.
+		if(timerCountDownSeconds > 0){
+			timer_countDown = timerCountDownSeconds - acc;
+			if(timer_countDown < 0){
+				timer_countDown = 0;
+			}
+		}else{
+			timer_countDown = acc;
+		}
+		
+        h = (int)(timer_countDown / 3600);
+		
+		return h;
+	}
+	public int GetMinutes(){
+		if(timerCountDownSeconds > 0){
+			timer_countDown = timerCountDownSeconds - acc;
+			if(timer_countDown < 0){
+				timer_countDown = 0;
+			}
+		}else{
+			timer_countDown = acc;
+		}
+        m = (int)(timer_countDown / 60);
+		m = m % 60;
+		return m;
+	}
+	public int GetSeconds(){
+		if(timerCountDownSeconds > 0){
+			timer_countDown = timerCountDownSeconds - acc;
+			if(timer_countDown < 0){
+				timer_countDown = 0;
+			}
+		}else{
+			timer_countDown = acc;
+		}
+        s = (int)(timer_countDown % 60);
+		return s;
+	}
+
+    public int getClockTimeHour()
+    {
+        // hrs is shared scratch for all three clock getters.
+        hrs = DateTime.Now.Hour;
+        return hrs;
+    }
+    public int getClockTimeMinute()
+    {
+        hrs = DateTime.Now.Minute;
+        return hrs;
+    }
+    public int getClockTimeSeconds()
+    {
+        hrs = DateTime.Now.Second;
+        return hrs;
+    }
+	
+	public string GetClockFormattedTime(int returnType){
+
+        h = DateTime.Now.Hour;
+        m = DateTime.Now.Minute;
+        s = DateTime.Now.Second;
+
+        ms = DateTime.Now.Millisecond;
+		
+        hms = s;
+        sText = hms.ToString();
+        if (sText.Length < 2) sText = jg.fa() + sText;
+
+        hms = m;
+        mText = hms.ToString();
+        if (mText.Length < 2) mText = jg.fa() + mText;
+
+        hms = h;
+        hText = hms.ToString();
+        if (hText.Length < 2) hText = jg.fa() + hText;
+
+        hms = ms;
+        msText = hms.ToString();
+        if (msText.Length < 2) msText = jg.fa() + msText;
+        // Millisecond runs 0-999; only the first two characters are kept, e.g. 457 becomes 45.
+        if (msText.Length > 2) msText = msText.Substring(0, 2);
+		
+		switch (returnType){
+		case 1:
+			timeText = mText + jg.fB() + sText + jg.fB() + msText;
+		break;
+		case 2:
+			timeText = mText + jg.fB() + sText;
+		break;
+		default:
+			timeText = hText + jg.fB() + mText + jg.fB() + sText + jg.fB() + msText;
+		break;
+		}
+		return timeText;
+    }
+}

@@ -1,7 +1,7 @@
 using System.Text;
 using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-internal class StringTable
+internal partial class StringTable
 {
     /// <summary>
     /// After the static constructor has run, this array holds plain UTF-8 bytes, not the scrambled

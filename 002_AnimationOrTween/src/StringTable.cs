@@ -1,8 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Text;
 
-[StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-internal class StringTable
+internal partial class StringTable
 {
     internal static byte[] Data;
     internal static string[] Cache;

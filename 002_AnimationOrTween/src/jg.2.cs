@@ -2,12 +2,6 @@ using UnityEngine;
 internal partial class jg
 {
 /// <summary>
-/// Cache of text entries read by slot index. It must be assigned before any getter below runs. It
-/// must also hold at least 943 slots, since km[942] is the highest slot read here; otherwise the
-/// lookup throws.
-/// </summary>
-internal static string[] km;
-/// <summary>
 /// Each getter returns its cached slot when that slot is non-null. Otherwise it passes kn the same
 /// slot index, a start position and a length. Slot indices rise by one per getter, from 773 here to
 /// 942 in JD.

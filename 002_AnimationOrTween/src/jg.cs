@@ -10,11 +10,21 @@ internal partial class jg
 	internal static byte[] kl;
 
 	/// <summary>
-	/// Cache of decoded strings, one slot per accessor, with indices 0 through 387. It must be
-	/// allocated with at least 388 slots before first use, or the lookup in an accessor throws. A
+	/// Cache of decoded strings, one slot per accessor, with indices 0 through 942. It must be
+	/// allocated with at least 943 slots before first use, or the lookup in an accessor throws. A
 	/// null slot means not decoded yet. A non-null slot is returned as is and never decoded again.
 	/// </summary>
 	internal static string[] km;
+
+	/// <summary>
+	/// The byte block is not shipped, so it is a blank block of zero bytes as long as the known spans
+	/// need (the last one ends at 16809), and the cache has a slot for every accessor, 0 through 942.
+	/// </summary>
+	static jg()
+	{
+		km = new string[943];
+		kl = new byte[16809];
+	}
 
 	/// <summary>
 	/// Decodes one entry and stores it in slot index. The result is also returned, so a caller's
@@ -1994,5 +2004,362 @@ internal partial class jg
 		// sizes of both arrays: 388 cache slots and 6911 bytes. A new entry should take index 388
 		// and offset 6911, and both arrays must grow to fit it.
 		return km[387] ?? kn(387, 6903, 8);
+	}
+
+	// Slots 388-772 (bytes 6911 to 12433) are not in the sources. The accessors that scripts call
+	// keep their slots from the naming order; their spans are unknown, so each reads length 0.
+	public static string Eh()
+	{
+		return km[431] ?? kn(431, 6911, 0);
+	}
+
+	public static string Ei()
+	{
+		return km[433] ?? kn(433, 6911, 0);
+	}
+
+	public static string Eu()
+	{
+		return km[457] ?? kn(457, 6911, 0);
+	}
+
+	public static string EV()
+	{
+		return km[458] ?? kn(458, 6911, 0);
+	}
+
+	public static string EZ()
+	{
+		return km[466] ?? kn(466, 6911, 0);
+	}
+
+	public static string eL()
+	{
+		return km[490] ?? kn(490, 6911, 0);
+	}
+
+	public static string em()
+	{
+		return km[493] ?? kn(493, 6911, 0);
+	}
+
+	public static string eN()
+	{
+		return km[494] ?? kn(494, 6911, 0);
+	}
+
+	public static string en()
+	{
+		return km[495] ?? kn(495, 6911, 0);
+	}
+
+	public static string eO()
+	{
+		return km[496] ?? kn(496, 6911, 0);
+	}
+
+	public static string ep()
+	{
+		return km[499] ?? kn(499, 6911, 0);
+	}
+
+	public static string Fc()
+	{
+		return km[525] ?? kn(525, 6911, 0);
+	}
+
+	public static string FF()
+	{
+		return km[530] ?? kn(530, 6911, 0);
+	}
+
+	public static string Fm()
+	{
+		return km[545] ?? kn(545, 6911, 0);
+	}
+
+	public static string Fp()
+	{
+		return km[551] ?? kn(551, 6911, 0);
+	}
+
+	public static string FQ()
+	{
+		return km[552] ?? kn(552, 6911, 0);
+	}
+
+	public static string Fq()
+	{
+		return km[553] ?? kn(553, 6911, 0);
+	}
+
+	public static string FR()
+	{
+		return km[554] ?? kn(554, 6911, 0);
+	}
+
+	public static string Fr()
+	{
+		return km[555] ?? kn(555, 6911, 0);
+	}
+
+	public static string FS()
+	{
+		return km[556] ?? kn(556, 6911, 0);
+	}
+
+	public static string Fs()
+	{
+		return km[557] ?? kn(557, 6911, 0);
+	}
+
+	public static string FT()
+	{
+		return km[558] ?? kn(558, 6911, 0);
+	}
+
+	public static string Ft()
+	{
+		return km[559] ?? kn(559, 6911, 0);
+	}
+
+	public static string FU()
+	{
+		return km[560] ?? kn(560, 6911, 0);
+	}
+
+	public static string Fu()
+	{
+		return km[561] ?? kn(561, 6911, 0);
+	}
+
+	public static string FV()
+	{
+		return km[562] ?? kn(562, 6911, 0);
+	}
+
+	public static string Fv()
+	{
+		return km[563] ?? kn(563, 6911, 0);
+	}
+
+	public static string FW()
+	{
+		return km[564] ?? kn(564, 6911, 0);
+	}
+
+	public static string Fw()
+	{
+		return km[565] ?? kn(565, 6911, 0);
+	}
+
+	public static string FX()
+	{
+		return km[566] ?? kn(566, 6911, 0);
+	}
+
+	public static string Fx()
+	{
+		return km[567] ?? kn(567, 6911, 0);
+	}
+
+	public static string FY()
+	{
+		return km[568] ?? kn(568, 6911, 0);
+	}
+
+	public static string Fy()
+	{
+		return km[569] ?? kn(569, 6911, 0);
+	}
+
+	public static string FZ()
+	{
+		return km[570] ?? kn(570, 6911, 0);
+	}
+
+	public static string Fz()
+	{
+		return km[571] ?? kn(571, 6911, 0);
+	}
+
+	public static string fA()
+	{
+		return km[572] ?? kn(572, 6911, 0);
+	}
+
+	public static string fa()
+	{
+		return km[573] ?? kn(573, 6911, 0);
+	}
+
+	public static string fB()
+	{
+		return km[574] ?? kn(574, 6911, 0);
+	}
+
+	public static string fb()
+	{
+		return km[575] ?? kn(575, 6911, 0);
+	}
+
+	public static string fC()
+	{
+		return km[576] ?? kn(576, 6911, 0);
+	}
+
+	public static string fL()
+	{
+		return km[594] ?? kn(594, 6911, 0);
+	}
+
+	public static string fl()
+	{
+		return km[595] ?? kn(595, 6911, 0);
+	}
+
+	public static string fM()
+	{
+		return km[596] ?? kn(596, 6911, 0);
+	}
+
+	public static string fm()
+	{
+		return km[597] ?? kn(597, 6911, 0);
+	}
+
+	public static string fN()
+	{
+		return km[598] ?? kn(598, 6911, 0);
+	}
+
+	public static string fn()
+	{
+		return km[599] ?? kn(599, 6911, 0);
+	}
+
+	public static string fT()
+	{
+		return km[610] ?? kn(610, 6911, 0);
+	}
+
+	public static string Hi()
+	{
+		return km[745] ?? kn(745, 6911, 0);
+	}
+
+	public static string HJ()
+	{
+		return km[746] ?? kn(746, 6911, 0);
+	}
+
+	public static string Hj()
+	{
+		return km[747] ?? kn(747, 6911, 0);
+	}
+
+	public static string HK()
+	{
+		return km[748] ?? kn(748, 6911, 0);
+	}
+
+	public static string Hk()
+	{
+		return km[749] ?? kn(749, 6911, 0);
+	}
+
+	public static string HL()
+	{
+		return km[750] ?? kn(750, 6911, 0);
+	}
+
+	public static string Hl()
+	{
+		return km[751] ?? kn(751, 6911, 0);
+	}
+
+	public static string HM()
+	{
+		return km[752] ?? kn(752, 6911, 0);
+	}
+
+	public static string Hm()
+	{
+		return km[753] ?? kn(753, 6911, 0);
+	}
+
+	public static string HN()
+	{
+		return km[754] ?? kn(754, 6911, 0);
+	}
+
+	public static string Hn()
+	{
+		return km[755] ?? kn(755, 6911, 0);
+	}
+
+	public static string HO()
+	{
+		return km[756] ?? kn(756, 6911, 0);
+	}
+
+	public static string Ho()
+	{
+		return km[757] ?? kn(757, 6911, 0);
+	}
+
+	public static string HP()
+	{
+		return km[758] ?? kn(758, 6911, 0);
+	}
+
+	public static string Hp()
+	{
+		return km[759] ?? kn(759, 6911, 0);
+	}
+
+	public static string HQ()
+	{
+		return km[760] ?? kn(760, 6911, 0);
+	}
+
+	public static string Hq()
+	{
+		return km[761] ?? kn(761, 6911, 0);
+	}
+
+	public static string HR()
+	{
+		return km[762] ?? kn(762, 6911, 0);
+	}
+
+	public static string Hr()
+	{
+		return km[763] ?? kn(763, 6911, 0);
+	}
+
+	public static string HS()
+	{
+		return km[764] ?? kn(764, 6911, 0);
+	}
+
+	public static string Hs()
+	{
+		return km[765] ?? kn(765, 6911, 0);
+	}
+
+	public static string HT()
+	{
+		return km[766] ?? kn(766, 6911, 0);
+	}
+
+	public static string HU()
+	{
+		return km[768] ?? kn(768, 6911, 0);
+	}
+
+	public static string HV()
+	{
+		return km[770] ?? kn(770, 6911, 0);
 	}
 }

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine (UnityEngine): Light, a data holder (nothing is lit).
+namespace UnityEngine
+{
+	public sealed class Light : Behaviour
+	{
+		public Color color { get; set; } = Color.white;
+		public float intensity { get; set; } = 1f;
+	}
+}

@@ -70,9 +70,10 @@ static class Program
 				Engine.ReleaseKey(key);
 				return true;
 			case "axis":
-				if (words.Length != 2 || !Number(words[1], out x))
+				// The name may have spaces ("Mouse X"); the value is the last word.
+				if (words.Length < 2 || !Number(words[words.Length - 1], out x))
 					return false;
-				Engine.SetAxis(words[0], x);
+				Engine.SetAxis(string.Join(" ", words, 0, words.Length - 1), x);
 				return true;
 			case "click":
 				if (words.Length != 2 || !Number(words[0], out x) || !Number(words[1], out y))

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Registers every scene in build order (index = registration order) and every resource.
 /// One method per scene; missing art is a blank placeholder.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	public static void RegisterAll()
 	{
@@ -14,7 +14,26 @@ public static class Scenes
 		// Build order: the index is the order of registration.
 		Engine.RegisterScene("splash", Splash);     // 0
 		Engine.RegisterScene("mainMenu", MainMenu); // 1
+
+		// Each part of the game registers its own scenes and resources in its own file (Scenes.*.cs).
+		RegisterUiKit();
+		RegisterProfile();
+		RegisterFrontEnd();
+		RegisterCar();
+		RegisterRace();
+		RegisterTrack();
+		RegisterMusic();
+		RegisterComponents();
 	}
+
+	static partial void RegisterUiKit();
+	static partial void RegisterProfile();
+	static partial void RegisterFrontEnd();
+	static partial void RegisterCar();
+	static partial void RegisterRace();
+	static partial void RegisterTrack();
+	static partial void RegisterMusic();
+	static partial void RegisterComponents();
 
 	/// <summary>Resources.Load / LoadAll paths (prefab builders, placeholder clips, text assets).</summary>
 	static void RegisterResources()
@@ -47,9 +66,49 @@ public static class Scenes
 		splash.splashscreen = Placeholder("splashscreen");
 	}
 
-	// Scene 1: the main menu. Empty until the main-menu issue fills it.
+	// Scene 1: the main menu: the menu manager with its scrolling text menu (megaMudMenu), the buttons
+	// that drive the menu, the Yes/No popup, the loading screen, the resolution window, the music player
+	// and the input bindings.
 	static void MainMenu()
 	{
-		MainCamera();
+		MainCamera().AddComponent<CameraFade>();
+		FrontEndInput();
+		Object music = Resources.Load("MusicPlayer");
+		if (music != null)
+			Object.Instantiate(music);
+
+		GameObject menu = new GameObject("Menu");
+		GameObject strip = new GameObject("MenuStrip");
+		strip.transform.parent = menu.transform;
+		MainMenuManager manager = FrontEndManager(0, menu);
+		GameObject go = manager.gameObject;
+		megaMudMenu mud = go.AddComponent<megaMudMenu>();
+		mud.myMenuManager = manager;
+		mud.MenuBase = strip;
+		mud.myTextOptionContainer = strip;
+		mud.myScrollingStuff = strip.transform;
+		mud.myMenuTextOptionPrefab = (GameObject)Resources.Load("FrontEnd/MenuItem");
+		mud.myMoveSound = (GameObject)Resources.Load("FrontEnd/MoveSound");
+		mud.mySelectSound = (GameObject)Resources.Load("FrontEnd/SelectSound");
+		manager.myMenu = mud;
+		manager.videoOpts = FrontEndVideoOptions(go);
+		// The menu's buttons (the keys it reads have hidden names).
+		FrontEndButton(menu, "MenuPrevious", go, "Previous");
+		FrontEndButton(menu, "MenuNext", go, "Next");
+		FrontEndButton(menu, "MenuSelect", go, "SelectCurrentItem");
+		FrontEndButton(menu, "MenuBack", go, "GoBack");
+		FrontEndLabel(menu, "MenuSelection", "").gameObject.AddComponent<FrontEndMenuReadout>().strip = strip.transform;
+
+		// The popup, hidden until asked: its message and the Yes and No buttons.
+		GameObject popup = new GameObject("Popup");
+		popupController popupCtl = popup.AddComponent<popupController>();
+		GameObject window = new GameObject("PopupWindow");
+		window.transform.parent = popup.transform;
+		popupCtl.popupWindow = window;
+		popupCtl.messageLabel = FrontEndLabel(window, "PopupMessage", "");
+		FrontEndButton(window, "PopupYes", popup, "yesButton");
+		FrontEndButton(window, "PopupNo", popup, "noButton");
+		window.SetActive(false);
+		manager.popup_controller = popupCtl;
 	}
 }

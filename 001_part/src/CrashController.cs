@@ -26,7 +26,7 @@ public class CrashController : MonoBehaviour
 		}
 	}
 
-	public void Main ()
+	public void Awake ()
 	{
 		sound  = (SoundController)transform.root.GetComponent(typeof(SoundController));
 	}

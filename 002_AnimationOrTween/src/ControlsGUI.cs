@@ -31,7 +31,7 @@ public class ControlsGUI : MonoBehaviour {
 				((PauseMenuGUI)GetComponent("PauseMenuGUI")).theMenu=true;
 				isMain=false;
 			} else {
-				((MainMenuGUI)GetComponent("MainMenuGUI")).mainMenu=true;
+				((MainMenuGUI)GetComponent("MainMenuGUI")).menuInUse=true;
 				isMain=false;
 			}
 			

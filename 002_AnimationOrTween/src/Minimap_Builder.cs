@@ -90,6 +90,7 @@ public class Minimap_Builder : MonoBehaviour {
 		if(mNewRoute == null){
 			mNewRoute = new GameObject(mMeshName);
 			mNewRoute.AddComponent(Minotro.mMeshFilter);
+			mNewRoute.AddComponent<MeshRenderer>();
 			
 			// Add a collider
 			mNewRoute.AddComponent(Minotro.mBoxCollider);

@@ -217,6 +217,7 @@ public class MusicPlayer : MonoBehaviour
             else
             {
                 UpdateVol();
+                audio.Play();
             }
         }
     }

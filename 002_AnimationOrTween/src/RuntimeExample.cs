@@ -45,7 +45,7 @@ public class RuntimeExample : MonoBehaviour
 		if (!objA && GUI.Button( new Rect(10, 30, 130, 25), "Spawn 2 objects"))
 		{
 			objA = (GameObject)Instantiate(prefabA, spawnPointA.position, Quaternion.identity);
-			// The time-of-day suffix makes the name unique, because WaypointManager.routes is
+			// The time-of-day suffix makes the name unique, because WaypointManager.PathByName is
 			// looked up by this name.
 			objA.name = "A-" + DateTime.Now.TimeOfDay;
 			objB = (GameObject)Instantiate(prefabB, spawnPointA.position, Quaternion.identity);
@@ -58,7 +58,7 @@ public class RuntimeExample : MonoBehaviour
 		if (objA && !script1 && GUI.Button( new Rect(140, 30, 130, 25), "Assign path"))
 		{
 			script1 = objA.GetComponent<iMove>();
-			script1.SetPath( WaypointManager.routes[objB.name] );
+			script1.SetPath( WaypointManager.PathByName[objB.name] );
 		}
 		
 		// Moving objB toggles it between two fixed points so the teleport shows while the follower
@@ -115,7 +115,7 @@ public class RuntimeExample : MonoBehaviour
 		if (objC && !script2 && GUI.Button( new Rect(140, 85, 130, 25), "Assign path"))
 		{
 			script2 = objC.GetComponent<iMove>();
-			script2.SetPath( WaypointManager.routes[objD.name] );
+			script2.SetPath( WaypointManager.PathByName[objD.name] );
 		}
 		
 		// This needs objB from Example 1, because the loop switches objC between the route of objB
@@ -129,11 +129,11 @@ public class RuntimeExample : MonoBehaviour
 			}
 			script2.loop = true;
 			// Compares the route object itself; any other current path switches to objB's route.
-			if (script2.currentPath == WaypointManager.routes[objB.name])
+			if (script2.currentPath == WaypointManager.PathByName[objB.name])
 			{
-				script2.SetPath( WaypointManager.routes[objD.name] );
+				script2.SetPath( WaypointManager.PathByName[objD.name] );
 			} else {
-				script2.SetPath( WaypointManager.routes[objB.name] );
+				script2.SetPath( WaypointManager.PathByName[objB.name] );
 			}
 		}
 	}

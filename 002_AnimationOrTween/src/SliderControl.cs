@@ -28,8 +28,8 @@ public class SliderControl : MonoBehaviour {
 		// Stops any running slide so that a new song restarts the animation.
 		iTween.Stop(gameObject);
 		MusicPlayer.MusicItem NextSong = musicScr.CurrentItem;
-		artistTxt.text = NextSong.author;
-		songTitleTxt.text = NextSong.title;
+		artistTxt.text = NextSong.Artist;
+		songTitleTxt.text = NextSong.Title;
 		artistTxt.material.color = artistFade;
 		songTitleTxt.material.color = songFade;
 		

@@ -47,6 +47,74 @@ public class UserManager : MonoBehaviour {
 	public int userSlot = 1;
 	private bool availableForPurchase;
 	
+	/// <summary>
+	/// Whether the end screen (EndRecord) was shown for full career progress; saved with the slot.
+	/// </summary>
+	[NonSerialized]
+	public bool byk;
+	
+	// The last race's result, told by levelManager.tellUser.
+	[NonSerialized]
+	public int finalTime;
+	[NonSerialized]
+	public int score;
+	[NonSerialized]
+	public int finalPosition;
+	[NonSerialized]
+	public string recentTime;
+	[NonSerialized]
+	public int currentactivetrack;
+	
+	// The menus' names for members above: b and B are the last picked quick race and career list
+	// indexes, which also key the best lap times and places.
+	public int b {
+		get { return levelNumber; }
+		set { levelNumber = value; }
+	}
+	
+	public int B {
+		get { return currentLevelNumber; }
+		set { currentLevelNumber = value; }
+	}
+	
+	public int race_index {
+		get { return currentLevelNumber; }
+	}
+	
+	public int quickRaceLevelNum {
+		get { return selectedLevel; }
+		set { selectedLevel = value; }
+	}
+	
+	public int f {
+		get { return unlockLevelNum; }
+	}
+	
+	public int carSlots {
+		get { return playerLevel; }
+	}
+	
+	public int level {
+		get { return playerLevel; }
+	}
+	
+	public float progressLevel {
+		get { return tempXP; }
+		set { tempXP = value; }
+	}
+	
+	public float progressLevelNew {
+		get { return currentXP; }
+	}
+	
+	public int rank {
+		get { return finalPosition; }
+	}
+	
+	public int cash {
+		get { return score; }
+	}
+	
 	private bool canSave;
 	private int updNum;
 	private string prefKey;
@@ -138,12 +206,12 @@ public class UserManager : MonoBehaviour {
 	}
 	
 	public void SetBestLapTimeQuick(int aTime){
-		prefKey = "_QuickRaceBestLapTime_"+currentLevelNumber+"_"+userSlot;
+		prefKey = "_QuickRaceBestLapTime_"+levelNumber+"_"+userSlot;
 		PlayerPrefs.SetInt(prefKey, aTime);
 	}
 	
 	public int GetBestLapTimeQuick(){
-		prefKey = "_QuickRaceBestLapTime_"+currentLevelNumber+"_"+userSlot;
+		prefKey = "_QuickRaceBestLapTime_"+levelNumber+"_"+userSlot;
 		int bLapTime = PlayerPrefs.GetInt(prefKey);
 		return bLapTime;
 	}
@@ -274,6 +342,7 @@ public class UserManager : MonoBehaviour {
 		unlockLevelNum = 3;
 		
 		currentCareerLevel = 0;
+		byk = false;
 		resetTimes();
 		
 		PlayerPrefs.SetString("_UserName_"+uS, userName);
@@ -307,6 +376,7 @@ public class UserManager : MonoBehaviour {
 		PlayerPrefs.SetInt("_CurrentLevelNumber_"+uS, currentLevelNumber);
 		PlayerPrefs.SetInt("_TrackNumber_"+uS, levelNumber);
 		PlayerPrefs.SetInt("_CurrentCareerLevel_"+uS, currentCareerLevel);
+		PlayerPrefs.SetInt("_EndRecord_"+uS, 0);
 		
 		if(fakeTouchTest){
 			PlayerPrefs.SetInt("_FakeTouch_"+uS, 1);
@@ -353,6 +423,7 @@ public class UserManager : MonoBehaviour {
 			currentLevelNumber = PlayerPrefs.GetInt("_CurrentLevelNumber_"+slotNum);
 			levelNumber = PlayerPrefs.GetInt("_TrackNumber_"+slotNum);
 			currentCareerLevel = PlayerPrefs.GetInt("_CurrentCareerLevel_"+slotNum);
+			byk = PlayerPrefs.GetInt("_EndRecord_"+slotNum) == 1;
 			
 			int tempFakeTouch = PlayerPrefs.GetInt("_FakeTouch_"+slotNum);
 			if(tempFakeTouch == 1){
@@ -410,6 +481,7 @@ public class UserManager : MonoBehaviour {
 		PlayerPrefs.SetInt("_CurrentLevelNumber_"+uS, currentLevelNumber);
 		PlayerPrefs.SetInt("_TrackNumber_"+uS, levelNumber);
 		PlayerPrefs.SetInt("_CurrentCareerLevel_"+uS, currentCareerLevel);
+		PlayerPrefs.SetInt("_EndRecord_"+uS, byk ? 1 : 0);
 		
 		if(fakeTouchTest){
 			PlayerPrefs.SetInt("_FakeTouch_"+uS, 1);

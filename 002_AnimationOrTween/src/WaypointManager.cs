@@ -28,7 +28,7 @@ public class WaypointManager : MonoBehaviour
         // Remove magic "Waypoints_Controller" in name to get correct key
         if (path.name.Contains("Waypoints_Controller"))
         {
-            path.name = path.name.Replace("WaypointController", String.Empty);
+            path.name = path.name.Replace("Waypoints_Controller", String.Empty);
         }
 
         // The first path registered under a name wins; later duplicates are logged and ignored

@@ -33,4 +33,33 @@ public class aLevel  {
 	public int islimitTime ;
 	
 	public float spawnPointDistanceOverride ;
+	
+	// The level catalogue's entry: levelLoader fills these from the level XML and levelManager
+	// copies them on selectLevel. The name, map and class list are the ones above.
+	public int matchingID = -1;
+	public string graphicName;
+	public int totalLaps = 2;
+	public int difficulty = 1;
+	public int mouseDifficulty = 5;
+	public int unlockTime;
+	public bool hasUnlock;
+	public bool isQuickPlay;
+	public int Place;
+	public int playerLevel;
+	public float prizeMoney;
+	
+	public string label {
+		get { return levelName; }
+		set { levelName = value; }
+	}
+	
+	public string filename {
+		get { return mapName; }
+		set { mapName = value; }
+	}
+	
+	public System.Collections.ArrayList availableCars {
+		get { return playerClassList; }
+		set { playerClassList = value; }
+	}
 }

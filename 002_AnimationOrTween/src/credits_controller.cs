@@ -23,11 +23,11 @@ public class credits_controller : MonoBehaviour {
 		// main menu.
 		if(menuManager==null){
 			if(cInput.GetKeyUp("Submit")){
-				Application.LoadLevel("MainMenu");
+				Application.LoadLevel("mainMenu");
 			}
 			
 			if(cInput.GetKeyUp("Back")){
-				Application.LoadLevel("MainMenu");
+				Application.LoadLevel("mainMenu");
 			}
 			return;
 		}

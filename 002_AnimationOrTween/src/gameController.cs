@@ -191,7 +191,7 @@ public class gameController : MonoBehaviour {
 		mainCar.setAIControl(false);
 		mainCar.setAsTarget();
 		this.audioListener.SendMessage("setNewTarget", mainCar.transform);
-		mainCam.SendMessage("ShowPopUp");
+		mainCam.SendMessage("fadeIn");
 			
 	}
 	void OnGUI()
@@ -272,7 +272,7 @@ public class gameController : MonoBehaviour {
 	}
 	void fader()
 	{
-		Camera.main.gameObject.SendMessage("ShowPopUp");
+		Camera.main.gameObject.SendMessage("fadeIn");
 	}
 	
 	public void updateNitro(float nitroAm)
@@ -392,7 +392,7 @@ public class gameController : MonoBehaviour {
 		// the AI cars fill slots 0-3 and 5.
 		int spwn = 4;
 		
-		carPrefabInt =  PlayerPrefs.GetInt("carSelection");
+		carPrefabInt =  PlayerPrefs.GetInt("CarType");
 		Debug.Log("The player car int is ;"+carPrefabInt.ToString());
 		if(preSetData){
 			Debug.Log("We had preset data from career so we pick userManager.lastCarID "+userPickedCar+jg.Fc());
@@ -426,7 +426,7 @@ public class gameController : MonoBehaviour {
 		car.Init ();
 		car.SetDestroyedPlayer(L1_Destroyed);
 		car.setDriverName(statReporter.server_getPlayerName());
-		int isManual  =  PlayerPrefs.GetInt("transmissionChoice");
+		int isManual  =  1 - PlayerPrefs.GetInt("CarTypeAuto", 1);
 		if(isManual == 0)
 		{
 			car.setTransmission(false);
@@ -448,7 +448,7 @@ public class gameController : MonoBehaviour {
 		if(levelDataHolder == null)
 		{
 			Debug.Log("No level manager, this is a test level then!!");
-			carPrefabInt = PlayerPrefs.GetInt("carSelection");
+			carPrefabInt = PlayerPrefs.GetInt("CarType");
 			chosenCars = new ArrayList();
 			chosenCars.Add(carPrefabInt);
 		}
@@ -638,7 +638,7 @@ public class gameController : MonoBehaviour {
 		Invoke("showGetReady", 1.5f);
 		audio.PlayOneShot(pre_three);
 		theInGameUI.showMessage("-");
-		commentCamObject.SendMessage("ShowPopUp");
+		commentCamObject.SendMessage("fadeIn");
 	}
 	void showThree ()
 	{
@@ -646,7 +646,7 @@ public class gameController : MonoBehaviour {
 		Invoke("showTwo", 1.5f);
 		audio.PlayOneShot(pre_two);
 		theInGameUI.showMessage("Three");
-		commentCamObject.SendMessage("ShowPopUp");
+		commentCamObject.SendMessage("fadeIn");
 	}
 	void showTwo ()
 	{
@@ -660,7 +660,7 @@ public class gameController : MonoBehaviour {
 		Invoke("showOne", 1.5f);
 		audio.PlayOneShot(pre_one);
 		theInGameUI.showMessage("Two");
-		commentCamObject.SendMessage("ShowPopUp");
+		commentCamObject.SendMessage("fadeIn");
 	}
 	public void sensitivity(){
 		mainCarOne.updateSensitivity();
@@ -785,7 +785,7 @@ public class gameController : MonoBehaviour {
 			backToMenu();
 		}else if(pauseType == 2)
 		{
-		Camera.main.SendMessage("doSmashDown");
+		Camera.main.SendMessage("fadeOut");
 		mySceneLoader.LoadLevel(Application.loadedLevelName);		
 		}
 	}
@@ -802,7 +802,7 @@ public class gameController : MonoBehaviour {
 	
 	void backToMenu()
 	{
-		Camera.main.SendMessage("doSmashDown");
+		Camera.main.SendMessage("fadeOut");
 		levelDataHolder = GameObject.Find("PreDataController");
 		// Without PreDataController, a fixed fallback scene is loaded. Otherwise the quick-race
 		// flag chooses between the two menu scenes.

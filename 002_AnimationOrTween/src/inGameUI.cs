@@ -115,7 +115,7 @@ public class inGameUI : MonoBehaviour
 	public AudioClip showResults_Sound;
 	
 	// Local reference to music player
-	private MusicPlayerControl musicRef;
+	private MusicPlayer musicRef;
 
 	// Best race control
 	private int bestLapDiff;
@@ -184,7 +184,7 @@ public class inGameUI : MonoBehaviour
 		}
 
 		// Get reference to music player
-		musicRef = (MusicPlayerControl)GameObject.FindObjectOfType( typeof( MusicPlayerControl ) );
+		musicRef = (MusicPlayer)GameObject.FindObjectOfType( typeof( MusicPlayer ) );
 
 		// Disbale emitter
 		nitroEmitter.emit = false;
@@ -412,7 +412,7 @@ public class inGameUI : MonoBehaviour
 	public int addPlayerToResults(string aPlayerName)
 	{
 		// Set player count
-		totalPlayers = gameRef.currentPlayers + 1;
+		totalPlayers = gameRef.numberOfPlayers + 1;
 
 		// Set player count
 		playerCount++;

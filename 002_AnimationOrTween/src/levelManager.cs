@@ -36,6 +36,35 @@ public class levelManager : MonoBehaviour {
 
 	public bool isQuickPlay;
 
+    // Race setup that gameController reads from this object.
+    public int totalPlayers = 6;
+    public int userPickedCar;
+    public bool useCarsFromCareer;
+    public float diffTorqueBoost;
+    public bool careerMode;
+    public bool isBossMode;
+
+    // The level's cars, the user manager and the quick-play flag under the names other scripts use.
+    public ArrayList listOfVehicle
+    {
+        get { return availableCars; }
+    }
+
+    public UserManager userManager
+    {
+        get { return holderUser; }
+    }
+
+    public bool isQuickRace
+    {
+        get { return isQuickPlay; }
+    }
+
+    public bool quickRaceMode
+    {
+        get { return isQuickPlay; }
+    }
+
     string saveName;
 
     int shotCounter;

@@ -10,4 +10,9 @@ public class levelSetup : MonoBehaviour {
 	public bool useNos;
 
 	public AudioClip song;
+
+	public float roadWidth = 2.0f;
+	public bool isNightRace = false;
+	public Material aSkyMat;
+	public AudioClip doWindowBreakSound;
 }

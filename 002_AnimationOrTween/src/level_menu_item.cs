@@ -39,6 +39,22 @@ public class level_menu_item : MonoBehaviour
 
 	public int matchingID = -1; // set to -1 for menus that don't have ID's
 
+	// The car and the track that picking this level sets up to unlock (UserManager.SetUnlockCar,
+	// SetUnlockTrack); set on the item prefab.
+	public int carToUnlock;
+	public int trackToUnlock;
+
+	// The level's ID under the names the menus use.
+	public int level
+	{
+		get { return matchingID; }
+	}
+
+	public int levelNum
+	{
+		get { return matchingID; }
+	}
+
 	string stringHolder;
 	int hours;
 	int minutes;

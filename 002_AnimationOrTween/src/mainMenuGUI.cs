@@ -49,8 +49,7 @@ public class MainMenuGUI : MonoBehaviour {
 			if(Application.platform!=RuntimePlatform.IPhonePlayer){
 				if(GUI.Button(new Rect(490,595,300,50),"MAIN_MENU_VID_OPT")){
 					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).enabled = true;
-					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).menuActive = true;
-					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).showScreenResMenu = true;
+					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).buyStateIsClosed = true;
 					menuInUse = false;
 				}
 				

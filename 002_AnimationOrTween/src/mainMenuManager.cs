@@ -14,6 +14,11 @@ public class MainMenuManager : MonoBehaviour {
 	public popupController popup_controller;
 	public int modeFlag;
 	private int raceLevelNum;
+	// The track picker's name for raceLevelNum.
+	public int selectedLevel {
+		get { return raceLevelNum; }
+		set { raceLevelNum = value; }
+	}
 	public sceneLoader a_loader;
 	public GameObject gameInstructions;
 	public GameObject instructionsManager;
@@ -29,14 +34,20 @@ public class MainMenuManager : MonoBehaviour {
 	/// removeDelay clears it after one second, and each scene change sets it again.
 	/// </summary>
 	public bool releasedButton = true;
+	// The name the other menus read releasedButton by.
+	public bool asr {
+		get { return releasedButton; }
+	}
 	public pauseMenu pauseMenuObject;
+	// While true, a megaMudMenu set to touch-like controls ignores its input.
+	public bool kIsPaused;
 	public GUISkin MyGUISkin;
 	public int levelNum;
 	
 	private float lengthOfLoadingScreen = 2.0f;
 	private GameObject tempObj;
 	public gameController gameController;
-	private MusicPlayerControl myMusicPlayer;
+	private MusicPlayer myMusicPlayer;
 	
 	
 	private void removeDelay(){
@@ -75,7 +86,7 @@ public class MainMenuManager : MonoBehaviour {
 			userManager = (UserManager)FindObjectOfType(typeof(UserManager));
 			userManager.saveData();
 			
-			GameObject levelMgr = GameObject.Find("LevelManager");
+			GameObject levelMgr = GameObject.Find(Helper.PARAMETER30);
 			if(levelMgr == null){
 				Instantiate(instructionsManager);
 			}
@@ -110,13 +121,21 @@ public class MainMenuManager : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Run two seconds after Start, with the persistent managers set up: the loading screen is put
+	/// away so the menu shows.
+	/// </summary>
+	private void doLoadingMenu(){
+		a_loader.LastUI.SetActiveRecursively(false);
+	}
+	
 	public void MenuMusicStart()
 	{
-		myMusicPlayer = (MusicPlayerControl)FindObjectOfType(typeof(MusicPlayerControl));
+		myMusicPlayer = (MusicPlayer)FindObjectOfType(typeof(MusicPlayer));
 
 		if(null!=myMusicPlayer)
 		{
-			myMusicPlayer.MenuPlay();
+			myMusicPlayer.PlayMenu();
 		}
 	}
 	
@@ -172,9 +191,9 @@ public class MainMenuManager : MonoBehaviour {
 		
 		myMenu.ClearAll();
 		
-		myMenu.AddMenuOption("MAIN_MENU_CONTROLS","controlOptions");
+		myMenu.AddMenuOption("MAIN_MENU_CONTROLS","setupControlOptions");
 		
-		myMenu.AddMenuOption("MAIN_MENU_MCK","mouseMenu");
+		myMenu.AddMenuOption("MAIN_MENU_MCK","setupMouseMenu");
 		
 		myMenu.AddMenuOption("MAIN_MENU_TL","goScreenRes");
 		
@@ -182,11 +201,11 @@ public class MainMenuManager : MonoBehaviour {
 		// which leaves the scene.
 		if(levelNum != 69){
 		
-			myMenu.AddMenuOption("MAIN_MENU_AUDIO","audioOptions");
+			myMenu.AddMenuOption("MAIN_MENU_AUDIO","setupAudioOptionsMenu");
 			
-			myMenu.AddMenuOption("MAIN_MENU_RACING_SETTINGS","goDetailOptions");
+			myMenu.AddMenuOption("MAIN_MENU_RACING_SETTINGS","setupDetailOptionsMenu");
 			
-			myMenu.AddBackOption("goDetailOptions");
+			myMenu.AddBackOption("setupDetailOptionsMenu");
 		}
 		
 		else{
@@ -202,7 +221,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		myMenu.ClearAll();
 		
-		myMenu.AddMenuOption("MAIN_MENU_KEYS","loadConfigMenu");
+		myMenu.AddMenuOption("MAIN_MENU_KEYS","goControls");
 		
 		myMenu.AddMenuOption("MAIN_MENU_MOUSE","setupMouseMenu");
 		
@@ -244,9 +263,9 @@ public class MainMenuManager : MonoBehaviour {
 				
 		myMenu.AddMenuOption("MAIN_MENU_HIGH_MORE","highSensitivity2");
 
-		myMenu.AddMenuOption("RACE_MENU_OPTIONS","controlOptions");
+		myMenu.AddMenuOption("RACE_MENU_OPTIONS","setupControlOptions");
 		
-		myMenu.AddBackOption("controlOptions");
+		myMenu.AddBackOption("setupControlOptions");
 		
 		myMenu.InitMenu();
 	}
@@ -415,6 +434,36 @@ public class MainMenuManager : MonoBehaviour {
 		myMenu.InitMenu();
 	}
 	
+	/// <summary>
+	/// The music player's options: shuffle on or off for the tracks it plays in a race.
+	/// </summary>
+	private void setupMediaPlayerOptionsMenu(){
+		
+		Screen.showCursor = false;
+		
+		myMenu.ClearAll();
+		
+		myMenu.AddMenuOption("Shuffle - ON","shuffleON");
+		
+		myMenu.AddMenuOption("Shuffle - OFF","shuffleOFF");
+
+		myMenu.AddMenuOption("Back","setupAudioOptionsMenu");
+		
+		myMenu.AddBackOption("setupAudioOptionsMenu");
+		
+		myMenu.InitMenu();
+	}
+	
+	private void shuffleON(){
+		((MusicPlayer)FindObjectOfType(typeof(MusicPlayer))).shuffle = true;
+		setupAudioOptionsMenu();
+	}
+	
+	private void shuffleOFF(){
+		((MusicPlayer)FindObjectOfType(typeof(MusicPlayer))).shuffle = false;
+		setupAudioOptionsMenu();
+	}
+	
 	private void setupVideoOptionsMenu(){
 		
 		hideScreenResMenu();
@@ -444,9 +493,9 @@ public class MainMenuManager : MonoBehaviour {
 		
 		myMenu.AddMenuOption("Music - OFF","musicOFF");
 
-		myMenu.AddMenuOption("Back","audioOptions");
+		myMenu.AddMenuOption("Back","setupAudioOptionsMenu");
 		
-		myMenu.AddBackOption("audioOptions");
+		myMenu.AddBackOption("setupAudioOptionsMenu");
 		
 		myMenu.InitMenu();
 	}
@@ -461,9 +510,9 @@ public class MainMenuManager : MonoBehaviour {
 		
 		myMenu.AddMenuOption("Sound - OFF","soundOFF");
 
-		myMenu.AddMenuOption("Back","audioOptions");
+		myMenu.AddMenuOption("Back","setupAudioOptionsMenu");
 		
-		myMenu.AddBackOption("audioOptions");
+		myMenu.AddBackOption("setupAudioOptionsMenu");
 		
 		myMenu.InitMenu();
 	}
@@ -474,9 +523,9 @@ public class MainMenuManager : MonoBehaviour {
 		
 		myMenu.ClearAll();
 		
-		myMenu.AddMenuOption("MAIN_MENU_OPTIONS_POST_ON","postEffects");
+		myMenu.AddMenuOption("MAIN_MENU_OPTIONS_POST_ON","effectsON");
 		
-		myMenu.AddMenuOption("MAIN_MENU_OPTIONS_POST_OFF","noPostEffects");
+		myMenu.AddMenuOption("MAIN_MENU_OPTIONS_POST_OFF","effectsOFF");
 
 		myMenu.AddMenuOption("Back","options");
 		
@@ -514,7 +563,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		videoOpts.enabled = false;
 		
-		videoOpts.menuActive = false;
+		videoOpts.buyStateIsClosed = false;
 		
 		Screen.showCursor = false;
 		
@@ -559,7 +608,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		videoOpts.enabled = true;
 		
-		videoOpts.menuActive = true;
+		videoOpts.buyStateIsClosed = true;
 		
 		cInput.ShowMenu(false);
 	}
@@ -606,23 +655,23 @@ public class MainMenuManager : MonoBehaviour {
 	}
 	
 	private void musicON(){
-		SoundManager.get_instance().SetMUSICVOL(1f);
+		SoundManager.instance.SetMUSICVOL(1f);
 		setupAudioOptionsMenu();
 	}
 	
 	private void musicOFF(){
-		SoundManager.get_instance().SetMUSICVOL(0);
+		SoundManager.instance.SetMUSICVOL(0);
 		
 		setupAudioOptionsMenu();
 	}
 	
 	private void soundON(){
-		SoundManager.get_instance().SetSFXVOL(1f);
+		SoundManager.instance.SetSFXVOL(1f);
 		setupAudioOptionsMenu();
 	}
 	
 	private void soundOFF(){
-		SoundManager.get_instance().SetSFXVOL(0);
+		SoundManager.instance.SetSFXVOL(0);
 		setupAudioOptionsMenu();
 	}
 	
@@ -785,7 +834,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		switch (strLevelName) 
 		{
-			case "main_menu":
+			case "mainMenu":
 				goMainMenu();
 			break;
 			
@@ -911,8 +960,9 @@ public class MainMenuManager : MonoBehaviour {
 	}
 	
 	public void loadRace(){
-		Debug.Log("Loading race: "+level_manager.getFilename(raceLevelNum));
-		a_loader.LoadLevel(level_manager.getFilename(raceLevelNum), 2);	
+		// The level picked in the track picker's scene, kept by the persistent user manager.
+		Debug.Log("Loading race: "+level_manager.getFilename(userManager.selectedLevel));
+		a_loader.LoadLevel(level_manager.getFilename(userManager.selectedLevel), 2);	
 	}
 	
 	public void goCarSelect(){

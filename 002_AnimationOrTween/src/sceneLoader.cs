@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// Loading screen: shows a random tip, hides the listed UI, fades in, then polls streaming progress
+/// Loading screen: shows a random tip, hides the listed UI, fades out, then polls streaming progress
 /// until the level can load.
 /// </summary>
 public class sceneLoader : MonoBehaviour {
@@ -56,10 +56,10 @@ public class sceneLoader : MonoBehaviour {
 		}
 		
 		LastUI.SetActiveRecursively(true);
-		Camera.main.SendMessage("iTweenColorFadeWhite");
+		Camera.main.SendMessage("fadeOut");
 		curLevel = whichLevel;
 		Debug.Log("LoadLevel("+whichLevel);
-		// The short delay gives the white fade a frame to start before polling begins.
+		// The short delay gives the camera's fade (CameraFade) a frame to start before polling begins.
 		Invoke("startLoad",0.1f);
 	}
 	
@@ -79,11 +79,25 @@ public class sceneLoader : MonoBehaviour {
 		
 		LastUI.SetActiveRecursively(true);
 		// Unlike the one-argument overload, this does not require the camera to have a receiver.
-		Camera.main.SendMessage("iTweenColorFadeWhite", SendMessageOptions.DontRequireReceiver);
+		Camera.main.SendMessage("fadeOut", SendMessageOptions.DontRequireReceiver);
 		curLevel = whichLevel;
 		Debug.Log("LoadLevel("+whichLevel);
 		// delayTime is in seconds, like the Invoke delay.
 		Invoke("startLoad",delayTime);
+	}
+	
+	/// <summary>
+	/// The loading screen alone, for a load that the caller makes itself (the menu manager loads
+	/// its scene after its own delay): a tip, the listed UI hidden and the loading UI shown.
+	/// </summary>
+	public void showLoadingScreen()
+	{
+		doTip();
+		for (int i= 0; i < beforeDestroy.Length; i++)
+        {
+			beforeDestroy[i].SetActiveRecursively(false);
+        }
+		LastUI.SetActiveRecursively(true);
 	}
 	
 	void startLoad()

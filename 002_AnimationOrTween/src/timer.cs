@@ -28,7 +28,7 @@ public class timer : MonoBehaviour {
 	private int hrs;
 	private float timer_countDown;
 	
-	private main_car_controller mainCamCon;
+	private MonoBehaviour mainCamCon;
 	
 	// Update is called once per frame
 	public void Update () {
@@ -67,7 +67,7 @@ public class timer : MonoBehaviour {
 		timerCountDownSeconds = aTime;
 	}
 	
-	public void SetCallback(main_car_controller aRef){
+	public void SetCallback(MonoBehaviour aRef){
 		mainCamCon = aRef;
 		timerDone = false;
 	}
@@ -87,7 +87,7 @@ public class timer : MonoBehaviour {
 				if(!timerDone){
 					// alarmDone fires once per expiry; StartTimer, ResetTimer and SetCallback
 					// re-arm it. SetCallback must run before a countdown can expire.
-					mainCamCon.alarmDone();
+					mainCamCon.SendMessage("alarmDone");
 					timerDone = true;
 				}
 				timer_countDown = 0;

@@ -44,12 +44,12 @@ public class trackSelectMenuController : MonoBehaviour
 
     private int numTotalElement = 0;
 
-    public void doInit()
+    public void initMenu()
     {
         setMenu(0);
         PlayerPrefs.SetInt(jg.Hi(), 1);
         checkLock(0);
-        // doInit must run before menuHit, which dereferences mainMenuRef.
+        // initMenu must run before optionTaken, which dereferences mainMenuRef.
         mainMenuRef = (megaMenu)FindObjectOfType(typeof(megaMenu));
     }
 
@@ -96,7 +96,7 @@ public class trackSelectMenuController : MonoBehaviour
         return false;
     }
 
-    public void menuCallback(int theItem)
+    public void ResetCurrentItem(int theItem)
     {
         Debug.Log(jg.fT() + theItem);
         theCurrentItem = theItem;
@@ -135,7 +135,7 @@ public class trackSelectMenuController : MonoBehaviour
         }
     }
 
-    private void menuHit(int whichNum)
+    private void optionTaken(int whichNum)
     {
         Debug.Log(jg.HO() + whichNum + jg.Ho() + theCurrentMenu);
 

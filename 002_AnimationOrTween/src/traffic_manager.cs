@@ -32,9 +32,9 @@ public class traffic_manager : MonoBehaviour {
 		// Integer Range(0,50) returns 0-49, so values 25-49 pick the jg.fM() path and the odds are
 		// even.
 		if(UnityEngine.Random.Range(0,50) > 24){
-			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.Paths[jg.fM()]);
+			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
 		}else{
-			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.Paths[jg.fm()]);
+			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
 		}
 
 		((Transform)startPrefab).SendMessage(jg.fN(), this);
@@ -44,9 +44,9 @@ public class traffic_manager : MonoBehaviour {
 		// jg.fn() is sent before the new path is assigned.
 		aGO.SendMessage(jg.fn());
 		if(UnityEngine.Random.Range(0,50) > 24){
-			aGO.SendMessage(jg.fl(), WaypointManager.Paths[jg.fM()]);
+			aGO.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
 		}else{
-			aGO.SendMessage(jg.fl(), WaypointManager.Paths[jg.fm()]);
+			aGO.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
 		}
 	}
 	

@@ -51,6 +51,19 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The ray from the near plane through a screen point (pixels, origin bottom-left).</summary>
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			Transform t = transform;
+			float vx = 2f * ((position.x / Screen.width - rect.x) / rect.width) - 1f;
+			float vy = 2f * ((position.y / Screen.height - rect.y) / rect.height) - 1f;
+			if (orthographic)
+				return new Ray(t.position + t.rotation * new Vector3(vx * orthographicSize * aspect, vy * orthographicSize, nearClipPlane), t.rotation * Vector3.forward);
+			float tanHalf = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f);
+			Vector3 dir = t.rotation * new Vector3(vx * tanHalf * aspect, vy * tanHalf, 1f);
+			return new Ray(t.position + dir * nearClipPlane, dir);
+		}
+
 		/// <summary>
 		/// Viewport point (0..1 across this camera's rect, y up) of a world position; z is the distance
 		/// in front of the camera along its forward axis.

@@ -41,6 +41,8 @@ namespace UnityEngine
             Application.s_loadedLevelName = "";
             PlayerPrefs.Forget();
             Input.ResetAll();
+            Screen.ResetState();
+            QualitySettings.ResetState();
             Random.Seed(0);
         }
 
@@ -127,13 +129,19 @@ namespace UnityEngine
                 }
             }
 
-            // 3. Update, Invokes, coroutines, animation, audio, LateUpdate.
+            // 3. OnMouseDown, Update, Invokes, coroutines, animation, audio, LateUpdate.
+            MouseDown();
             SendToStarted(Msg.Update);
             RunInvokes();
             RunCoroutines();
             Animation.Step(Time.deltaTime);
             AudioSource.Step(Time.deltaTime);
             SendToStarted(Msg.LateUpdate);
+
+            // Rendering (nothing is drawn): OnRenderObject while a camera is live; GL keeps the frame's lines.
+            GL.BeginFrame();
+            if (Object.FindObjectOfType(typeof(Camera)) != null) SendToStarted(Msg.OnRenderObject);
+            GL.EndFrame();
 
             // 4. GUI.
             GUI.BeginFrame();
@@ -309,7 +317,7 @@ namespace UnityEngine
         internal enum Msg
         {
             Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, OnDisable, OnDestroy,
-            OnLevelWasLoaded, OnApplicationQuit,
+            OnLevelWasLoaded, OnApplicationQuit, OnRenderObject,
         }
 
         private static readonly int s_msgCount = Enum.GetValues(typeof(Msg)).Length;
@@ -359,6 +367,17 @@ namespace UnityEngine
             }
         }
 
+        // A press of the left mouse button sends OnMouseDown to the collider under the mouse, as the main camera sees it.
+        private static void MouseDown()
+        {
+            Camera cam = Camera.main;
+            if (!Input.GetMouseButtonDown(0) || cam == null) return;
+            Ray ray = cam.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            if (Physics.Raycast(ray.origin, ray.direction, out hit))
+                SendMessage(hit.collider.gameObject, "OnMouseDown", null, false, SendMessageOptions.DontRequireReceiver);
+        }
+
         // Sends a message to every running behaviour (used by Application.Quit).
         internal static void Broadcast(Msg msg)
         {
@@ -403,7 +422,8 @@ namespace UnityEngine
             {
                 foreach (Component c in go.m_components.ToArray())
                 {
-                    if (c.destroyed) continue;
+                    // Only scripts receive messages, as in Unity (AudioSource.Play is no receiver of "Play").
+                    if (c.destroyed || !(c is MonoBehaviour)) continue;
                     List<MethodInfo> candidates = Candidates(c.GetType(), methodName);
                     if (candidates.Count == 0) continue;
                     MethodInfo chosen = null;

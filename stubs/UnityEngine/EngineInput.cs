@@ -28,5 +28,8 @@ namespace UnityEngine
 
         /// <summary>The texts GUI and GUILayout drew in the last completed frame, in drawing order.</summary>
         public static IReadOnlyList<string> GuiDrawn { get { return GUI.lastDrawn; } }
+
+        /// <summary>The end points of the lines GL drew in the last completed frame (world space), two a line.</summary>
+        public static IReadOnlyList<Vector3> GlLines { get { return GL.lastLines; } }
     }
 }

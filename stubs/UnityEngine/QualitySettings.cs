@@ -16,6 +16,12 @@ namespace UnityEngine
 		/// <summary>Fantastic until set.</summary>
 		public static QualityLevel currentLevel { get; set; } = QualityLevel.Fantastic;
 
+		/// <summary>Engine.Reset: back to Fantastic.</summary>
+		internal static void ResetState()
+		{
+			currentLevel = QualityLevel.Fantastic;
+		}
+
 		public static int GetQualityLevel()
 		{
 			return (int)currentLevel;

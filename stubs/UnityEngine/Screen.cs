@@ -20,6 +20,15 @@ namespace UnityEngine
 		public static bool fullScreen { get; set; }
 		public static bool showCursor { get; set; } = true;
 
+		/// <summary>Engine.Reset: the screen as at start (1280x800, windowed, cursor shown).</summary>
+		internal static void ResetState()
+		{
+			s_Width = 1280;
+			s_Height = 800;
+			fullScreen = false;
+			showCursor = true;
+		}
+
 		public static Resolution currentResolution
 		{
 			get { return Make(s_Width, s_Height); }

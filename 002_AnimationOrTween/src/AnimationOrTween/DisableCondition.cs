@@ -7,10 +7,10 @@ namespace AnimationOrTween
 	public enum DisableCondition
 	{
 		/// <summary>
-		/// Minus one keeps the object enabled; other values match the Direction that disables it.
+		/// Zero keeps the object enabled; other values match the Direction that disables it.
 		/// </summary>
-		DoNotDisable = -1,
-		DisableAfterReverse = 0,
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
 		DisableAfterForward = 1,
 	}
 }

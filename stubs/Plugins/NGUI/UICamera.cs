@@ -10,12 +10,11 @@ using UnityEngine;
 public class UICamera : MonoBehaviour
 {
 	/// <summary>
-	/// When a touch's release counts as a click: never, always, or only when the touch moved less
-	/// than the drag threshold.
+	/// When a touch's release counts as a click: always, or only when the touch moved less than
+	/// the drag threshold.
 	/// </summary>
 	public enum ClickNotification
 	{
-		None,
 		Always,
 		BasedOnDelta,
 	}
@@ -25,7 +24,6 @@ public class UICamera : MonoBehaviour
 	/// </summary>
 	public class MouseOrTouch
 	{
-		public GameObject pressed;
 		public Vector2 totalDelta;
 		public ClickNotification clickNotification = ClickNotification.Always;
 	}
@@ -52,13 +50,8 @@ public class UICamera : MonoBehaviour
 	static public bool Press (string name)
 	{
 		GameObject go = GameObject.Find(name);
-		return (go != null) && Press(go);
+		return Touch(go, Vector2.zero, false);
 	}
-
-	/// <summary>
-	/// Presses and releases the object: OnPress(true), OnPress(false), OnClick.
-	/// </summary>
-	static public bool Press (GameObject go) { return Touch(go, Vector2.zero, false); }
 
 	/// <summary>
 	/// Presses the object, drags it by delta pixels, and releases it.
@@ -70,7 +63,6 @@ public class UICamera : MonoBehaviour
 		if (go == null || !go.activeInHierarchy) return false;
 
 		MouseOrTouch touch = new MouseOrTouch();
-		touch.pressed = go;
 		currentTouch = touch;
 		selectedObject = go;
 

@@ -14,14 +14,4 @@ public class UIEventListener : MonoBehaviour
 	public VoidDelegate onClick;
 
 	void OnClick () { if (onClick != null) onClick(gameObject); }
-
-	/// <summary>
-	/// The object's listener, added when it has none.
-	/// </summary>
-	static public UIEventListener Get (GameObject go)
-	{
-		UIEventListener listener = go.GetComponent<UIEventListener>();
-		if (listener == null) listener = go.AddComponent<UIEventListener>();
-		return listener;
-	}
 }

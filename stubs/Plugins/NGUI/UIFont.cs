@@ -11,13 +11,12 @@ public class UIFont : MonoBehaviour
 {
 	/// <summary>
 	/// How symbols (character sequences drawn as one picture) are shown: not at all, or as
-	/// pictures (uncolored or tinted by the label).
+	/// pictures.
 	/// </summary>
 	public enum SymbolStyle
 	{
 		None,
 		Uncolored,
-		Colored,
 	}
 
 	internal const int DefaultSize = 16;

@@ -113,7 +113,7 @@ public class UILabel : UIWidget
 	/// <summary>
 	/// Labels that show now: enabled, in an active hierarchy, not transparent, with some text.
 	/// </summary>
-	public static List<UILabel> VisibleLabels ()
+	static List<UILabel> VisibleLabels ()
 	{
 		List<UILabel> list = new List<UILabel>();
 

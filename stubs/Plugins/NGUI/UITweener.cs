@@ -9,16 +9,12 @@ using UnityEngine;
 public abstract class UITweener : IgnoreTimeScale
 {
 	/// <summary>
-	/// Easing of the factor.
+	/// Easing of the factor: none, or slow at the start.
 	/// </summary>
 	public enum Method
 	{
 		Linear,
 		EaseIn,
-		EaseOut,
-		EaseInOut,
-		BounceIn,
-		BounceOut,
 	}
 
 	public Method method = Method.Linear;
@@ -52,28 +48,8 @@ public abstract class UITweener : IgnoreTimeScale
 	/// </summary>
 	float Sample (float f)
 	{
-		switch (method)
-		{
-			case Method.EaseIn:    return 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - f));
-			case Method.EaseOut:   return Mathf.Sin(0.5f * Mathf.PI * f);
-			case Method.EaseInOut: return f - Mathf.Sin(2f * Mathf.PI * f) / (2f * Mathf.PI);
-			case Method.BounceIn:  return 1f - Bounce(1f - f);
-			case Method.BounceOut: return Bounce(f);
-		}
+		if (method == Method.EaseIn) return 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - f));
 		return f;
-	}
-
-	/// <summary>
-	/// A fall that bounces three times, shrinking, before it rests at 1.
-	/// </summary>
-	static float Bounce (float f)
-	{
-		const float k = 7.5625f;
-		if (f < 1f / 2.75f) return k * f * f;
-		if (f < 2f / 2.75f) { f -= 1.5f / 2.75f; return k * f * f + 0.75f; }
-		if (f < 2.5f / 2.75f) { f -= 2.25f / 2.75f; return k * f * f + 0.9375f; }
-		f -= 2.625f / 2.75f;
-		return k * f * f + 0.984375f;
 	}
 
 	/// <summary>
@@ -83,15 +59,6 @@ public abstract class UITweener : IgnoreTimeScale
 	{
 		mForward = forward;
 		enabled = true;
-	}
-
-	/// <summary>
-	/// Puts the tween back at the start of its direction (0 forward, 1 in reverse). The value is
-	/// applied on the next update.
-	/// </summary>
-	public void Reset ()
-	{
-		mFactor = mForward ? 0f : 1f;
 	}
 
 	/// <summary>
@@ -109,7 +76,7 @@ public abstract class UITweener : IgnoreTimeScale
 		if (comp == null) comp = go.AddComponent<T>();
 		comp.duration = duration;
 		comp.mForward = true;
-		comp.Reset();
+		comp.mFactor = 0f;
 		comp.enabled = true;
 		return comp;
 	}

@@ -56,7 +56,7 @@ public class SpawnPool {
 			prefabOf[inst] = prefab;
 		}
 		inst.gameObject.SetActive(true);
-		inst.gameObject.SendMessage("OnSpawned", null, SendMessageOptions.DontRequireReceiver);
+		inst.gameObject.SendMessage("OnSpawned", SendMessageOptions.DontRequireReceiver);
 		return inst;
 	}
 
@@ -71,7 +71,7 @@ public class SpawnPool {
 			idle.Add(prefab, free);
 		}
 		if (free.Contains(instance)) return;
-		instance.gameObject.SendMessage("OnDespawned", null, SendMessageOptions.DontRequireReceiver);
+		instance.gameObject.SendMessage("OnDespawned", SendMessageOptions.DontRequireReceiver);
 		instance.gameObject.SetActive(false);
 		free.Add(instance);
 	}

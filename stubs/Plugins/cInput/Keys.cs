@@ -14,4 +14,13 @@ public static class Keys {
 	public const string Joystick0Button2 = "Joystick0Button2";
 	public const string Joystick0Button3 = "Joystick0Button3";
 	public const string Joystick0Button9 = "Joystick0Button9";
+	public const string Return = "Return";
+	public const string Escape = "Escape";
+	public const string Space = "Space";
+	public const string LeftShift = "LeftShift";
+	public const string LeftControl = "LeftControl";
+	public const string LeftArrow = "LeftArrow";
+	public const string RightArrow = "RightArrow";
+	public const string Mouse0 = "Mouse0";
+	public const string Mouse1 = "Mouse1";
 }

@@ -59,6 +59,11 @@ public static class cInput {
 		return false;
 	}
 
+	// True while one of the action's keys is held.
+	public static bool GetKey(string action) {
+		return Held(action);
+	}
+
 	public static bool GetButtonDown(string action) {
 		return GetKeyDown(action);
 	}

@@ -1,0 +1,308 @@
+// Race part: setup and countdown, positions and finish, HUD, timer and its demo, chase camera, pause and
+// confirm, results screens.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class RaceTests
+{
+	static gameController Race(string scene)
+	{
+		Play.Scene(scene);
+		Engine.RunFrame();
+		return (gameController)Object.FindObjectOfType(typeof(gameController));
+	}
+
+	static string Message(gameController gc) { return gc.theInGameUI.messageLbl.text; }
+
+	static Color Paint(main_car_controller car)
+	{
+		CarColor color = car.GetComponentInChildren<CarColor>();
+		foreach (Material m in color.renderer.materials)
+			if (m.name.StartsWith(color.materialToLookFor.name)) return m.color;
+		return Color.clear;
+	}
+
+	static List<string> Logged(System.Action run)
+	{
+		List<string> lines = new List<string>();
+		System.Action<string> was = Engine.Output;
+		Engine.Output = lines.Add;
+		try { run(); }
+		finally { Engine.Output = was; }
+		return lines;
+	}
+
+	// ---- setup and countdown ----
+
+	[Fact]
+	public void GridIsSpawnedThenCountdownStartsEveryCar()
+	{
+		gameController gc = Race("race_track1");
+		Assert.Equal(1.1f, Time.timeScale, 3);
+		Assert.Equal(6, gc.listOfCarsInRace.Count);
+		main_car_controller player = gc.mainCar;
+		Assert.Equal("Prefab_Car01(Clone)", player.name);
+		Assert.False(player.isAI());
+		Assert.Equal(GameObject.Find("trackSpawn5").transform.position.z, player.transform.position.z, 3);
+		Color paint = Paint(player);
+		string[] names = { "LocalPlayer 0", "LocalPlayer 1", "LocalPlayer 2", "LocalPlayer 3", "LocalPlayer 5" };
+		for (int i = 1; i < 6; i++)
+		{
+			main_car_controller ai = (main_car_controller)gc.listOfCarsInRace[i];
+			Assert.Equal(names[i - 1], ai.name);
+			Assert.True(ai.isAI());
+			Assert.NotEqual(paint, Paint(ai));
+		}
+		Engine.RunFrame();
+		int followers = 0;
+		foreach (targetFollower f in Object.FindObjectsOfType(typeof(targetFollower)))
+			if (f.name == "RoadPositionCollider(Clone)" && f.transform.position == f.target.position) followers++;
+		Assert.Equal(5, followers);
+
+		string[] steps = { "-", "Get Ready!", "Three", "Two", "One" };
+		float[] at = { 2.8f, 4.2f, 6.0f, 7.4f, 8.8f };
+		float now = 0f;
+		for (int i = 0; i < steps.Length; i++)
+		{
+			Assert.True(((main_car_controller)gc.listOfCarsInRace[1]).rigidbody.velocity.magnitude < 1f);
+			Engine.Run(at[i] - now);
+			now = at[i];
+			Assert.Equal(steps[i], Message(gc));
+		}
+		Engine.Run(2f);
+		foreach (main_car_controller car in gc.listOfCarsInRace)
+			if (car.isAI())
+				Assert.True(car.rigidbody.velocity.magnitude > 3f);
+	}
+
+	// ---- positions, laps and finish ----
+
+	[Fact]
+	public void StandingPlayerFallsToLastPlace()
+	{
+		gameController gc = Race("race_track1");
+		Engine.Run(14f);
+		Assert.Equal(6, gc.getLocalPlayerRacePosition());
+		Assert.Equal(6, gc.getRacePosition(gc.mainCar));
+		main_car_controller a = (main_car_controller)gc.listOfCarsInRace[1], b = (main_car_controller)gc.listOfCarsInRace[2];
+		bool aAhead = a.getCurrentLap() > b.getCurrentLap() || (a.getCurrentLap() == b.getCurrentLap() && a.getNode() > b.getNode());
+		if (aAhead)
+			Assert.True(gc.getRacePosition(a) < gc.getRacePosition(b));
+	}
+
+	[Fact]
+	public void PlayersFinishHandsTheResultOnAndTurnsTheCarToAI()
+	{
+		gameController gc = Race("race_track1");
+		UserManager user = (UserManager)Object.FindObjectOfType(typeof(UserManager));
+		Engine.Run(12f);
+		gc.mainCar.alarmDone();
+		Assert.True(gc.raceIsDone);
+		Assert.True(gc.mainCar.isAI());
+		Assert.Equal(1, gc.getLocalPlayerRacePosition());	// first in the finish order
+		Assert.Equal(6, user.finalPosition);				// the live place told to the level manager
+		Assert.True(user.finalTime > 2000);
+		Assert.Equal(1, PlayerPrefs.GetInt("_CareerTopPos_" + user.currentLevelNumber + "_1"));
+	}
+
+	// ---- HUD ----
+
+	[Fact]
+	public void HudShowsSpeedGearNitroAndTheFinishScreens()
+	{
+		gameController gc = Race("race_track1");
+		inGameUI hud = gc.theInGameUI;
+		Engine.Run(9f);
+		float tilt = Mathf.Repeat(hud.messageLbl.transform.eulerAngles.z + 16f, 360f);
+		Assert.InRange(tilt, 0f, 35.3f);
+		Assert.Contains("[gaugePointer]", Engine.GuiDrawn);
+		gc.updateLaps(2);
+		Assert.StartsWith("2", hud.lapLbl.text);
+		Assert.Equal(1, hud.addPlayerToResults("Mad_Max"));
+		gc.mainCar.setDriverName("Racer");
+		gc.mainCar.alarmDone();		// the player's car stops reporting to the HUD
+		gc.setSpeed(30f, 3, 30);
+		gc.updateNitro(1f);
+		Engine.RunFrame();
+		Assert.Equal("51", hud.speedLbl.text);
+		Assert.Equal("3", hud.gearLbl.text);
+		Assert.Equal(1f, hud.nitroSlider.sliderValue);
+		Assert.True(hud.nitroEmitter.emit);
+
+		hud.nowReadyToShowResults();
+		Engine.Run(0.2f);
+		Assert.False(hud.inGamePanel.activeSelf);
+		Assert.True(hud.winPanel.activeSelf);
+		hud.setMenuState(2);
+		Engine.RunFrame();
+		Assert.False(hud.winPanel.activeSelf);
+		List<string> rows = new List<string>(Engine.GuiDrawn);
+		Assert.Contains(rows, r => r.StartsWith("1") && r.EndsWith("Mad_Max"));
+		Assert.Contains(rows, r => r.StartsWith("2") && r.EndsWith("Racer"));
+		Assert.Equal(6, rows.FindAll(r => r.Length > 0 && char.IsDigit(r[0])).Count);
+	}
+
+	// ---- timer and its demo ----
+
+	[Fact]
+	public void DemoTimersRunStopAndResetByClick()
+	{
+		Play.Scene("controller");
+		Engine.Run(1f);
+		timer[] timers = GameObject.Find("controller").GetComponentsInChildren<timer>();
+		Assert.InRange(timers[0].GetTime(), 1000, 1120);		// running from Start, 1.1x real time
+		Assert.Equal(0, timers[1].GetTime());
+		Assert.Equal(1, timers[0].GetHours());
+		Assert.Equal(9, timers[0].GetMinutes());
+		Engine.Click(230, 270);	// total: Start
+		Engine.Run(2f);
+		Assert.InRange(timers[1].GetTime(), 2100, 2220);
+		Engine.Click(295, 270);	// total: Stop
+		Engine.Run(1f);
+		int stopped = timers[1].GetTime();
+		Engine.Run(1f);
+		Assert.Equal(stopped, timers[1].GetTime());
+		Engine.Click(360, 270);	// total: Reset
+		Engine.RunFrame();
+		Assert.Equal(0, timers[1].GetTime());
+	}
+
+	[Fact]
+	public void CountdownAlarmsOnceAndStopsAtZero()
+	{
+		Play.Scene("controller");
+		Engine.RunFrame();
+		timer countdown = GameObject.Find("controller").GetComponentsInChildren<timer>()[0];
+		countdown.SetCountdownTime(2f);
+		List<string> log = Logged(() => Engine.Run(3f));
+		Assert.Single(log.FindAll(l => l.Contains("The timer is done!")));
+		Assert.Equal(0, countdown.GetSeconds());
+		countdown.ResetTimer();
+		log = Logged(() => Engine.Run(0.5f));
+		Assert.Empty(log.FindAll(l => l.Contains("The timer is done!")));
+		Assert.Equal(1, countdown.GetSeconds());
+	}
+
+	// ---- chase camera ----
+
+	[Fact]
+	public void CameraFollowsTheCarAndCyclesItsSavedViews()
+	{
+		gameController gc = Race("race_track1");
+		Engine.Run(10f);
+		Transform cam = gc.mainCam.transform, car = gc.mainCar.transform;
+		float distance = Vector3.Distance(cam.position, car.position);
+		Assert.InRange(distance, 3f, 16f);
+		Assert.True(Vector3.Dot(cam.forward, (car.position - cam.position).normalized) > 0.8f);
+		Assert.InRange(gc.mainCam.camera.fieldOfView, 30f, 60f);
+
+		UICamera.Press("CameraButton");
+		Assert.Equal(1, PlayerPrefs.GetInt(jg.HT()));
+		UICamera.Press("CameraButton");	// within half a second: ignored
+		Assert.Equal(1, PlayerPrefs.GetInt(jg.HT()));
+		Engine.Run(0.6f);
+		UICamera.Press("CameraButton");
+		Engine.RunFrame();
+		Assert.Equal(2, PlayerPrefs.GetInt(jg.HT()));
+		Assert.Equal("GlassCamara", cam.parent.name);
+		Assert.Same(car, cam.parent.parent);
+
+		Engine.LoadScene("race_track1");	// the next race starts in the saved view
+		Engine.Run(10f);
+		gc = (gameController)Object.FindObjectOfType(typeof(gameController));
+		Assert.Equal("GlassCamara", gc.mainCam.transform.parent.name);
+	}
+
+	// ---- pause and confirm ----
+
+	[Fact]
+	public void RestartAsksAtTimeScaleZeroAndReloadsTheRace()
+	{
+		gameController gc = Race("race_track1");
+		Engine.Run(1f);
+		Assert.True(UICamera.Press("PauseButton"));
+		Assert.True(GameObject.Find("PausePanel").activeSelf);
+		UICamera.Press("Restart");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal("Do you really want to restart?", gc.popupMsg.messageLabel.text);
+		Engine.Run(1f);
+		Assert.True(UICamera.Press("No"));
+		Assert.False(gc.popupMsg.popupWindow.activeSelf);
+		Assert.Equal(1.1f, Time.timeScale, 3);
+		UICamera.Press("Resume");
+		Assert.Null(GameObject.Find("PausePanel"));
+
+		UICamera.Press("PauseButton");
+		UICamera.Press("Restart");
+		UICamera.Press("Yes");
+		Engine.Run(0.5f);
+		Assert.Equal("race_track1", Application.loadedLevelName);
+		Assert.NotSame(gc, Object.FindObjectOfType(typeof(gameController)));
+	}
+
+#if MENUS
+	[Fact]
+	public void PauseOptionsOpenTheInRaceOptionsMenu()
+	{
+		Race("race_track1");
+		UICamera.Press("PauseButton");
+		Engine.Run(0.5f);
+		UICamera.Press("Options");
+		Engine.RunFrame();
+		Assert.Contains("MAIN_MENU_RACING_SETTINGS", UILabel.VisibleTexts());
+	}
+
+	// ---- results, XP and unlock screens ----
+
+	static List<string> Advance()
+	{
+		Engine.PressKey(KeyCode.LeftControl);	// Fire 1
+		Engine.Run(1.1f);
+		return new List<string>(Engine.GuiDrawn);
+	}
+
+	[Fact]
+	public void WinnerGainsXpLevelsUpUnlocksThenGoesToLevelSelect()
+	{
+		Play.Scene("resultsScreenMenuController");
+		UserManager user = (UserManager)Object.FindObjectOfType(typeof(UserManager));
+		user.finalPosition = 1;
+		user.score = 500;
+		user.SetUnlockTrack(2);
+		user.SetUnlockCar(4);
+		Engine.Run(1.1f);
+		Assert.Contains("Professional Racer", Engine.GuiDrawn);
+		Assert.Contains("500", Engine.GuiDrawn);
+		Assert.Equal(0.35f, user.currentXP, 3);
+
+		Assert.Contains("You gained XP!", Advance());
+		int level = user.playerLevel;
+		user.currentXP = 1.2f;
+		Engine.Run(2f);
+		Assert.Equal(level + 1, user.playerLevel);
+		Assert.Contains("NEW CAR UNLOCKED", Engine.GuiDrawn);
+
+		Assert.Contains("Unlocked new track", Advance());
+		Assert.Contains(2, user.unlockedTracks.ToArray());
+		Assert.Contains("RECEIVED A NEW CAR", Advance());
+		Assert.Contains(4, user.unlockedCars.ToArray());
+		List<string> log = Logged(() => Advance());
+		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
+	}
+
+	[Fact]
+	public void XpFollowsThePlaceAndALoserSkipsTheCarUnlock()
+	{
+		Play.Scene("resultsScreenMenuController");
+		UserManager user = (UserManager)Object.FindObjectOfType(typeof(UserManager));
+		user.finalPosition = 3;
+		Engine.Run(1.1f);
+		Assert.Contains("Winner", Engine.GuiDrawn);
+		Assert.Equal(0.5f * 0.35f, user.currentXP, 3);
+		Advance();
+		List<string> log = Logged(() => { Advance(); Engine.Run(0.5f); });
+		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
+	}
+#endif
+}

@@ -35,6 +35,8 @@ static class Program
 			if (!Command(command, rest, words))
 				Console.WriteLine("unknown command: " + line);
 		}
+		// The player closes the game: the scripts get OnApplicationQuit, as in Unity.
+		Application.Quit();
 		return 0;
 	}
 

@@ -262,13 +262,10 @@ public static partial class Scenes
 		RaceButton(group, "Exit", group, "exitGame");
 		gc.theInGameUI.pauseGrp = group;
 		gc.theInGameUI.pauseBl.AddComponent<RaceButtonActivate>().target = group;
-#if MENUS
 		pause.menuManager = RaceMenuManager(gc, pause, group);
-#endif
 		group.SetActive(false);
 	}
 
-#if MENUS
 	// The in-race menu manager (levelNum 69) behind the pause panel's options: its option pages show
 	// on a text strip stepped by the Previous/Next/Select/Back buttons.
 	static GameObject RaceMenuManager(gameController gc, pauseMenu pause, GameObject group)
@@ -299,7 +296,6 @@ public static partial class Scenes
 		RaceButton(group, "MenuBack", go, "GoBack");
 		return go;
 	}
-#endif
 
 	/// <summary>
 	/// Stands in for the UI kit's button that shows a panel (its button scripts are not in the sources):
@@ -404,7 +400,6 @@ public static partial class Scenes
 	// then the level select; the persistent managers are made when it is played on its own.
 	static void ResultsScene()
 	{
-#if MENUS
 		GameObject camGo = MainCamera();
 		camGo.AddComponent<CameraFade>();
 		new GameObject("Setup_controls").AddComponent<Setup_controls>();
@@ -424,6 +419,5 @@ public static partial class Scenes
 		results.unlockCarSound = RaceClip("unlock_car", 1f);
 		results.unlockTrackSound = RaceClip("unlock_track", 1f);
 		results.inputSound = RaceClip("input", 0.5f);
-#endif
 	}
 }

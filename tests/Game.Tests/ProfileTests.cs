@@ -1,6 +1,5 @@
 // The player profile (UserManager), the level catalogue (levelLoader, level_menu_item, aLevel, levelManager) and
 // the career / quick-race track picker (career_race_menu), played in the picker scenes.
-using System.Collections;
 using UnityEngine;
 using Xunit;
 
@@ -188,6 +187,19 @@ public class ProfileTests
 		Assert.Equal("race_track1", Find<levelManager>().level_filename);
 		Engine.Run(2.1f);
 		Assert.Equal("braremex_carselectScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PickedTrackReachesTheRaceLoad()
+	{
+		Picker("obnotro_level_select");
+		Steer(1f);
+		Key(Submit);
+		Engine.Run(2.1f);
+		Assert.Equal("braremex_carselectScene", Application.loadedLevelName);
+		Find<MainMenuManager>().loadRace();
+		Engine.Run(3f);
+		Assert.Equal("race_track2", Application.loadedLevelName);
 	}
 
 	[Fact]

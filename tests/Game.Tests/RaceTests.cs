@@ -241,7 +241,6 @@ public class RaceTests
 		Assert.NotSame(gc, Object.FindObjectOfType(typeof(gameController)));
 	}
 
-#if MENUS
 	[Fact]
 	public void PauseOptionsOpenTheInRaceOptionsMenu()
 	{
@@ -304,5 +303,4 @@ public class RaceTests
 		List<string> log = Logged(() => { Advance(); Engine.Run(0.5f); });
 		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
 	}
-#endif
 }

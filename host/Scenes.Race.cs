@@ -111,19 +111,18 @@ public static partial class Scenes
 		watch.gc = gc;
 	}
 
-	// When the race is played on its own, the persistent managers the menus leave behind: the user
-	// manager and the level manager (named PreDataController by its Init) with this race's level
-	// from the career list selected.
+	// When the race is played on its own, the persistent managers the main menu leaves behind (made
+	// from the menu manager's prefabs): the user manager and the level manager (named
+	// PreDataController by its Init) with this race's level from the career list selected.
 	static void RacePersistentManagers(string scene)
 	{
 		if (GameObject.Find(Helper.PARAMETER30) != null)
 			return;
-		GameObject userGo = new GameObject("UserManager");
-		UserManager user = userGo.AddComponent<UserManager>();
-		GameObject levelGo = new GameObject("LevelManager");
-		levelManager level = levelGo.AddComponent<levelManager>();
-		level.theLoader = levelGo.AddComponent<levelLoader>();
-		level.setUserManager(user);
+		GameObject userGo = (GameObject)Object.Instantiate(Resources.Load("FrontEnd/RaceManagers"));
+		userGo.name = "UserManager";
+		GameObject levelGo = (GameObject)Object.Instantiate(Resources.Load("FrontEnd/LevelManager"));
+		levelManager level = levelGo.GetComponent<levelManager>();
+		level.setUserManager(userGo.GetComponent<UserManager>());
 		level.Init();
 		userGo.transform.parent = levelGo.transform;
 
@@ -305,7 +304,9 @@ public static partial class Scenes
 	{
 		public GameObject target;
 
+#pragma warning disable 618	// the panel and all its parts, as the game's own code shows panels
 		void OnClick() { target.SetActiveRecursively(true); }
+#pragma warning restore 618
 	}
 
 	/// <summary>

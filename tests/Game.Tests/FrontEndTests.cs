@@ -155,6 +155,27 @@ public class FrontEndTests
 	}
 
 	[Fact]
+	public void SensitivityChosenInARaceIsHandedToThePlayersCar()
+	{
+		Play.Scene("race_track1");
+		Engine.Run(2f);
+		Press("PauseButton");
+		Press("Options");
+		Engine.Run(1f);
+		Choose(0);   // controls
+		Choose(2);   // sensitivity
+		Choose(3);   // 130
+		Assert.Equal(130f, PlayerPrefs.GetFloat("STEER_SENSITIVITY"));
+		object car = Field(Object.FindObjectOfType(typeof(gameController)), "mainCarOne");
+		Assert.Equal(130f, (float)Field(car, "steerSensitivity"));
+	}
+
+	static object Field(object o, string name)
+	{
+		return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	[Fact]
 	public void DetailOptionsSetQualityAndSaveTheLevel()
 	{
 		Menu();
@@ -228,16 +249,15 @@ public class FrontEndTests
 	{
 		Menu();
 		CameraFade fade = Camera.main.GetComponent<CameraFade>();
-		FieldInfo color = typeof(CameraFade).GetField("screenOverlayColor", BindingFlags.NonPublic | BindingFlags.Instance);
 		fade.fadeOut();
 		Engine.Run(0.5f);
-		float half = ((Color)color.GetValue(fade)).a;
+		float half = ((Color)Field(fade, "screenOverlayColor")).a;
 		Assert.InRange(half, 0.4f, 0.6f);
 		Engine.Run(0.6f);
-		Assert.Equal(1f, ((Color)color.GetValue(fade)).a, 3);
+		Assert.Equal(1f, ((Color)Field(fade, "screenOverlayColor")).a, 3);
 		fade.fadeIn();
 		Engine.Run(1.1f);
-		Assert.Equal(0f, ((Color)color.GetValue(fade)).a, 3);
+		Assert.Equal(0f, ((Color)Field(fade, "screenOverlayColor")).a, 3);
 	}
 
 	// 4. Credits

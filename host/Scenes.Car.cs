@@ -183,7 +183,7 @@ public static partial class Scenes
 		select.autoTexture = Placeholder("auto");
 		select.menuMan = manager;
 
-		CarWatch(0.25f, () =>
+		Watch(0.25f, () =>
 		{
 			string car = "no car";
 			foreach (Transform t in team.transform)
@@ -233,7 +233,7 @@ public static partial class Scenes
 		int type = Mathf.Clamp(PlayerPrefs.GetInt("CarType"), 1, CarTypes);
 		main_car_controller player = CarOnTrack(game, type, new Vector3(0f, 1f, 0f), 90f, false);
 		main_car_controller ai = CarOnTrack(game, 1, new Vector3(-10f, 1f, -4f), 90f, true);
-		CarWatch(0.5f, () => "player " + CarState(player) + " | AI " + CarState(ai));
+		Watch(0.5f, () => "player " + CarState(player) + " | AI " + CarState(ai));
 	}
 
 	static main_car_controller CarOnTrack(gameController game, int type, Vector3 position, float yaw, bool ai)
@@ -280,37 +280,10 @@ public static partial class Scenes
 		crate.AddComponent<Rigidbody>();
 		crate.AddComponent<constrainforXsecs>().secs = 1f;
 
-		CarWatch(0.25f, () => "spring " + CarN(s.GetSpringPos()) + " | crate y " + CarN(crate.transform.position.y));
+		Watch(0.25f, () => "spring " + CarN(s.GetSpringPos()) + " | crate y " + CarN(crate.transform.position.y));
 	}
 
 	// ---- readout ----
-
-	class CarWatcher : MonoBehaviour
-	{
-		public Func<string> read;
-		public float every;
-		string last;
-		float next;
-
-		void LateUpdate()
-		{
-			if (Time.time < next)
-				return;
-			next = Time.time + every;
-			string now = read();
-			if (now == last)
-				return;
-			last = now;
-			Debug.Log("[watch] " + now);
-		}
-	}
-
-	static void CarWatch(float every, Func<string> read)
-	{
-		CarWatcher watch = new GameObject("CarWatch").AddComponent<CarWatcher>();
-		watch.every = every;
-		watch.read = read;
-	}
 
 	static string CarColorName(Color c)
 	{

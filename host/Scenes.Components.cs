@@ -434,33 +434,11 @@ public static partial class Scenes
 	}
 
 	// Prints, as a Debug line, what the scene's parts do when it changes (checked every `every` seconds).
-	class ComponentWatch : MonoBehaviour
-	{
-		public Func<string> read;
-		public float every;
-		string last;
-		float next;
-
-		void LateUpdate()
-		{
-			if (Time.time < next)
-				return;
-			next = Time.time + every;
-			string now = read();
-			if (now == last)
-				return;
-			last = now;
-			Debug.Log("[watch] " + now);
-		}
-	}
-
 	static class ComponentParts
 	{
 		public static void Report(float every, Func<string> read)
 		{
-			ComponentWatch watch = new GameObject("Watch").AddComponent<ComponentWatch>();
-			watch.every = every;
-			watch.read = read;
+			Watch(every, read);
 		}
 
 		public static GameObject Cube(string name, Vector3 position)

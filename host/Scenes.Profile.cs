@@ -11,8 +11,8 @@ public static partial class Scenes
 	static partial void RegisterProfile()
 	{
 		// The level lists that levelLoader reads (its rawTXT and rawTXTQuick).
-		Engine.RegisterResource("career_levels", () => new TextAsset(ProfileDataText("career_levels.xml")));
-		Engine.RegisterResource("quickrace_levels", () => new TextAsset(ProfileDataText("quickrace_levels.xml")));
+		Engine.RegisterResource("career_levels", () => new TextAsset(File.ReadAllText(DataFile("career_levels.xml"))));
+		Engine.RegisterResource("quickrace_levels", () => new TextAsset(File.ReadAllText(DataFile("quickrace_levels.xml"))));
 
 		// The level menu items: open, locked in the career list, locked in the quick-race list.
 		Engine.RegisterResource("LevelItemUnlocked", () => LevelMenuItem("level_unlocked", false));
@@ -27,18 +27,6 @@ public static partial class Scenes
 		Engine.RegisterScene("obnotro_main_level_select", CareerLevelSelect);
 		Engine.RegisterScene("obnotro_level_select", QuickRaceLevelSelect);
 		Engine.RegisterScene("EndRecord", EndRecord);
-	}
-
-	/// <summary>A data file of Resources/, found from the program's folder upwards.</summary>
-	static string ProfileDataText(string file)
-	{
-		for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-		{
-			string path = System.IO.Path.Combine(dir.FullName, "Resources", file);
-			if (File.Exists(path))
-				return File.ReadAllText(path);
-		}
-		throw new FileNotFoundException("Resources/" + file + " not found above " + AppContext.BaseDirectory);
 	}
 
 	/// <summary>A level menu item: its label, track picture and medal; a locked one also shows a lock and no medal.</summary>

@@ -438,34 +438,6 @@ public static partial class Scenes
 
 	// ---- what the screen would show: these jobs draw no GUI, so a watch prints their state ----
 
-	/// <summary>Prints "[watch] text" whenever the text changes (checked every `every` seconds).</summary>
-	class TrackWatch : MonoBehaviour
-	{
-		public Func<string> read;
-		public float every;
-		string last;
-		float next;
-
-		void LateUpdate()
-		{
-			if (Time.time < next)
-				return;
-			next = Time.time + every;
-			string now = read();
-			if (now == last)
-				return;
-			last = now;
-			Debug.Log("[watch] " + now);
-		}
-	}
-
-	static void Watch(float every, Func<string> read)
-	{
-		TrackWatch watch = new GameObject("Watch").AddComponent<TrackWatch>();
-		watch.every = every;
-		watch.read = read;
-	}
-
 	static int Active(string name)
 	{
 		int n = 0;

@@ -14,7 +14,7 @@ public static partial class Scenes
 		// Localization's language files, Resources/<Language>.txt; the asset's name is the language's.
 		foreach (string language in new string[] { "English", "French" })
 		{
-			string text = File.ReadAllText(UiKitDataFile(language + ".txt"));
+			string text = File.ReadAllText(DataFile(language + ".txt"));
 			Engine.RegisterResource(language, () => new TextAsset(text) { name = language });
 		}
 
@@ -25,20 +25,6 @@ public static partial class Scenes
 		Engine.RegisterScene("ChatInput", ChatInputScene);
 		Engine.RegisterScene("WindowDragTilt", WindowScene);
 		Engine.RegisterScene("BMFont", BMFontScene);
-	}
-
-	/// <summary>The path of a file of the project's Resources folder, found from here or above the program.</summary>
-	static string UiKitDataFile(string file)
-	{
-		foreach (string start in new string[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
-		{
-			for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
-			{
-				string path = System.IO.Path.Combine(dir.FullName, "Resources", file);
-				if (File.Exists(path)) return path;
-			}
-		}
-		throw new FileNotFoundException("Resources/" + file + " not found");
 	}
 
 	/// <summary>

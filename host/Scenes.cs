@@ -1,5 +1,8 @@
 // The scenes and resources of the game, built in code as Unity's scene and prefab files would hold them.
+using System;
+using System.IO;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Registers every scene in build order (index = registration order) and every resource.
@@ -38,6 +41,48 @@ public static partial class Scenes
 	/// <summary>Resources.Load / LoadAll paths (prefab builders, placeholder clips, text assets).</summary>
 	static void RegisterResources()
 	{
+	}
+
+	/// <summary>The path of a file of the project's Resources folder, found from here or above the program.</summary>
+	static string DataFile(string file)
+	{
+		foreach (string start in new string[] { Directory.GetCurrentDirectory(), System.AppContext.BaseDirectory })
+		{
+			for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+			{
+				string path = System.IO.Path.Combine(dir.FullName, "Resources", file);
+				if (File.Exists(path)) return path;
+			}
+		}
+		throw new FileNotFoundException("Resources/" + file + " not found");
+	}
+
+	/// <summary>Prints "[watch] text" whenever the text changes (checked every `every` seconds).</summary>
+	class Watcher : MonoBehaviour
+	{
+		public Func<string> read;
+		public float every;
+		string last;
+		float next;
+
+		void LateUpdate()
+		{
+			if (Time.time < next)
+				return;
+			next = Time.time + every;
+			string now = read();
+			if (now == last)
+				return;
+			last = now;
+			Debug.Log("[watch] " + now);
+		}
+	}
+
+	static void Watch(float every, Func<string> read)
+	{
+		Watcher watch = new GameObject("Watch").AddComponent<Watcher>();
+		watch.every = every;
+		watch.read = read;
 	}
 
 	/// <summary>A blank texture standing in for missing art.</summary>

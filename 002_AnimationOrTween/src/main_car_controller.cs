@@ -589,6 +589,9 @@ public class main_car_controller : MonoBehaviour {
 				ari=destroyedPlayer;
 				arn=isTarget;
 			}
+			if(isTarget){
+				Camera.main.SendMessage("CrashCam");
+			}
 			gameControl.spawnExplosion(transform.position);
 		}else if(hit>glassBreakSpeed && collision.contacts.Length>0){
 			gameControl.spawnGlass(collision.contacts[0].point);

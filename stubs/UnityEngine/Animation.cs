@@ -87,26 +87,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		/// <summary>Stops every state and rewinds it.</summary>
-		public void Stop()
-		{
-			foreach (AnimationState s in States())
-				s.Stop();
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null)
-				s.Stop();
-		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState s in States())
-				s.time = 0f;
-		}
-
 		/// <summary>There are no curves to apply.</summary>
 		public void Sample()
 		{

@@ -20,8 +20,6 @@ namespace UnityEngine
 
         public static int loadedLevel { get { return s_loadedLevel; } }
         public static string loadedLevelName { get { return s_loadedLevelName; } }
-        public static int levelCount { get { return Engine.SceneCount; } }
-        public static bool isLoadingLevel { get { return false; } }
         public static bool isEditor { get { return false; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
         public static string dataPath { get { return Environment.CurrentDirectory; } }

@@ -63,85 +63,11 @@ namespace UnityEngine
 			Encapsulate(bounds.max);
 		}
 
-		/// <summary>True when the point is inside or on the surface.</summary>
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
 		/// <summary>True when the boxes overlap or touch.</summary>
 		public bool Intersects(Bounds bounds)
 		{
 			Vector3 aMin = min, aMax = max, bMin = bounds.min, bMax = bounds.max;
 			return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
-		}
-
-		public bool IntersectRay(Ray ray)
-		{
-			float distance;
-			return IntersectRay(ray, out distance);
-		}
-
-		/// <summary>
-		/// Slab test. distance is where the ray enters the box along its direction; it is negative
-		/// when the origin is inside the box (the ray then leaves at a positive distance).
-		/// </summary>
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			double tMin = double.NegativeInfinity;
-			double tMax = double.PositiveInfinity;
-			Vector3 lo = min, hi = max, o = ray.origin, d = ray.direction;
-			for (int axis = 0; axis < 3; axis++)
-			{
-				double origin = axis == 0 ? o.x : axis == 1 ? o.y : o.z;
-				double dir = axis == 0 ? d.x : axis == 1 ? d.y : d.z;
-				double a = axis == 0 ? lo.x : axis == 1 ? lo.y : lo.z;
-				double b = axis == 0 ? hi.x : axis == 1 ? hi.y : hi.z;
-				if (Math.Abs(dir) < 1e-12)
-				{
-					if (origin < a || origin > b)
-					{
-						distance = 0f;
-						return false;
-					}
-					continue;
-				}
-				double t1 = (a - origin) / dir;
-				double t2 = (b - origin) / dir;
-				if (t1 > t2)
-				{
-					double tmp = t1;
-					t1 = t2;
-					t2 = tmp;
-				}
-				if (t1 > tMin)
-					tMin = t1;
-				if (t2 < tMax)
-					tMax = t2;
-				if (tMin > tMax)
-				{
-					distance = 0f;
-					return false;
-				}
-			}
-			if (tMax < 0)
-			{
-				distance = 0f;
-				return false;
-			}
-			distance = (float)tMin;
-			return true;
-		}
-
-		public static bool operator ==(Bounds lhs, Bounds rhs)
-		{
-			return lhs.center == rhs.center && lhs.extents == rhs.extents;
-		}
-
-		public static bool operator !=(Bounds lhs, Bounds rhs)
-		{
-			return !(lhs == rhs);
 		}
 
 		public override bool Equals(object other)

@@ -181,7 +181,6 @@ namespace UnityEngine
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
 
         bool LocalBox(out Vector3 center, out Vector3 size)
         {

@@ -629,8 +629,6 @@ namespace UnityEngine
         private static readonly List<KeyValuePair<string, Action>> s_scenes = new List<KeyValuePair<string, Action>>();
         private static int s_pendingLoad = -1;
 
-        internal static int SceneCount { get { return s_scenes.Count; } }
-
         internal static int SceneIndex(string name)
         {
             for (int i = 0; i < s_scenes.Count; i++)

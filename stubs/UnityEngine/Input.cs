@@ -36,23 +36,9 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 
-        public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
         public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
 
         public static float GetAxis(string axisName) { return AxisValue(axes, axisName); }
-        public static float GetAxisRaw(string axisName) { return AxisValue(axes, axisName); }
-
-        public static bool GetButton(string buttonName)
-        {
-            return GetKey(buttonName) || AxisValue(axes, buttonName) != 0f;
-        }
-
-        public static bool GetButtonDown(string buttonName)
-        {
-            return GetKeyDown(buttonName)
-                || (AxisValue(axes, buttonName) != 0f && AxisValue(axesLastFrame, buttonName) == 0f);
-        }
 
         public static bool GetButtonUp(string buttonName)
         {
@@ -60,7 +46,6 @@ namespace UnityEngine
                 || (AxisValue(axes, buttonName) == 0f && AxisValue(axesLastFrame, buttonName) != 0f);
         }
 
-        public static bool anyKey { get { return held.Count > 0; } }
         public static bool anyKeyDown { get { return down.Count > 0; } }
 
         /// <summary>Pixels, origin bottom-left (Unity's screen space).</summary>
@@ -68,7 +53,6 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
 
         public static string inputString { get { return m_inputString; } }
 

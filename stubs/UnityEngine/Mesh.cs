@@ -75,18 +75,6 @@ namespace UnityEngine
 			set { m_UV1 = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
 		}
 
-		public Vector2[] uv2
-		{
-			get { return uv1; }
-			set { uv1 = value; }
-		}
-
-		public Color[] colors
-		{
-			get { return (Color[])m_Colors.Clone(); }
-			set { m_Colors = value == null ? new Color[0] : (Color[])value.Clone(); }
-		}
-
 		public int vertexCount { get { return m_Vertices.Length; } }
 
 		public int subMeshCount
@@ -200,18 +188,6 @@ namespace UnityEngine
 			for (int i = 0; i < n.Length; i++)
 				n[i] = n[i].normalized;
 			m_Normals = n;
-		}
-
-		public void Clear()
-		{
-			m_Vertices = new Vector3[0];
-			m_Normals = new Vector3[0];
-			m_Tangents = new Vector4[0];
-			m_UV = new Vector2[0];
-			m_UV1 = new Vector2[0];
-			m_Colors = new Color[0];
-			m_Triangles = new List<int[]> { new int[0] };
-			m_Strips = new List<int[]> { null };
 		}
 	}
 }

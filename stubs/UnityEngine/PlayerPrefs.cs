@@ -60,13 +60,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            s_order.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             Dictionary<string, object> values = Values;

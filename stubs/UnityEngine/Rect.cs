@@ -24,28 +24,7 @@ namespace UnityEngine
 		public float width { get { return m_Width; } set { m_Width = value; } }
 		public float height { get { return m_Height; } set { m_Height = value; } }
 
-		public Vector2 center
-		{
-			get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); }
-			set
-			{
-				m_XMin = value.x - m_Width / 2f;
-				m_YMin = value.y - m_Height / 2f;
-			}
-		}
-
 		/// <summary>Setting a min edge keeps the max edge where it was.</summary>
-		public float xMin
-		{
-			get { return m_XMin; }
-			set
-			{
-				float max = xMax;
-				m_XMin = value;
-				m_Width = max - m_XMin;
-			}
-		}
-
 		public float yMin
 		{
 			get { return m_YMin; }
@@ -57,26 +36,10 @@ namespace UnityEngine
 			}
 		}
 
-		public float xMax
-		{
-			get { return m_Width + m_XMin; }
-			set { m_Width = value - m_XMin; }
-		}
-
 		public float yMax
 		{
 			get { return m_Height + m_YMin; }
 			set { m_Height = value - m_YMin; }
-		}
-
-		public bool Contains(Vector2 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
 
 		public static bool operator ==(Rect lhs, Rect rhs)

@@ -70,30 +70,5 @@ namespace UnityEngine
 			}
 			return m_Materials[index];
 		}
-
-		/// <summary>
-		/// World-space box around the MeshFilter's mesh bounds when the object has one, else a unit
-		/// box at the transform's position.
-		/// </summary>
-		public Bounds bounds
-		{
-			get
-			{
-				Transform t = transform;
-				MeshFilter filter = GetComponent<MeshFilter>();
-				Mesh mesh = filter != null ? filter.sharedMesh : null;
-				if (mesh == null)
-					return new Bounds(t.position, Vector3.one);
-				Bounds local = mesh.bounds;
-				Vector3 lo = local.min, hi = local.max;
-				Bounds world = new Bounds(t.TransformPoint(lo), Vector3.zero);
-				for (int i = 1; i < 8; i++)
-				{
-					Vector3 corner = new Vector3((i & 1) != 0 ? hi.x : lo.x, (i & 2) != 0 ? hi.y : lo.y, (i & 4) != 0 ? hi.z : lo.z);
-					world.Encapsulate(t.TransformPoint(corner));
-				}
-				return world;
-			}
-		}
 	}
 }

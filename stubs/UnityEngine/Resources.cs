@@ -11,17 +11,6 @@ namespace UnityEngine
             return Engine.LoadResource(path);
         }
 
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            Object o = Engine.LoadResource(path);
-            return o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
-        }
-
-        public static Object[] LoadAll(string path)
-        {
-            return LoadAll(path, typeof(Object));
-        }
-
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
             List<Object> found = new List<Object>();

@@ -149,8 +149,6 @@ namespace UnityEngine
 
         // ---- used by Physics ----
 
-        internal bool Sleeping { get { return m_sleeping; } }
-
         float SafeMass { get { return mass > 1e-6f ? mass : 1e-6f; } }
 
         internal float InverseMass { get { return 1f / SafeMass; } }

@@ -29,11 +29,6 @@ namespace UnityEngine
 			showCursor = true;
 		}
 
-		public static Resolution currentResolution
-		{
-			get { return Make(s_Width, s_Height); }
-		}
-
 		/// <summary>The sizes the simulated display offers, smallest first.</summary>
 		public static Resolution[] resolutions
 		{

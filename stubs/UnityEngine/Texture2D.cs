@@ -24,13 +24,6 @@ namespace UnityEngine
 			pixels[Index(x, y)] = color;
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			if (pixels.Length == 0)
-				return Color.clear;
-			return pixels[Index(x, y)];
-		}
-
 		int Index(int x, int y)
 		{
 			x = Mathf.Clamp(x, 0, pixelWidth - 1);

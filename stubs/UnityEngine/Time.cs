@@ -18,7 +18,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return (float)s_realtime; } }
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = value; } }
         public static float fixedDeltaTime { get { return s_fixedDeltaTime; } set { s_fixedDeltaTime = value; } }
-        public static int frameCount { get { return Engine.Frame; } }
 
         internal static void Reset()
         {

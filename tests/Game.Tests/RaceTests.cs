@@ -214,6 +214,19 @@ public class RaceTests
 		Assert.Equal("GlassCamara", gc.mainCam.transform.parent.name);
 	}
 
+	[Fact]
+	public void PlayersWreckShakesTheCamera()
+	{
+		gameController gc = Race("race_track1");
+		Engine.Run(12f);
+		System.Reflection.FieldInfo shake = typeof(car_cam).GetField("wobbleStrength", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		car_cam cam = gc.mainCam.GetComponent<car_cam>();
+		Assert.True((float)shake.GetValue(cam) < 1f);
+		Collision hit = new Collision { m_relativeVelocity = new Vector3(0f, 0f, 40f), m_collider = GameObject.Find("trackSpawn1").AddComponent<BoxCollider>() };
+		gc.mainCar.gameObject.SendMessage("OnCollisionEnter", hit);
+		Assert.True((float)shake.GetValue(cam) > 1.1f);
+	}
+
 	// ---- pause and confirm ----
 
 	[Fact]

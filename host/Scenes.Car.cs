@@ -12,8 +12,6 @@ public static partial class Scenes
 {
 	// The cars that levels and profiles name: 1 to 4.
 	const int CarTypes = 4;
-	const int CarGroundLayer = 8; // wheel and the grid marks cast onto it
-	const int CarLayer = 10;      // a race car: what traffic cars explode on
 
 	static partial void RegisterCar()
 	{
@@ -28,8 +26,8 @@ public static partial class Scenes
 			Engine.RegisterResource("Prefab_Car0" + type, () => CarPrefab(type, true));
 			Engine.RegisterResource("CarDestroyedPlayer_0" + type, () => WreckPrefab(type));
 		}
-		Engine.RegisterResource("CarSelect/SelectSFX", () => CarSound("SelectSFX", "select"));
-		Engine.RegisterResource("CarSelect/ButtonSFX", () => CarSound("ButtonSFX", "button"));
+		Engine.RegisterResource("CarSelect/SelectSFX", () => MenuSound("SelectSFX", "select"));
+		Engine.RegisterResource("CarSelect/ButtonSFX", () => MenuSound("ButtonSFX", "button"));
 	}
 
 	// ---- prefabs ----
@@ -53,10 +51,10 @@ public static partial class Scenes
 		box.size = new Vector3(1.8f, 0.8f, 4f);
 		box.center = new Vector3(0f, 0.1f, 0f);
 		AudioSource engine = car.AddComponent<AudioSource>();
-		engine.clip = new AudioClip { name = "engine", length = 2f };
+		engine.clip = Clip("engine", 2f);
 		engine.playOnAwake = false;
 
-		GameObject shell = CarPart(car, "body", Vector3.zero);
+		GameObject shell = Child(car, "body", Vector3.zero);
 		shell.AddComponent<MeshFilter>().sharedMesh = CarMesh("car body");
 		MeshRenderer paintRenderer = shell.AddComponent<MeshRenderer>();
 		// CarColor finds its material by the first 23 characters of the name.
@@ -90,8 +88,8 @@ public static partial class Scenes
 			CarWheel(car, "wheel_RR", new Vector3(0.8f, -0.3f, -1.3f)),
 		};
 		controller.headlamps = new GameObject[] { CarLamp(car, "headlamp_L", -0.6f), CarLamp(car, "headlamp_R", 0.6f) };
-		CarPart(car, "camNode", new Vector3(0f, 2f, 0f));
-		CarPart(car, "GlassCamara", new Vector3(0f, 0.9f, 0.4f));
+		Child(car, "camNode", new Vector3(0f, 2f, 0f));
+		Child(car, "GlassCamara", new Vector3(0f, 0.9f, 0.4f));
 
 		if (race)
 		{
@@ -109,17 +107,9 @@ public static partial class Scenes
 		return wreck;
 	}
 
-	static GameObject CarPart(GameObject car, string name, Vector3 localPosition)
-	{
-		GameObject part = new GameObject(name);
-		part.transform.parent = car.transform;
-		part.transform.localPosition = localPosition;
-		return part;
-	}
-
 	static GameObject CarWheel(GameObject car, string name, Vector3 localPosition)
 	{
-		GameObject wheelMesh = CarPart(car, name, localPosition);
+		GameObject wheelMesh = Child(car, name, localPosition);
 		wheelMesh.AddComponent<MeshFilter>().sharedMesh = CarMesh("wheel");
 		wheelMesh.AddComponent<MeshRenderer>();
 		return wheelMesh;
@@ -127,7 +117,7 @@ public static partial class Scenes
 
 	static GameObject CarLamp(GameObject car, string name, float x)
 	{
-		GameObject lamp = CarPart(car, name, new Vector3(x, 0.2f, 2f));
+		GameObject lamp = Child(car, name, new Vector3(x, 0.2f, 2f));
 		lamp.AddComponent<Light>();
 		return lamp;
 	}
@@ -137,17 +127,6 @@ public static partial class Scenes
 		Mesh mesh = new Mesh();
 		mesh.name = name;
 		return mesh;
-	}
-
-	// A menu sound: plays when made, gone after its clip.
-	static Object CarSound(string name, string clip)
-	{
-		GameObject go = new GameObject(name);
-		AudioSource source = go.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = clip, length = 0.3f };
-		source.playOnAwake = true;
-		go.AddComponent<AutoDestroy>().Lifetime = 0.3f;
-		return go;
 	}
 
 	// ---- scenes ----
@@ -169,8 +148,7 @@ public static partial class Scenes
 		GameObject team = new GameObject("MyTeam");
 		team.transform.position = new Vector3(0f, 0f, 6f);
 		team.transform.rotation = Quaternion.Euler(0f, 150f, 0f);
-		GameObject gearbox = new GameObject("AutoLabel");
-		UILabel autoLabel = gearbox.AddComponent<UILabel>();
+		UILabel autoLabel = Label(null, "AutoLabel", "");
 
 		GameObject menu = new GameObject("CarSelectMenu");
 		carSelectMenuController select = menu.AddComponent<carSelectMenuController>();
@@ -207,21 +185,15 @@ public static partial class Scenes
 	static void CarDriveScene()
 	{
 		MainCamera();
-		GameObject ground = new GameObject("Ground");
-		ground.layer = CarGroundLayer;
-		ground.transform.position = new Vector3(0f, -0.5f, 0f);
-		ground.AddComponent<BoxCollider>().size = new Vector3(400f, 1f, 400f);
+		Ground(400f, GroundLayer);
 
-		GameObject track = new GameObject("Waypoints");
-		Waypoints_Controller way = track.AddComponent<Waypoints_Controller>();
-		way.ground_layer = 1 << CarGroundLayer;
-		for (int i = 0; i < 8; i++)
+		Vector3[] loop = new Vector3[8];
+		for (int i = 0; i < loop.Length; i++)
 		{
 			float a = i * Mathf.PI / 4f;
-			Transform point = new GameObject("WP" + i).transform;
-			point.parent = track.transform;
-			point.position = new Vector3(Mathf.Sin(a) * 40f, 1f, -Mathf.Cos(a) * 25f + 25f);
+			loop[i] = new Vector3(Mathf.Sin(a) * 40f, 1f, -Mathf.Cos(a) * 25f + 25f);
 		}
+		Waypoints("Waypoints", "WP", loop);
 
 		GameObject control = new GameObject("GameController");
 		control.AddComponent<AudioSource>();
@@ -266,9 +238,7 @@ public static partial class Scenes
 	static void SpringScene()
 	{
 		MainCamera();
-		GameObject ground = new GameObject("Ground");
-		ground.transform.position = new Vector3(0f, -0.5f, 0f);
-		ground.AddComponent<BoxCollider>().size = new Vector3(50f, 1f, 50f);
+		Ground(50f, 0);
 
 		spring s = new GameObject("Spring").AddComponent<spring>();
 		s.Init(0.5f, 5f, 0.2f, 2.5f, 0.02f);

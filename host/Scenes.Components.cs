@@ -1,9 +1,7 @@
 // The small components' scenes and prefabs: the shooter demo (and the game scene that its restart button
 // loads), the effects, the cameras, the mudMenu track picker and the mesh utilities. No game scene holds
 // these jobs, so each has a small scene named after its main script.
-using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -27,8 +25,7 @@ public static partial class Scenes
 		// The explosion clears itself away after a second.
 		Engine.RegisterResource("Components/Explosion", () =>
 		{
-			GameObject go = new GameObject("Explosion");
-			go.AddComponent<AudioSource>().clip = new AudioClip { name = "explosion", length = 1f };
+			GameObject go = Sound("Explosion", Clip("explosion", 1f));
 			go.AddComponent<AutoDestroy>().Lifetime = 1f;
 			return go;
 		});
@@ -40,8 +37,8 @@ public static partial class Scenes
 			return go;
 		});
 		// The menu's sounds, each gone when played.
-		Engine.RegisterResource("Components/MenuSelectSound", () => MenuSound("MenuSelectSound"));
-		Engine.RegisterResource("Components/MenuMoveSound", () => MenuSound("MenuMoveSound"));
+		Engine.RegisterResource("Components/MenuSelectSound", () => MenuSound("MenuSelectSound", "MenuSelectSound"));
+		Engine.RegisterResource("Components/MenuMoveSound", () => MenuSound("MenuMoveSound", "MenuMoveSound"));
 	}
 
 	// ---- the shooter demo ----
@@ -82,36 +79,40 @@ public static partial class Scenes
 		cam.transform.LookAt(new Vector3(0f, 0f, 20f));
 		GameObject bullet = (GameObject)Resources.Load("Components/Bullet");
 
-		GameObject player = ComponentParts.Cube("Player", new Vector3(-30f, 0f, 40f));
+		GameObject player = Cube("Player", new Vector3(-30f, 0f, 40f));
 		player.AddComponent<FreeflightCamera>();
-		Boss boss = ComponentParts.Cube("Boss", new Vector3(-30f, 0f, 0f)).AddComponent<Boss>();
+		Boss boss = Cube("Boss", new Vector3(-30f, 0f, 0f)).AddComponent<Boss>();
 		boss.projectilePrefab = bullet;
 		boss.Player = player;
 
-		GameObject target = ComponentParts.Cube("Target", new Vector3(0f, 0f, 40f));
-		Boss_js twin = ComponentParts.Cube("Boss_js", new Vector3(0f, 0f, 0f)).AddComponent<Boss_js>();
+		GameObject target = Cube("Target", new Vector3(0f, 0f, 40f));
+		Boss_js twin = Cube("Boss_js", new Vector3(0f, 0f, 0f)).AddComponent<Boss_js>();
 		twin.Projectile = bullet;
 		twin.Target = target;
 
-		GameObject enemyPlayer = ComponentParts.Cube("EnemyPlayer", new Vector3(30f, 0f, 40f));
-		Enemy enemy = ComponentParts.Cube("Enemy", new Vector3(30f, 0f, 0f)).AddComponent<Enemy>();
+		GameObject enemyPlayer = Cube("EnemyPlayer", new Vector3(30f, 0f, 40f));
+		Enemy enemy = Cube("Enemy", new Vector3(30f, 0f, 0f)).AddComponent<Enemy>();
 		enemy.playerShot = bullet;
 		enemy.player = enemyPlayer;
 
 		GameObject[] shooters = { boss.gameObject, twin.gameObject, enemy.gameObject };
 		GameObject[] targets = { player, target, enemyPlayer };
-		ComponentParts.Report(0.5f, () =>
+		Watch(0.5f, () =>
 		{
 			List<string> parts = new List<string>();
 			foreach (GameObject s in shooters)
-				parts.Add(s.name + " z " + ComponentParts.Num(s.transform.position.z));
+				parts.Add(s.name + " z " + Num(s.transform.position.z));
 			List<string> tags = new List<string>();
-			foreach (Bullet b in Object.FindObjectsOfType(typeof(Bullet)))
-				if (!tags.Contains(ComponentParts.Text(b.tag)))
-					tags.Add(ComponentParts.Text(b.tag));
-			parts.Add("bullets " + Object.FindObjectsOfType(typeof(Bullet)).Length + " (tags " + string.Join(" ", tags) + ")");
+			Object[] bullets = Object.FindObjectsOfType(typeof(Bullet));
+			foreach (Bullet b in bullets)
+			{
+				string tag = ComponentParts.Text(b.tag);
+				if (!tags.Contains(tag))
+					tags.Add(tag);
+			}
+			parts.Add("bullets " + bullets.Length + " (tags " + string.Join(" ", tags) + ")");
 			foreach (GameObject t in targets)
-				parts.Add(t != null ? t.name + " at " + ComponentParts.Vec(t.transform.position) : "target hit");
+				parts.Add(t != null ? t.name + " at " + Vec(t.transform.position) : "target hit");
 			parts.Add("explosions " + Object.FindObjectsOfType(typeof(AutoDestroy)).Length);
 			return string.Join(" | ", parts);
 		});
@@ -120,9 +121,7 @@ public static partial class Scenes
 
 	static void RestartButton(GameObject cam)
 	{
-		GameObject button = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		button.name = "RestartButton";
-		button.transform.position = cam.transform.position + cam.transform.forward * 5f;
+		GameObject button = Cube("RestartButton", cam.transform.position + cam.transform.forward * 5f);
 		button.transform.rotation = cam.transform.rotation;
 		GUIText instructions = new GameObject("RestartInstructions").AddComponent<GUIText>();
 		button.AddComponent<Restart>().RestarInstructions = instructions;
@@ -136,7 +135,7 @@ public static partial class Scenes
 	{
 		MainCamera();
 		GameObject book = new GameObject("Flipbook");
-		Material pages = ComponentParts.Named(new Material("Shader \"Diffuse\" {}"), "flipbook");
+		Material pages = new Material("Shader \"Diffuse\" {}") { name = "flipbook" };
 		book.AddComponent<MeshRenderer>().sharedMaterial = pages;
 		TextureAnimator flip = book.AddComponent<TextureAnimator>();
 		flip.FPS = 4f;
@@ -144,16 +143,16 @@ public static partial class Scenes
 		flip.frames = new Texture[] { Placeholder("frame0"), Placeholder("frame1"), Placeholder("frame2"), Placeholder("frame3") };
 
 		GameObject water = new GameObject("Water");
-		Material wet = ComponentParts.Named(new Material("Shader \"Bumped Diffuse\" {}"), "water");
+		Material wet = new Material("Shader \"Bumped Diffuse\" {}") { name = "water" };
 		wet.SetTextureScale("_BumpMap", new Vector2(2f, 2f));
 		water.AddComponent<MeshRenderer>().sharedMaterial = wet;
 		water.AddComponent<BumpTextureTileAnimation>().framesPerSecond = 8f;
 
-		ComponentParts.Report(0f, () =>
+		Watch(0f, () =>
 		{
 			Material m = water.renderer.material;
-			return "Flipbook shows " + pages.mainTexture.name + " | Water _BumpMap offset " + ComponentParts.Vec(m.GetTextureOffset("_BumpMap"))
-				+ " scale " + ComponentParts.Vec(m.GetTextureScale("_BumpMap"));
+			return "Flipbook shows " + pages.mainTexture.name + " | Water _BumpMap offset " + Vec(m.GetTextureOffset("_BumpMap"))
+				+ " scale " + Vec(m.GetTextureScale("_BumpMap"));
 		});
 	}
 
@@ -170,17 +169,17 @@ public static partial class Scenes
 		random.firstMaxDelay = 2f;
 		random.secondMinDelay = 4f;
 		random.secondMaxDelay = 5f;
-		random.materialRolled = ComponentParts.Named(new Material("Shader \"Particles/Additive\" {}"), "smokeRolled");
-		random.materialAlt = ComponentParts.Named(new Material("Shader \"Particles/Additive\" {}"), "smokeAlt");
+		random.materialRolled = new Material("Shader \"Particles/Additive\" {}") { name = "smokeRolled" };
+		random.materialAlt = new Material("Shader \"Particles/Additive\" {}") { name = "smokeAlt" };
 
 		ParticleSystem dust = new GameObject("Dust").AddComponent<ParticleSystem>();
 		ParticleSystem copy = new GameObject("DustCopy").AddComponent<ParticleSystem>();
 		copy.gameObject.AddComponent<copyParticleProps>().target = dust;
 		new GameObject("Throttle").AddComponent<ComponentThrottle>().dust = dust;
 
-		ComponentParts.Report(0.25f, () =>
+		Watch(0.25f, () =>
 			"Smoke " + (smoke.particleEmitter.emit ? "emitting" : "off") + " with " + smoke.renderer.sharedMaterial.name
-			+ " | DustCopy " + (copy.enableEmission ? "emitting" : "off") + " rate " + ComponentParts.Num(copy.emissionRate) + " speed " + ComponentParts.Num(copy.startSpeed));
+			+ " | DustCopy " + (copy.enableEmission ? "emitting" : "off") + " rate " + Num(copy.emissionRate) + " speed " + Num(copy.startSpeed));
 	}
 
 	// An engine sound (its pitch on the Vertical axis, the throttle), a second layer that copies it (half
@@ -189,11 +188,11 @@ public static partial class Scenes
 	{
 		MainCamera();
 		AudioSource engine = new GameObject("Engine").AddComponent<AudioSource>();
-		engine.clip = new AudioClip { name = "engine", length = 2f };
+		engine.clip = Clip("engine", 2f);
 		engine.loop = true;
 		GameObject layer = new GameObject("EngineLayer");
 		AudioSource layerSound = layer.AddComponent<AudioSource>();
-		layerSound.clip = new AudioClip { name = "engineHigh", length = 2f };
+		layerSound.clip = Clip("engineHigh", 2f);
 		layerSound.loop = true;
 		layerSound.playOnAwake = false;
 		CopyAudioProperties copy = layer.AddComponent<CopyAudioProperties>();
@@ -204,13 +203,13 @@ public static partial class Scenes
 
 		GameObject cow = new GameObject("Cow");
 		AudioSource moo = cow.AddComponent<AudioSource>();
-		moo.clip = new AudioClip { name = "moo", length = 1.5f };
+		moo.clip = Clip("moo", 1.5f);
 		moo.playOnAwake = false;
 		cow.AddComponent<mooControl>();
 
-		ComponentParts.Report(0f, () =>
-			"Engine pitch " + ComponentParts.Num(engine.pitch) + " | EngineLayer " + (layerSound.isPlaying ? "playing" : "silent")
-			+ " pitch " + ComponentParts.Num(layerSound.pitch) + " volume " + ComponentParts.Num(layerSound.volume)
+		Watch(0f, () =>
+			"Engine pitch " + Num(engine.pitch) + " | EngineLayer " + (layerSound.isPlaying ? "playing" : "silent")
+			+ " pitch " + Num(layerSound.pitch) + " volume " + Num(layerSound.volume)
 			+ " | Cow " + (moo.isPlaying ? "moos" : "quiet"));
 	}
 
@@ -230,10 +229,10 @@ public static partial class Scenes
 		background.transform.localScale = new Vector3(2f, 2f, 1f);
 		background.AddComponent<scaleBG>();
 
-		ComponentParts.Report(0.25f, () =>
-			"BlobShadow at " + ComponentParts.Vec(shadow.transform.position) + " looking " + ComponentParts.Vec(shadow.transform.forward)
-			+ " up " + ComponentParts.Vec(shadow.transform.up) + " | Truck at " + ComponentParts.Vec(truck.transform.position)
-			+ " | Wheel yaw " + ComponentParts.Num(Mathf.Round(wheel.transform.eulerAngles.y)) + " | Background scale " + ComponentParts.Vec(background.transform.localScale));
+		Watch(0.25f, () =>
+			"BlobShadow at " + Vec(shadow.transform.position) + " looking " + Vec(shadow.transform.forward)
+			+ " up " + Vec(shadow.transform.up) + " | Truck at " + Vec(truck.transform.position)
+			+ " | Wheel yaw " + Num(Mathf.Round(wheel.transform.eulerAngles.y)) + " | Background scale " + Vec(background.transform.localScale));
 	}
 
 	// A zone (a trigger, shown only while something is inside) 10 ahead of a truck that drives with the
@@ -241,11 +240,11 @@ public static partial class Scenes
 	static void ToggleObjectTriggerScene()
 	{
 		MainCamera();
-		GameObject zone = ComponentParts.Cube("Zone", new Vector3(0f, 0f, 10f));
+		GameObject zone = Cube("Zone", new Vector3(0f, 0f, 10f));
 		zone.transform.localScale = new Vector3(4f, 4f, 4f);
 		zone.collider.isTrigger = true;
 		zone.AddComponent<ToggleObjectTrigger>();
-		GameObject truck = ComponentParts.Cube("Truck", Vector3.zero);
+		GameObject truck = Cube("Truck", Vector3.zero);
 		truck.AddComponent<Rigidbody>().useGravity = false;
 		truck.AddComponent<FreeflightCamera>();
 		GameObject off = new GameObject("DefaultOff");
@@ -255,8 +254,8 @@ public static partial class Scenes
 		GameObject debris = new GameObject("Debris");
 		debris.AddComponent<AutoDestroy>().Lifetime = 2f;
 
-		ComponentParts.Report(0f, () =>
-			"Zone " + (zone.renderer.enabled ? "shown" : "hidden") + " | Truck z " + ComponentParts.Num(Mathf.Round(truck.transform.position.z))
+		Watch(0f, () =>
+			"Zone " + (zone.renderer.enabled ? "shown" : "hidden") + " | Truck z " + Num(Mathf.Round(truck.transform.position.z))
 			+ " | DefaultOff " + (off.activeSelf ? "active" : "inactive") + ", DefaultOn " + (on.activeSelf ? "active" : "inactive")
 			+ " | Debris " + (debris != null ? "here" : "gone"));
 	}
@@ -273,10 +272,10 @@ public static partial class Scenes
 		mover.mainCamera = cam.camera;
 		mover.mainCameraLocked = true;
 
-		ComponentParts.Report(0.25f, () =>
-			"camera at " + ComponentParts.Vec(cam.transform.position) + " pitch " + ComponentParts.Num(Mathf.Round(cam.transform.eulerAngles.x))
-			+ " yaw " + ComponentParts.Num(Mathf.Round(cam.transform.eulerAngles.y)) + " | camMover " + (mover.mainCameraLocked ? "locked" : "free")
-			+ " target " + ComponentParts.Vec(mover.targetPosition) + " look at " + ComponentParts.Vec(mover.lookAtPosition));
+		Watch(0.25f, () =>
+			"camera at " + Vec(cam.transform.position) + " pitch " + Num(Mathf.Round(cam.transform.eulerAngles.x))
+			+ " yaw " + Num(Mathf.Round(cam.transform.eulerAngles.y)) + " | camMover " + (mover.mainCameraLocked ? "locked" : "free")
+			+ " target " + Vec(mover.targetPosition) + " look at " + Vec(mover.lookAtPosition));
 	}
 
 	// ---- the mudMenu track picker ----
@@ -294,10 +293,8 @@ public static partial class Scenes
 
 		// The loading screen: the loading text and the tip.
 		GameObject loadingScreen = new GameObject("LoadingScreen");
-		GameObject loadingText = new GameObject("LoadingText");
-		loadingText.transform.parent = loadingScreen.transform;
-		GameObject tip = new GameObject("TipLabel");
-		tip.transform.parent = loadingScreen.transform;
+		GameObject loadingText = Child(loadingScreen, "LoadingText");
+		GameObject tip = Child(loadingScreen, "TipLabel");
 		sceneLoader loader = new GameObject("SceneLoader").AddComponent<sceneLoader>();
 		loader.LoadingTxt = loadingText.AddComponent<GUIText>();
 		loader.TipLabel = tip.AddComponent<UILabel>();
@@ -335,7 +332,7 @@ public static partial class Scenes
 		otherPage.SetActive(false);
 		loading.SetActive(false);
 
-		ComponentParts.Report(0f, () =>
+		Watch(0f, () =>
 		{
 			List<string> active = new List<string>();
 			foreach (GameObject go in new GameObject[] { loading, page, otherPage, loadingScreen })
@@ -349,14 +346,6 @@ public static partial class Scenes
 		});
 	}
 
-	static GameObject MenuSound(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<AudioSource>().clip = new AudioClip { name = name, length = 0.3f };
-		go.AddComponent<AutoDestroy>().Lifetime = 0.3f;
-		return go;
-	}
-
 	// ---- the mesh utilities ----
 
 	// Three crates combined into one mesh (triangle lists), and two quads given as triangle strips combined
@@ -367,7 +356,7 @@ public static partial class Scenes
 		List<MeshCombineUtility.MeshInstance> crates = new List<MeshCombineUtility.MeshInstance>();
 		for (int i = 0; i < 3; i++)
 		{
-			GameObject crate = ComponentParts.Cube("Crate" + (i + 1), new Vector3(i * 2f, 0f, 5f));
+			GameObject crate = Cube("Crate" + (i + 1), new Vector3(i * 2f, 0f, 5f));
 			crates.Add(ComponentParts.Instance(crate));
 			crate.SetActive(false);
 		}
@@ -387,7 +376,7 @@ public static partial class Scenes
 		}
 		MeshFilter stripsFilter = ComponentParts.Wireframe("CombinedStrips", MeshCombineUtility.Combine(quads.ToArray(), true));
 
-		ComponentParts.Report(0f, () =>
+		Watch(0f, () =>
 		{
 			List<string> parts = new List<string>();
 			foreach (MeshFilter f in new MeshFilter[] { cratesFilter, stripsFilter })
@@ -433,28 +422,9 @@ public static partial class Scenes
 		}
 	}
 
-	// Prints, as a Debug line, what the scene's parts do when it changes (checked every `every` seconds).
+	// The parts that only these scenes use.
 	static class ComponentParts
 	{
-		public static void Report(float every, Func<string> read)
-		{
-			Watch(every, read);
-		}
-
-		public static GameObject Cube(string name, Vector3 position)
-		{
-			GameObject go = GameObject.CreatePrimitive(PrimitiveType.Cube);
-			go.name = name;
-			go.transform.position = position;
-			return go;
-		}
-
-		public static Material Named(Material m, string name)
-		{
-			m.name = name;
-			return m;
-		}
-
 		public static MeshCombineUtility.MeshInstance Instance(GameObject go)
 		{
 			MeshCombineUtility.MeshInstance instance = new MeshCombineUtility.MeshInstance();
@@ -480,21 +450,6 @@ public static partial class Scenes
 		public static string Text(string s)
 		{
 			return s.Length > 0 && s.Trim('\0').Length == 0 ? "<blank " + s.Length + ">" : "'" + s + "'";
-		}
-
-		public static string Num(float f)
-		{
-			return ((float)Math.Round(f, 2) + 0f).ToString("0.##", CultureInfo.InvariantCulture);
-		}
-
-		public static string Vec(Vector3 v)
-		{
-			return "(" + Num(v.x) + ", " + Num(v.y) + ", " + Num(v.z) + ")";
-		}
-
-		public static string Vec(Vector2 v)
-		{
-			return "(" + Num(v.x) + ", " + Num(v.y) + ")";
 		}
 	}
 }

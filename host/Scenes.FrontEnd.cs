@@ -39,12 +39,7 @@ public static partial class Scenes
 			return go;
 		});
 		// The menu's text item (a label with a pixel font) and its move and select sounds.
-		Engine.RegisterResource("FrontEnd/MenuItem", () =>
-		{
-			GameObject go = new GameObject("MenuItem");
-			go.AddComponent<UILabel>();
-			return go;
-		});
+		Engine.RegisterResource("FrontEnd/MenuItem", MenuItemPrefab);
 		Engine.RegisterResource("FrontEnd/MoveSound", () => FrontEndSound("MoveSound"));
 		Engine.RegisterResource("FrontEnd/SelectSound", () => FrontEndSound("SelectSound"));
 		// A firework of the credits: its burst ends after two seconds.
@@ -105,29 +100,8 @@ public static partial class Scenes
 
 	static GameObject FrontEndSound(string name)
 	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<AudioSource>().clip = new AudioClip { name = name, length = 0.3f };
+		GameObject go = Sound(name, Clip(name, 0.3f));
 		go.AddComponent<FrontEndTimedDestroy>().seconds = 0.3f;
-		return go;
-	}
-
-	static UILabel FrontEndLabel(GameObject parent, string name, string text)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		UILabel label = go.AddComponent<UILabel>();
-		label.text = text;
-		return label;
-	}
-
-	/// <summary>A UI button: a press is passed on to the target's method by button_teller.</summary>
-	static GameObject FrontEndButton(GameObject parent, string name, GameObject target, string methodName)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		button_teller teller = go.AddComponent<button_teller>();
-		teller.target = target;
-		teller.methodName = methodName;
 		return go;
 	}
 
@@ -149,21 +123,11 @@ public static partial class Scenes
 		manager.race_Managers_Prefab = (GameObject)Resources.Load("FrontEnd/RaceManagers");
 		manager.instructionsManager = (GameObject)Resources.Load("FrontEnd/LevelManager");
 
-		// The loading screen: a tip and a loading text, hidden until a load is asked for.
-		GameObject loading = new GameObject("LoadingMenu");
-		sceneLoader loader = loading.AddComponent<sceneLoader>();
-		GameObject screen = new GameObject("LoadingScreen");
-		screen.transform.parent = loading.transform;
-		FrontEndLabel(screen, "LoadingTitle", "LOADING");
-		loader.TipLabel = FrontEndLabel(screen, "Tip", "");
-		loader.LastUI = screen;
-		screen.SetActive(false);
-		GameObject progress = new GameObject("LoadingProgress");
-		progress.transform.parent = screen.transform;
-		loader.LoadingTxt = progress.AddComponent<GUIText>();
-		loader.beforeDestroy = hideOnLoad != null ? new GameObject[] { hideOnLoad } : new GameObject[0];
+		// The loading screen, with a loading text.
+		sceneLoader loader = LoadingScreen("LoadingMenu", "LoadingScreen", hideOnLoad);
+		loader.LoadingTxt = Child(loader.LastUI, "LoadingProgress").AddComponent<GUIText>();
 		manager.a_loader = loader;
-		manager.loading_Menu = loading;
+		manager.loading_Menu = loader.gameObject;
 		return manager;
 	}
 
@@ -173,7 +137,7 @@ public static partial class Scenes
 	{
 		MainCamera();
 		FrontEndInput();
-		GameObject text = FrontEndLabel(null, "CreditsText", "CREDITS / Programming / Art / Music / Thanks for playing").gameObject;
+		GameObject text = Label(null, "CreditsText", "CREDITS / Programming / Art / Music / Thanks for playing").gameObject;
 		scrollCredits scroll = text.AddComponent<scrollCredits>();
 		scroll.resetYpos = -400f;
 		scroll.normalYpos = 2000f;
@@ -193,10 +157,10 @@ public static partial class Scenes
 		MainCamera();
 		FrontEndInput();
 		GameObject page = new GameObject("InstructionPage");
-		FrontEndLabel(page, "InstructionText", "INSTRUCTIONS: " + name);
+		Label(page, "InstructionText", "INSTRUCTIONS: " + name);
 		MainMenuManager manager = FrontEndManager(2, page);
 		manager.gameInstructions = page;
-		FrontEndButton(page, "Continue", manager.gameObject, next);
+		Button(page, "Continue", manager.gameObject, next);
 	}
 
 	// Scene "MainMenuGUI": the immediate-mode title menu with its video options window and controls panel.

@@ -12,7 +12,7 @@ public static partial class Scenes
 	{
 		for (int i = 0; i < MusicTracks.Length; i++)
 		{
-			AudioClip clip = new AudioClip { name = MusicTracks[i], length = MusicLengths[i] };
+			AudioClip clip = Clip(MusicTracks[i], MusicLengths[i]);
 			Engine.RegisterResource("MusicSources/" + MusicTracks[i], () => clip);
 		}
 		// The menu track, looped while the menus run.
@@ -20,7 +20,7 @@ public static partial class Scenes
 		{
 			GameObject go = new GameObject("MenuMusic");
 			AudioSource source = go.AddComponent<AudioSource>();
-			source.clip = new AudioClip { name = "Menu Theme", length = 60f };
+			source.clip = Clip("Menu Theme", 60f);
 			source.loop = true;
 			return go;
 		});
@@ -50,20 +50,9 @@ public static partial class Scenes
 
 	static GUIText MusicText(GameObject parent, string name, float y)
 	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3(0.5f, y, 0f);
-		GUIText text = go.AddComponent<GUIText>();
+		GUIText text = Child(parent, name, new Vector3(0.5f, y, 0f)).AddComponent<GUIText>();
 		text.fontSize = 20;
 		return text;
-	}
-
-	/// <summary>A media button: a press sends the message to the target.</summary>
-	static void MusicButton(string name, GameObject target, string message)
-	{
-		button_teller button = new GameObject(name).AddComponent<button_teller>();
-		button.target = target;
-		button.methodName = message;
 	}
 
 	// The music player on the main camera (where SliderControl looks for it), the song-info slide below the
@@ -80,7 +69,7 @@ public static partial class Scenes
 		slider.songTitleTxt = MusicText(info, "SlideTitle", 0f);
 
 		foreach (string call in new[] { "PlayMenu", "PlayInGame", "NextItem", "PreviousItem", "Pause", "Play", "Stop" })
-			MusicButton(call, cam, call);
-		MusicButton("SongInfo", info, "DoSlide");
+			Button(null, call, cam, call);
+		Button(null, "SongInfo", info, "DoSlide");
 	}
 }

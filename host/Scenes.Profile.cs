@@ -20,8 +20,8 @@ public static partial class Scenes
 		Engine.RegisterResource("TrackItemLocked", () => LevelMenuItem("track_locked", true));
 
 		// The picker's effects: a step through the tracks, a pick or back, and the box it makes once a scene.
-		Engine.RegisterResource("MenuStepSound", () => PickerSound("MenuStepSound", 0.2f));
-		Engine.RegisterResource("MenuSelectSound", () => PickerSound("MenuSelectSound", 0.5f));
+		Engine.RegisterResource("MenuStepSound", () => Sound("MenuStepSound", Clip("MenuStepSound", 0.2f)));
+		Engine.RegisterResource("MenuSelectSound", () => Sound("MenuSelectSound", Clip("MenuSelectSound", 0.5f)));
 		Engine.RegisterResource("mydBox", () => new GameObject("mydBox"));
 
 		Engine.RegisterScene("obnotro_main_level_select", CareerLevelSelect);
@@ -37,28 +37,14 @@ public static partial class Scenes
 		// What a pick sets up to unlock: the first car and the first track beyond a new profile's.
 		item.carToUnlock = 4;
 		item.trackToUnlock = 2;
-		item.tex_Label = ProfileChild(go, "Label").AddComponent<UILabel>();
-		item.tex_Graphic = ProfileChild(go, "Graphic").AddComponent<UISprite>();
-		item.tex_Place = ProfileChild(go, "Place").AddComponent<UISprite>();
+		item.tex_Label = Child(go, "Label").AddComponent<UILabel>();
+		item.tex_Graphic = Child(go, "Graphic").AddComponent<UISprite>();
+		item.tex_Place = Child(go, "Place").AddComponent<UISprite>();
 		if (locked)
 		{
-			ProfileChild(go, "Lock").AddComponent<UISprite>().spriteName = "lock";
+			Child(go, "Lock").AddComponent<UISprite>().spriteName = "lock";
 			item.hideLock = true;
 		}
-		return go;
-	}
-
-	static GameObject ProfileChild(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static GameObject PickerSound(string name, float length)
-	{
-		GameObject go = new GameObject(name);
-		go.AddComponent<AudioSource>().clip = new AudioClip { name = name, length = length };
 		return go;
 	}
 
@@ -88,10 +74,8 @@ public static partial class Scenes
 		GameObject trackMenu = new GameObject("TrackMenu");
 		MainMenuManager menu = FrontEndManager(2, trackMenu);
 
-		GameObject items = new GameObject("LevelItems");
-		items.transform.parent = trackMenu.transform;
-		GameObject label = new GameObject("TrackLabel");
-		label.transform.parent = trackMenu.transform;
+		GameObject items = Child(trackMenu, "LevelItems");
+		GameObject label = Child(trackMenu, "TrackLabel");
 
 		career_race_menu picker = new GameObject("career_race_menu").AddComponent<career_race_menu>();
 		picker.isQuick = quick;

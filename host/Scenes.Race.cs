@@ -9,8 +9,6 @@ using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
-	const int RaceGroundLayer = 8;	// the grid marks, wheels and waypoints cast onto it
-
 	// The loop of each track (x, z), driven in this order; node 0 is the start line, the grid lies
 	// behind it. Track 3 is the night race.
 	static readonly float[][] RaceTracks =
@@ -23,15 +21,10 @@ public static partial class Scenes
 	static partial void RegisterRace()
 	{
 		Engine.RegisterResource("RoadPositionCollider", RoadPositionColliderPrefab);
-		Engine.RegisterResource("Race/GlassFX", () => RaceEffectPrefab("GlassFX"));
-		Engine.RegisterResource("Race/CrashFX", () => RaceEffectPrefab("CrashFX"));
-		Engine.RegisterResource("Race/MenuItem", () => new GameObject("MenuItem").AddComponent<UILabel>().gameObject);
-		Engine.RegisterResource("Race/MenuSound", () =>
-		{
-			GameObject go = new GameObject("MenuSound");
-			go.AddComponent<AudioSource>().clip = RaceClip("menu_sound", 0.3f);
-			return go;
-		});
+		Engine.RegisterResource("Race/GlassFX", () => EffectPrefab("GlassFX", false));
+		Engine.RegisterResource("Race/CrashFX", () => EffectPrefab("CrashFX", false));
+		Engine.RegisterResource("Race/MenuItem", MenuItemPrefab);
+		Engine.RegisterResource("Race/MenuSound", () => Sound("MenuSound", Clip("menu_sound", 0.3f)));
 
 		for (int t = 1; t <= RaceTracks.Length; t++)
 		{
@@ -49,11 +42,9 @@ public static partial class Scenes
 	static void RaceScene(int track)
 	{
 		RacePersistentManagers("race_track" + track);
-		new GameObject("Setup_controls").AddComponent<Setup_controls>();
+		FrontEndInput();
 
-		GameObject camGo = new GameObject("Main Camera");
-		camGo.tag = "MainCamera";
-		camGo.AddComponent<Camera>();
+		GameObject camGo = MainCamera();
 		camGo.AddComponent<Skybox>();
 		camGo.AddComponent<CameraFade>();
 		car_cam cam = camGo.AddComponent<car_cam>();
@@ -63,14 +54,16 @@ public static partial class Scenes
 		listener.AddComponent<AudioListener>();
 		listener.AddComponent<targetFollower>();
 
-		GameObject ground = new GameObject("Ground");
-		ground.layer = RaceGroundLayer;
-		ground.transform.position = new Vector3(0f, -0.5f, 0f);
-		ground.AddComponent<BoxCollider>().size = new Vector3(800f, 1f, 800f);
+		Ground(800f, GroundLayer);
 
+		// The AI drives by the waypoints and the cars count their nodes and laps by the check points, so
+		// both follow the track's loop.
 		float[] loop = RaceTracks[track - 1];
-		Waypoints_Controller waypoints = RaceWaypoints("Waypoints", loop);
-		Waypoints_Controller checkPoints = RaceWaypoints("CheckPoints", loop);
+		Vector3[] points = new Vector3[loop.Length / 2];
+		for (int i = 0; i < points.Length; i++)
+			points[i] = new Vector3(loop[2 * i], 3f, loop[2 * i + 1]);
+		Waypoints_Controller waypoints = Waypoints("Waypoints", "Waypoints", points);
+		Waypoints_Controller checkPoints = Waypoints("CheckPoints", "CheckPoints", points);
 
 		// Six grid places behind the start line, two abreast, facing the first stretch.
 		for (int i = 0; i < 6; i++)
@@ -84,17 +77,17 @@ public static partial class Scenes
 		setup.roadWidth = 10f;
 		setup.isNightRace = track == 3;
 		setup.aSkyMat = new Material(Shader.Find("RenderFX/Skybox")) { name = "Sky_track" + track };
-		setup.doWindowBreakSound = RaceClip("window_break", 1f);
+		setup.doWindowBreakSound = Clip("window_break", 1f);
 
 		GameObject controllerGo = new GameObject("_GameController");
 		controllerGo.AddComponent<AudioSource>();
 		gameController gc = controllerGo.AddComponent<gameController>();
 		gc.numberOfPlayers = 6;
-		gc.pre_snd_2 = RaceClip("pre_snd_2", 1f);
-		gc.pre_three = RaceClip("pre_three", 1f);
-		gc.pre_two = RaceClip("pre_two", 1f);
-		gc.pre_one = RaceClip("pre_one", 1f);
-		gc.pre_go = RaceClip("pre_go", 1f);
+		gc.pre_snd_2 = Clip("pre_snd_2", 1f);
+		gc.pre_three = Clip("pre_three", 1f);
+		gc.pre_two = Clip("pre_two", 1f);
+		gc.pre_one = Clip("pre_one", 1f);
+		gc.pre_go = Clip("pre_go", 1f);
 		gc.Waypoints = waypoints;
 		gc.checkPoints = checkPoints;
 		gc.mainCam = cam;
@@ -103,12 +96,23 @@ public static partial class Scenes
 		gc.fxCrash = ((GameObject)Resources.Load("Race/CrashFX")).transform;
 
 		gc.theInGameUI = RaceHud(gc);
-		gc.mySceneLoader = RaceLoader(gc.theInGameUI.gameObject);
-		gc.popupMsg = RacePopup();
+		gc.mySceneLoader = LoadingScreen("LoadingScreen", "LoadingUI", gc.theInGameUI.gameObject);
+		gc.popupMsg = YesNoPopup("Yes", "No");
 		RacePausePanel(gc);
 
-		RaceWatch watch = new GameObject("RaceWatch").AddComponent<RaceWatch>();
-		watch.gc = gc;
+		// What the race's screen would show beyond its labels (whose texts are hidden strings): the
+		// player's lap and place, and where the camera is.
+		Watcher watch = Watch(0.5f, () =>
+		{
+			if (gc == null || gc.mainCar == null)
+				return null;
+			main_car_controller car = gc.mainCar;
+			Transform cam = gc.mainCam.transform;
+			return "lap " + car.getCurrentLap() + "/" + gc.numberOfLaps + ", place " + gc.getLocalPlayerRacePosition()
+				+ (gc.raceIsDone ? ", race done" : "") + ", camera " + (cam.parent != null ? "on " + cam.parent.name : "chasing");
+		});
+		watch.gameObject.name = "RaceWatch";
+		watch.prefix = "[race] ";
 	}
 
 	// When the race is played on its own, the persistent managers the main menu leaves behind (made
@@ -148,23 +152,6 @@ public static partial class Scenes
 		}
 	}
 
-	// The track's loop of points under a Waypoints_Controller that sets them on the ground (the AI
-	// drives by the waypoints and the cars count their nodes and laps by the check points, so both
-	// follow the same loop).
-	static Waypoints_Controller RaceWaypoints(string name, float[] loop)
-	{
-		GameObject go = new GameObject(name);
-		Waypoints_Controller wc = go.AddComponent<Waypoints_Controller>();
-		wc.ground_layer = 1 << RaceGroundLayer;
-		for (int i = 0; i < loop.Length / 2; i++)
-		{
-			Transform wp = new GameObject(name + i).transform;
-			wp.parent = go.transform;
-			wp.position = new Vector3(loop[2 * i], 3f, loop[2 * i + 1]);
-		}
-		return wc;
-	}
-
 	// The HUD: lap, position, timer, speed, gear and nitro, the wrong-way and message labels, the speed
 	// needle gauge, the pause button, and the finish panel; a button that cycles the camera's views.
 	static inGameUI RaceHud(gameController gc)
@@ -173,92 +160,52 @@ public static partial class Scenes
 		hudGo.AddComponent<AudioSource>();
 		inGameUI hud = hudGo.AddComponent<inGameUI>();
 		hud.gameRef = gc;
-		hud.raceComplete_Sound = RaceClip("race_complete", 2f);
-		hud.showResults_Sound = RaceClip("show_results", 1f);
+		hud.raceComplete_Sound = Clip("race_complete", 2f);
+		hud.showResults_Sound = Clip("show_results", 1f);
 		hud.resultsTexture = Placeholder("resultsTexture");
 
-		GameObject panel = new GameObject("InGamePanel");
-		panel.transform.parent = hudGo.transform;
+		GameObject panel = Child(hudGo, "InGamePanel");
 		hud.inGamePanel = panel;
-		hud.timerLbl = RaceLabel(panel, "Timer");
-		hud.messageLbl = RaceLabel(panel, "Message");
-		hud.gearLbl = RaceLabel(panel, "Gear");
-		hud.speedLbl = RaceLabel(panel, "Speed");
-		hud.lapLbl = RaceLabel(panel, "Lap");
-		hud.lapTotalTxt = RaceLabel(panel, "LapTotal");
-		hud.wrongWayTxt = RaceLabel(panel, "WrongWay");
-		hud.doubleTouchTxt = RaceLabel(panel, "DoubleTouch");
-		hud.posTxt = RaceLabel(panel, "Position");
-		GameObject slider = new GameObject("NitroSlider");
-		slider.transform.parent = panel.transform;
-		hud.nitroSlider = slider.AddComponent<UISlider>();
-		GameObject nitro = new GameObject("NitroFX");
-		nitro.transform.parent = panel.transform;
-		hud.nitroEmitter = nitro.AddComponent<ParticleEmitter>();
-		GameObject needle = new GameObject("SpeedNeedle");
-		needle.transform.parent = panel.transform;
+		hud.timerLbl = Label(panel, "Timer", "");
+		hud.messageLbl = Label(panel, "Message", "");
+		hud.gearLbl = Label(panel, "Gear", "");
+		hud.speedLbl = Label(panel, "Speed", "");
+		hud.lapLbl = Label(panel, "Lap", "");
+		hud.lapTotalTxt = Label(panel, "LapTotal", "");
+		hud.wrongWayTxt = Label(panel, "WrongWay", "");
+		hud.doubleTouchTxt = Label(panel, "DoubleTouch", "");
+		hud.posTxt = Label(panel, "Position", "");
+		hud.nitroSlider = Child(panel, "NitroSlider").AddComponent<UISlider>();
+		hud.nitroEmitter = Child(panel, "NitroFX").AddComponent<ParticleEmitter>();
+		GameObject needle = Child(panel, "SpeedNeedle");
 		hud.speedNeedle = needle;
 		RotatableGuiItem gauge = needle.AddComponent<RotatableGuiItem>();
 		gauge.overlay = Placeholder("gaugeOverlay");
 		gauge.pointer = Placeholder("gaugePointer");
 
-		GameObject camButton = RaceButton(panel, "CameraButton", gc.mainCam.gameObject, "nextCamera");
-		hud.pauseBl = RaceButton(panel, "PauseButton", null, null);
+		Button(panel, "CameraButton", gc.mainCam.gameObject, "nextCamera");
+		hud.pauseBl = Child(panel, "PauseButton");
 
-		GameObject win = new GameObject("WinPanel");
-		win.transform.parent = hudGo.transform;
-		RaceLabel(win, "WinText").text = "FINISH";
+		GameObject win = Child(hudGo, "WinPanel");
+		Label(win, "WinText", "FINISH");
 		hud.winPanel = win;
 		win.SetActive(false);
-		GameObject lost = new GameObject("LostPanel");
-		lost.transform.parent = hudGo.transform;
-		hud.lostPanel = lost;
+		hud.lostPanel = Child(hudGo, "LostPanel");
 		return hud;
-	}
-
-	// The loading screen the race's scene loads go through.
-	static sceneLoader RaceLoader(GameObject hideOnLoad)
-	{
-		GameObject go = new GameObject("LoadingScreen");
-		sceneLoader loader = go.AddComponent<sceneLoader>();
-		GameObject screen = new GameObject("LoadingUI");
-		screen.transform.parent = go.transform;
-		RaceLabel(screen, "LoadingTitle").text = "LOADING";
-		loader.TipLabel = RaceLabel(screen, "Tip");
-		loader.LastUI = screen;
-		loader.beforeDestroy = new GameObject[] { hideOnLoad };
-		screen.SetActive(false);
-		return loader;
-	}
-
-	// The Yes/No message box with its two buttons, hidden until asked.
-	static popupController RacePopup()
-	{
-		GameObject go = new GameObject("Popup");
-		popupController popup = go.AddComponent<popupController>();
-		GameObject window = new GameObject("PopupWindow");
-		window.transform.parent = go.transform;
-		popup.popupWindow = window;
-		popup.messageLabel = RaceLabel(window, "PopupMessage");
-		RaceButton(window, "Yes", go, "yesButton");
-		RaceButton(window, "No", go, "noButton");
-		window.SetActive(false);
-		return popup;
 	}
 
 	// The pause panel (the HUD's pause group): resume, restart, options and exit. The HUD's pause
 	// button opens it.
 	static void RacePausePanel(gameController gc)
 	{
-		GameObject group = new GameObject("PausePanel");
-		group.transform.parent = gc.theInGameUI.transform;
+		GameObject group = Child(gc.theInGameUI.gameObject, "PausePanel");
 		pauseMenu pause = group.AddComponent<pauseMenu>();
 		pause.pauseGroup = group;
 		pause.raceController = gc.gameObject;
-		RaceButton(group, "Resume", group, "resume");
-		RaceButton(group, "Restart", group, "restart");
-		RaceButton(group, "Options", group, "showOptions");
-		RaceButton(group, "Exit", group, "exitGame");
+		Button(group, "Resume", group, "resume");
+		Button(group, "Restart", group, "restart");
+		Button(group, "Options", group, "showOptions");
+		Button(group, "Exit", group, "exitGame");
 		gc.theInGameUI.pauseGrp = group;
 		gc.theInGameUI.pauseBl.AddComponent<RaceButtonActivate>().target = group;
 		pause.menuManager = RaceMenuManager(gc, pause, group);
@@ -269,8 +216,7 @@ public static partial class Scenes
 	// on a text strip stepped by the Previous/Next/Select/Back buttons.
 	static GameObject RaceMenuManager(gameController gc, pauseMenu pause, GameObject group)
 	{
-		GameObject go = new GameObject("RaceMenuManager");
-		go.transform.parent = group.transform;
+		GameObject go = Child(group, "RaceMenuManager");
 		MainMenuManager manager = go.AddComponent<MainMenuManager>();
 		manager.levelNum = 69;
 		manager.pauseMenuObject = pause;
@@ -278,21 +224,7 @@ public static partial class Scenes
 		manager.popup_controller = gc.popupMsg;
 		manager.a_loader = gc.mySceneLoader;
 		manager.loading_Menu = gc.mySceneLoader.gameObject;
-		GameObject strip = new GameObject("RaceMenuStrip");
-		strip.transform.parent = group.transform;
-		megaMudMenu mud = go.AddComponent<megaMudMenu>();
-		mud.myMenuManager = manager;
-		mud.MenuBase = strip;
-		mud.myTextOptionContainer = strip;
-		mud.myScrollingStuff = strip.transform;
-		mud.myMenuTextOptionPrefab = (GameObject)Resources.Load("Race/MenuItem");
-		mud.myMoveSound = (GameObject)Resources.Load("Race/MenuSound");
-		mud.mySelectSound = (GameObject)Resources.Load("Race/MenuSound");
-		manager.myMenu = mud;
-		RaceButton(group, "MenuPrevious", go, "Previous");
-		RaceButton(group, "MenuNext", go, "Next");
-		RaceButton(group, "MenuSelect", go, "SelectCurrentItem");
-		RaceButton(group, "MenuBack", go, "GoBack");
+		TextMenu(manager, Child(group, "RaceMenuStrip"), group, "Race/MenuItem", "Race/MenuSound", "Race/MenuSound");
 		return go;
 	}
 
@@ -309,58 +241,6 @@ public static partial class Scenes
 #pragma warning restore 618
 	}
 
-	/// <summary>
-	/// What the race's screen would show beyond its labels (whose texts are hidden strings): the
-	/// player's lap and place, and where the camera is, printed as "[race] ..." when they change.
-	/// </summary>
-	public class RaceWatch : MonoBehaviour
-	{
-		public gameController gc;
-		string last;
-		float next;
-
-		void LateUpdate()
-		{
-			if (gc == null || gc.mainCar == null || Time.time < next)
-				return;
-			next = Time.time + 0.5f;
-			main_car_controller car = gc.mainCar;
-			Transform cam = gc.mainCam.transform;
-			string now = "lap " + car.getCurrentLap() + "/" + gc.numberOfLaps + ", place " + gc.getLocalPlayerRacePosition()
-				+ (gc.raceIsDone ? ", race done" : "") + ", camera " + (cam.parent != null ? "on " + cam.parent.name : "chasing");
-			if (now == last)
-				return;
-			last = now;
-			Debug.Log("[race] " + now);
-		}
-	}
-
-	static UILabel RaceLabel(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		return go.AddComponent<UILabel>();
-	}
-
-	/// <summary>A UI button: a press is passed on to the target's method by button_teller.</summary>
-	static GameObject RaceButton(GameObject parent, string name, GameObject target, string methodName)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
-		if (target != null)
-		{
-			button_teller teller = go.AddComponent<button_teller>();
-			teller.target = target;
-			teller.methodName = methodName;
-		}
-		return go;
-	}
-
-	static AudioClip RaceClip(string name, float length)
-	{
-		return new AudioClip { name = name, length = length };
-	}
-
 	// ---- prefabs ----
 
 	// Rides on an AI car (gameController sends it the car with setNewTarget).
@@ -372,14 +252,6 @@ public static partial class Scenes
 		box.size = new Vector3(2f, 1.2f, 4f);
 		go.AddComponent<targetFollower>();
 		return go;
-	}
-
-	// A pooled effect (glass shards, crash) that goes back to its pool after its time.
-	static Object RaceEffectPrefab(string name)
-	{
-		GameObject fx = new GameObject(name);
-		fx.AddComponent<spawnSelfDestructor>();
-		return fx;
 	}
 
 	// ---- the timer demo ----
@@ -401,24 +273,22 @@ public static partial class Scenes
 	// then the level select; the persistent managers are made when it is played on its own.
 	static void ResultsScene()
 	{
-		GameObject camGo = MainCamera();
-		camGo.AddComponent<CameraFade>();
-		new GameObject("Setup_controls").AddComponent<Setup_controls>();
-		if (GameObject.Find(Helper.PARAMETER30) == null)
-			RacePersistentManagers("race_track1");
+		MainCamera().AddComponent<CameraFade>();
+		FrontEndInput();
+		RacePersistentManagers("race_track1");
 		GameObject go = new GameObject("ResultsScreen");
 		go.AddComponent<AudioSource>();
 		resultsScreenMenuController results = go.AddComponent<resultsScreenMenuController>();
-		results.sceneLoader = RaceLoader(go);
+		results.sceneLoader = LoadingScreen("LoadingScreen", "LoadingUI", go);
 		results.mainGUISkin = new GUISkin();
 		results.trackUnlockScreens = new Texture2D[] { Placeholder("track1"), Placeholder("track2"), Placeholder("track3") };
 		results.carUnlockScreen = Placeholder("carUnlock");
 		results.progressBarEmpty = Placeholder("progressEmpty");
 		results.progressBarFull = Placeholder("progressFull");
 		results.dummyFullProgress = Placeholder("dummyFullProgress");
-		results.unlockLevelSound = RaceClip("unlock_level", 1f);
-		results.unlockCarSound = RaceClip("unlock_car", 1f);
-		results.unlockTrackSound = RaceClip("unlock_track", 1f);
-		results.inputSound = RaceClip("input", 0.5f);
+		results.unlockLevelSound = Clip("unlock_level", 1f);
+		results.unlockCarSound = Clip("unlock_car", 1f);
+		results.unlockTrackSound = Clip("unlock_track", 1f);
+		results.inputSound = Clip("input", 0.5f);
 	}
 }

@@ -3,15 +3,11 @@
 // main script.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
-	const int GroundLayer = 8;   // traffic_car and the waypoint flattening cast onto it
-	const int PlayerLayer = 10;  // what traffic cars explode on
-
 	static partial void RegisterTrack()
 	{
 		Engine.RegisterScene("Waypoints_Controller", WaypointsScene);
@@ -37,14 +33,14 @@ public static partial class Scenes
 	static void WaypointsScene()
 	{
 		MainCamera();
-		Ground();
+		TrackGround();
 		Waypoints_Controller wc = TrackWaypoints();
 		GameObject player = FreeMover("Player", new Vector3(0f, 1f, -10f), 0);
 		Watch(0.25f, () =>
 		{
 			List<string> parts = new List<string>();
 			foreach (Transform wp in wc.GetAllWaypoints())
-				parts.Add(wp.name + " " + V(wp.position) + " yaw " + N(wp.eulerAngles.y));
+				parts.Add(wp.name + " " + Vec(wp.position) + " yaw " + Num(wp.eulerAngles.y));
 			return "waypoints: " + string.Join(", ", parts) + " | nearest to Player: " + wc.GetNearestWaypoint(player.transform.position).name
 				+ " (index " + wc.GetNearestWaypointIndex(player.transform.position) + ")";
 		});
@@ -54,7 +50,7 @@ public static partial class Scenes
 	static void MinimapScene()
 	{
 		MainCamera();
-		Ground();
+		TrackGround();
 		TrackWaypoints();
 		GameObject go = new GameObject("Minimap");
 		go.layer = 9;
@@ -75,10 +71,10 @@ public static partial class Scenes
 			if (route != null)
 			{
 				Mesh mesh = ((MeshFilter)route.GetComponent(typeof(MeshFilter))).mesh;
-				map = route.name + ": " + mesh.vertexCount + " vertices, " + mesh.triangles.Length / 3 + " triangles, y " + N(route.transform.position.y)
+				map = route.name + ": " + mesh.vertexCount + " vertices, " + mesh.triangles.Length / 3 + " triangles, y " + Num(route.transform.position.y)
 					+ ", layer " + route.layer + ", material " + route.renderer.material.name + ", colliders " + Names(route.GetComponentsInChildren<Collider>());
 			}
-			return map + " | arrow " + V(arrow.transform.position) + " yaw " + N(arrow.transform.eulerAngles.y);
+			return map + " | arrow " + Vec(arrow.transform.position) + " yaw " + Num(arrow.transform.eulerAngles.y);
 		});
 	}
 
@@ -87,7 +83,7 @@ public static partial class Scenes
 	static void TrafficScene()
 	{
 		MainCamera();
-		Ground();
+		TrackGround();
 		GameObject manager = new GameObject("WaypointManager");
 		manager.AddComponent<WaypointManager>();
 		Path(manager.transform, jg.fM(), new Vector3(-20f, 0f, 30f), 1f);
@@ -95,14 +91,12 @@ public static partial class Scenes
 		traffic_manager traffic = new GameObject("TrafficManager").AddComponent<traffic_manager>();
 		traffic.carPre = ((GameObject)Resources.Load("Track/TrafficCar")).transform;
 		traffic.numCars = 6;
-		GameObject player = FreeMover("PlayerTruck", new Vector3(0f, 1.2f, 0f), PlayerLayer);
+		GameObject player = FreeMover("PlayerTruck", new Vector3(0f, 1.2f, 0f), CarLayer);
 		player.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 4f);
 		player.AddComponent<Rigidbody>().useGravity = false;
 		// A trigger zone a little ahead of the truck.
-		GameObject zone = new GameObject("PlayerTrigger");
-		zone.layer = PlayerLayer;
-		zone.transform.parent = player.transform;
-		zone.transform.localPosition = new Vector3(0f, 0f, 1f);
+		GameObject zone = Child(player, "PlayerTrigger", new Vector3(0f, 0f, 1f));
+		zone.layer = CarLayer;
 		BoxCollider trigger = zone.AddComponent<BoxCollider>();
 		trigger.size = new Vector3(2f, 2f, 4f);
 		trigger.isTrigger = true;
@@ -110,7 +104,7 @@ public static partial class Scenes
 		{
 			List<string> cars = new List<string>();
 			foreach (traffic_car car in Object.FindObjectsOfType(typeof(traffic_car)))
-				cars.Add(V(car.transform.position) + " wheel " + N(car.wheelFL_Tran.localEulerAngles.x));
+				cars.Add(Vec(car.transform.position) + " wheel " + Num(car.wheelFL_Tran.localEulerAngles.x));
 			return "paths " + WaypointManager.PathByName.Count + " | cars " + string.Join(", ", cars)
 				+ " | explosions " + Active("Explosion(Clone)") + ", smoke " + Active("Smoke(Clone)");
 		});
@@ -131,9 +125,9 @@ public static partial class Scenes
 		{
 			List<string> parts = new List<string>();
 			foreach (iMove mover in Object.FindObjectsOfType(typeof(iMove)))
-				parts.Add(mover.name + " at " + V(mover.transform.position) + (mover.currentPath != null ? " on path " + mover.currentPath.name : "") + (mover.loop ? " loop" : ""));
+				parts.Add(mover.name + " at " + Vec(mover.transform.position) + (mover.currentPath != null ? " on path " + mover.currentPath.name : "") + (mover.loop ? " loop" : ""));
 			foreach (PathManager path in Object.FindObjectsOfType(typeof(PathManager)))
-				parts.Add("path " + path.name + " at " + V(path.transform.position));
+				parts.Add("path " + path.name + " at " + Vec(path.transform.position));
 			return string.Join(" | ", parts);
 		});
 	}
@@ -143,7 +137,7 @@ public static partial class Scenes
 	static void CrashScene()
 	{
 		MainCamera();
-		Ground();
+		TrackGround();
 		List<GameObject> cars = new List<GameObject>();
 		float[] drops = { 3f, 20f, 60f };
 		for (int i = 0; i < 3; i++)
@@ -176,11 +170,11 @@ public static partial class Scenes
 				}
 				else if (soundFrom.ContainsKey(car))
 				{
-					heard[car] = "crash sound heard for " + N(Mathf.Round((Time.time - soundFrom[car]) * 10f) / 10f) + " s";
+					heard[car] = "crash sound heard for " + Num(Mathf.Round((Time.time - soundFrom[car]) * 10f) / 10f) + " s";
 					soundFrom.Remove(car);
 				}
 				AudioSource[] sources = car.GetComponentsInChildren<AudioSource>();
-				string crash = sources.Length > 1 ? ", SoundController crash at volume " + N(sources[1].volume) : "";
+				string crash = sources.Length > 1 ? ", SoundController crash at volume " + Num(sources[1].volume) : "";
 				parts.Add(car.name + ": " + dented + " vertices dented, " + (heard.ContainsKey(car) ? heard[car] : "silent") + crash);
 			}
 			return string.Join(" | ", parts);
@@ -192,7 +186,7 @@ public static partial class Scenes
 	static void BreakableScene()
 	{
 		MainCamera();
-		Ground();
+		TrackGround();
 		Breakable light = Crate("CrateLight", new Vector3(0f, 0.5f, 0f));
 		Breakable heavy = Crate("CrateHeavy", new Vector3(10f, 0.5f, 0f));
 		Ball("LightBall", new Vector3(0f, 2.5f, 0f), 1f);
@@ -201,7 +195,7 @@ public static partial class Scenes
 		{
 			List<string> parts = new List<string>();
 			foreach (Breakable b in new Breakable[] { light, heavy })
-				parts.Add(b.name + (b.isBroken ? " broken" : " whole") + " at " + V(b.transform.position) + " tilt " + Mathf.Round(Quaternion.Angle(Quaternion.identity, b.transform.rotation)));
+				parts.Add(b.name + (b.isBroken ? " broken" : " whole") + " at " + Vec(b.transform.position) + " tilt " + Mathf.Round(Quaternion.Angle(Quaternion.identity, b.transform.rotation)));
 			return string.Join(" | ", parts);
 		});
 	}
@@ -212,23 +206,18 @@ public static partial class Scenes
 	{
 		MainCamera();
 		GameObject stack = new GameObject("BarrelStack");
-		GameObject barrel = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		barrel.name = "Barrel";
+		GameObject barrel = Cube("Barrel", Vector3.zero);
 		barrel.transform.parent = stack.transform;
 		DestroyOnHit onBarrel = barrel.AddComponent<DestroyOnHit>();
 		onBarrel.hitsRemaining = 2;
 		onBarrel.explosionPrefab = (GameObject)Resources.Load("Track/Debris");
-		GameObject sign = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		sign.name = "Sign";
-		sign.transform.position = new Vector3(5f, 0f, 0f);
+		GameObject sign = Cube("Sign", new Vector3(5f, 0f, 0f));
 		sign.AddComponent<DestroyOnHit>().explosionPrefab = (GameObject)Resources.Load("Track/Debris");
-		Button("HitBarrel", barrel, "Hit");
-		Button("DestructSign", sign, "Destruct");
+		Button(null, "HitBarrel", barrel, "Hit");
+		Button(null, "DestructSign", sign, "Destruct");
 		Watch(0f, () =>
 		{
-			int debris = 0;
-			foreach (GameObject go in Object.FindObjectsOfType(typeof(GameObject)))
-				if (go.name == "Debris(Clone)") debris++;
+			int debris = Active("Debris(Clone)");
 			return "BarrelStack " + (stack != null ? "here" : "gone") + (barrel != null ? ", barrel layer " + barrel.layer + " hits left " + onBarrel.hitsRemaining : "")
 				+ " | Sign " + (sign != null ? "here, layer " + sign.layer : "gone") + " | debris " + debris;
 		});
@@ -236,12 +225,9 @@ public static partial class Scenes
 
 	// ---- scene parts ----
 
-	static void Ground()
+	static void TrackGround()
 	{
-		GameObject ground = new GameObject("Ground");
-		ground.layer = GroundLayer;
-		ground.transform.position = new Vector3(0f, -0.5f, 0f);
-		ground.AddComponent<BoxCollider>().size = new Vector3(400f, 1f, 400f);
+		Ground(400f, GroundLayer);
 		// A hill under the second waypoint, 3 high.
 		GameObject hill = new GameObject("Hill");
 		hill.layer = GroundLayer;
@@ -252,17 +238,8 @@ public static partial class Scenes
 	// Four waypoints round a square, placed at odd heights (one sunk under the hill).
 	static Waypoints_Controller TrackWaypoints()
 	{
-		GameObject go = new GameObject("Waypoints");
-		Waypoints_Controller wc = go.AddComponent<Waypoints_Controller>();
-		wc.ground_layer = 1 << GroundLayer;
 		Vector3[] points = { new Vector3(0f, 5f, 0f), new Vector3(40f, -2f, 0f), new Vector3(40f, 10f, 40f), new Vector3(0f, 3f, 40f) };
-		for (int i = 0; i < points.Length; i++)
-		{
-			Transform wp = new GameObject("WP" + i).transform;
-			wp.parent = go.transform;
-			wp.position = points[i];
-		}
-		return wc;
+		return Waypoints("Waypoints", "WP", points);
 	}
 
 	// An object the player moves with the Horizontal and Vertical axes (and turns with the right mouse button).
@@ -281,13 +258,7 @@ public static partial class Scenes
 		GameObject path = new GameObject(name);
 		path.transform.parent = parent;
 		path.AddComponent<PathManager>();
-		Vector3[] offsets = { Vector3.zero, new Vector3(0f, 0f, 40f), new Vector3(side * 20f, 0f, 40f), new Vector3(side * 20f, 0f, 0f) };
-		for (int i = 0; i < offsets.Length; i++)
-		{
-			Transform wp = new GameObject("Waypoint " + i).transform;
-			wp.parent = path.transform;
-			wp.position = start + offsets[i];
-		}
+		Points(path, "Waypoint ", new Vector3[] { start, start + new Vector3(0f, 0f, 40f), start + new Vector3(side * 20f, 0f, 40f), start + new Vector3(side * 20f, 0f, 0f) });
 	}
 
 	static Transform Point(string name, Vector3 position)
@@ -303,9 +274,7 @@ public static partial class Scenes
 		car.transform.position = position;
 		car.AddComponent<Rigidbody>().mass = 1000f;
 		car.AddComponent<BoxCollider>().size = new Vector3(2f, 1f, 4f);
-		GameObject body = new GameObject("Body");
-		body.transform.parent = car.transform;
-		body.transform.localPosition = Vector3.zero;
+		GameObject body = Child(car, "Body", Vector3.zero);
 		body.AddComponent<MeshFilter>().sharedMesh = Box(2f, 1f, 4f);
 		body.AddComponent<MeshRenderer>();
 		CarDamage2 damage = car.AddComponent<CarDamage2>();
@@ -343,19 +312,6 @@ public static partial class Scenes
 		ball.AddComponent<Rigidbody>().mass = mass;
 	}
 
-	// A UI button (delivered by "press NAME") that sends methodName to target.
-	static void Button(string name, GameObject target, string methodName)
-	{
-		button_teller teller = new GameObject(name).AddComponent<button_teller>();
-		teller.target = target;
-		teller.methodName = methodName;
-	}
-
-	static AudioClip Clip(string name, float length)
-	{
-		return new AudioClip { name = name, length = length };
-	}
-
 	// A box mesh of the given size with a vertex every half unit on each face, so that dents show.
 	static Mesh Box(float sx, float sy, float sz)
 	{
@@ -382,41 +338,21 @@ public static partial class Scenes
 		box.center = new Vector3(0f, 0.75f, 0f);
 		box.size = new Vector3(2f, 1.5f, 4f);
 		car.AddComponent<iMove>();
-		GameObject body = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		GameObject body = Cube("Body", Vector3.zero);
 		Object.DestroyImmediate(body.GetComponent<BoxCollider>());
-		body.name = "Body";
 		body.transform.parent = car.transform;
 		traffic_car tc = car.AddComponent<traffic_car>();
 		tc.myRen = body.renderer;
-		tc.wheelFL_Tran = Wheel(car.transform, "WheelFL", new Vector3(-1f, 0.4f, 1.3f));
-		tc.wheelFR_Tran = Wheel(car.transform, "WheelFR", new Vector3(1f, 0.4f, 1.3f));
+		tc.wheelFL_Tran = Child(car, "WheelFL", new Vector3(-1f, 0.4f, 1.3f)).transform;
+		tc.wheelFR_Tran = Child(car, "WheelFR", new Vector3(1f, 0.4f, 1.3f)).transform;
 		tc.explosionPre = ((GameObject)Resources.Load("Track/Explosion")).transform;
 		tc.smokePre = ((GameObject)Resources.Load("Track/Smoke")).transform;
 		return car;
 	}
 
-	static Transform Wheel(Transform car, string name, Vector3 localPosition)
-	{
-		Transform wheel = new GameObject(name).transform;
-		wheel.parent = car;
-		wheel.localPosition = localPosition;
-		return wheel;
-	}
-
-	// A pooled effect that goes back to its pool after its time; the explosion is a body that is thrown.
-	static Object EffectPrefab(string name, bool body)
-	{
-		GameObject fx = new GameObject(name);
-		if (body)
-			fx.AddComponent<Rigidbody>().useGravity = false;
-		fx.AddComponent<spawnSelfDestructor>();
-		return fx;
-	}
-
 	static Object FollowerPrefab()
 	{
-		GameObject go = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		go.name = "Follower";
+		GameObject go = Cube("Follower", Vector3.zero);
 		go.AddComponent<iMove>();
 		return go;
 	}
@@ -426,13 +362,7 @@ public static partial class Scenes
 	{
 		GameObject go = new GameObject("PathOwner");
 		go.AddComponent<PathManager>();
-		Vector3[] points = { new Vector3(0f, 0f, 0f), new Vector3(10f, 0f, 0f), new Vector3(10f, 0f, 10f), new Vector3(0f, 0f, 10f) };
-		for (int i = 0; i < points.Length; i++)
-		{
-			Transform wp = new GameObject("Waypoint " + i).transform;
-			wp.parent = go.transform;
-			wp.localPosition = points[i];
-		}
+		Points(go, "Waypoint ", new Vector3[] { new Vector3(0f, 0f, 0f), new Vector3(10f, 0f, 0f), new Vector3(10f, 0f, 10f), new Vector3(0f, 0f, 10f) });
 		return go;
 	}
 
@@ -452,15 +382,5 @@ public static partial class Scenes
 		foreach (Component c in components)
 			names.Add(c.GetType().Name);
 		return string.Join(" ", names);
-	}
-
-	static string N(float f)
-	{
-		return (f + 0f).ToString("0.##", CultureInfo.InvariantCulture);
-	}
-
-	static string V(Vector3 v)
-	{
-		return "(" + N(v.x) + ", " + N(v.y) + ", " + N(v.z) + ")";
 	}
 }

@@ -61,18 +61,9 @@ public static partial class Scenes
 		}
 	}
 
-	static UILabel UiKitLabel (GameObject parent, string name, string text)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		UILabel lbl = go.AddComponent<UILabel>();
-		lbl.text = text;
-		return lbl;
-	}
-
 	static GameObject UiKitButtonObject (GameObject parent, string name, string text, Action onClick)
 	{
-		GameObject go = UiKitLabel(parent, name, text).gameObject;
+		GameObject go = Label(parent, name, text).gameObject;
 		go.AddComponent<BoxCollider>();
 		go.AddComponent<UiKitButton>().onClick = onClick;
 		return go;
@@ -80,7 +71,7 @@ public static partial class Scenes
 
 	static void UiKitReadoutObject (Func<string> read)
 	{
-		UiKitLabel(null, "Readout", "").gameObject.AddComponent<UiKitReadout>().read = read;
+		Label(null, "Readout", "").gameObject.AddComponent<UiKitReadout>().read = read;
 	}
 
 	/// <summary>The camera that draws the UI and delivers its clicks.</summary>
@@ -102,7 +93,7 @@ public static partial class Scenes
 		UiKitCamera();
 		List<UITweener> tweens = new List<UITweener>();
 
-		TweenColor fade = UiKitLabel(null, "Title", "Tweens").gameObject.AddComponent<TweenColor>();
+		TweenColor fade = Label(null, "Title", "Tweens").gameObject.AddComponent<TweenColor>();
 		fade.from = Color.white;
 		fade.to = new Color(1f, 1f, 1f, 0f);
 		tweens.Add(fade);
@@ -118,10 +109,10 @@ public static partial class Scenes
 
 		GameObject table = new GameObject("Table");
 		table.AddComponent<UITable>();
-		TweenScale grow = UiKitLabel(table, "Row 1", "Row one").gameObject.AddComponent<TweenScale>();
+		TweenScale grow = Label(table, "Row 1", "Row one").gameObject.AddComponent<TweenScale>();
 		grow.to = new Vector3(2f, 2f, 1f);
 		grow.updateTable = true;
-		Transform row2 = UiKitLabel(table, "Row 2", "Row two").transform;
+		Transform row2 = Label(table, "Row 2", "Row two").transform;
 		row2.localPosition = new Vector3(0f, -1f, 0f);
 		tweens.Add(grow);
 
@@ -134,7 +125,7 @@ public static partial class Scenes
 
 		GameObject speaker = new GameObject("Speaker");
 		AudioSource source = speaker.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = "music", length = 60f };
+		source.clip = Clip("music", 60f);
 		source.loop = true;
 		TweenVolume hush = speaker.AddComponent<TweenVolume>();
 		hush.from = 1f;
@@ -168,7 +159,7 @@ public static partial class Scenes
 		GameObject window = new GameObject("Window");
 		Animation anim = window.AddComponent<Animation>();
 		AnimationState open = anim.AddState("Open", 1f);
-		UiKitLabel(window, "Window Text", "Window");
+		Label(window, "Window Text", "Window");
 		window.SetActive(false);
 
 		ActiveAnimation.OnFinished finished = aa => Debug.Log("Open clip finished at " + F(open.time) + " s");
@@ -191,14 +182,14 @@ public static partial class Scenes
 		Localization loc = new GameObject("Localization").AddComponent<Localization>();
 		loc.knownLanguages = new TextAsset[] { (TextAsset)Resources.Load("English"), (TextAsset)Resources.Load("French") };
 
-		GameObject popup = UiKitLabel(null, "Language", "Language:").gameObject;
+		GameObject popup = Label(null, "Language", "Language:").gameObject;
 		popup.AddComponent<BoxCollider>();
 		popup.AddComponent<LanguageSelection>();
 
-		UiKitLabel(null, "Play", "").gameObject.AddComponent<UILocalize>().key = "MAIN_MENU_PLAY";
-		UiKitLabel(null, "Quick Race", "MAIN_MENU_QUICK_RACE").gameObject.AddComponent<UILocalize>();
-		UiKitLabel(null, "Options", "").gameObject.AddComponent<UILocalize>().key = "RACE_MENU_OPTIONS";
-		UiKitLabel(null, "Exit", "").gameObject.AddComponent<UILocalize>().key = "MAIN_MENU_EXIT";
+		Label(null, "Play", "").gameObject.AddComponent<UILocalize>().key = "MAIN_MENU_PLAY";
+		Label(null, "Quick Race", "MAIN_MENU_QUICK_RACE").gameObject.AddComponent<UILocalize>();
+		Label(null, "Options", "").gameObject.AddComponent<UILocalize>().key = "RACE_MENU_OPTIONS";
+		Label(null, "Exit", "").gameObject.AddComponent<UILocalize>().key = "MAIN_MENU_EXIT";
 	}
 
 	// The popup dialog: a question with OK and Cancel buttons and a cover behind; the caller's
@@ -212,13 +203,12 @@ public static partial class Scenes
 		popup.okText = "Yes";
 		popup.closeText = "No";
 
-		GameObject cover = new GameObject("Cover");
-		cover.transform.parent = go.transform;
+		GameObject cover = Child(go, "Cover");
 		cover.AddComponent<UISprite>().spriteName = "cover";
 		cover.AddComponent<BoxCollider>();
 		popup.CloseButton = cover.AddComponent<UIEventListener>();
 
-		popup.contentLabel = UiKitLabel(go, "Content", "");
+		popup.contentLabel = Label(go, "Content", "");
 		popup.OkButton = UiKitPopupButton(go, "OK", out popup.okLabel);
 		popup.CancelButton = UiKitPopupButton(go, "Cancel", out popup.closeLabel);
 		popup.SetClickDelegate(state => Debug.Log("popup answered " + state));
@@ -226,11 +216,10 @@ public static partial class Scenes
 
 	static UIEventListener UiKitPopupButton (GameObject parent, string name, out UILabel label)
 	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent.transform;
+		GameObject go = Child(parent, name);
 		go.AddComponent<UISprite>().spriteName = "button";
 		go.AddComponent<BoxCollider>();
-		label = UiKitLabel(go, name + " Label", "");
+		label = Label(go, name + " Label", "");
 		return go.AddComponent<UIEventListener>();
 	}
 
@@ -242,16 +231,16 @@ public static partial class Scenes
 		UiKitCamera();
 		GameObject chat = new GameObject("Chat");
 		UITextList list = chat.AddComponent<UITextList>();
-		UiKitLabel(chat, "Chat Text", "");
+		Label(chat, "Chat Text", "");
 
 		GameObject input = new GameObject("Input");
 		input.AddComponent<BoxCollider>();
 		input.AddComponent<ChatInput>().textList = list;
-		UiKitLabel(input, "Input Text", "");
+		Label(input, "Input Text", "");
 
-		UILabel swatch = UiKitLabel(null, "Swatch", "Swatch");
+		UILabel swatch = Label(null, "Swatch", "Swatch");
 		swatch.gameObject.AddComponent<SetColorOnSelection>();
-		GameObject colour = UiKitLabel(null, "Colour", "Colour:").gameObject;
+		GameObject colour = Label(null, "Colour", "Colour:").gameObject;
 		colour.AddComponent<BoxCollider>();
 		UIPopupList colours = colour.AddComponent<UIPopupList>();
 		colours.items.AddRange(new string[] { "White", "Red", "Green", "Blue" });
@@ -263,11 +252,11 @@ public static partial class Scenes
 		GameObject player = new GameObject("Player");
 		InvEquipment equipment = player.AddComponent<InvEquipment>();
 		player.AddComponent<EquipItems>().itemIDs = new int[] { 1, 3 };
-		GameObject equip = UiKitLabel(null, "Equip", "Equip").gameObject;
+		GameObject equip = Label(null, "Equip", "Equip").gameObject;
 		equip.AddComponent<BoxCollider>();
 		equip.AddComponent<EquipRandomItem>().equipment = equipment;
 
-		GameObject back = UiKitLabel(null, "Menu", "Menu").gameObject;
+		GameObject back = Label(null, "Menu", "Menu").gameObject;
 		back.AddComponent<BoxCollider>();
 		back.AddComponent<LoadLevelOnClick>().levelName = "mainMenu";
 
@@ -294,18 +283,14 @@ public static partial class Scenes
 
 		GameObject window = new GameObject("Window");
 		window.AddComponent<WindowAutoYaw>();
-		GameObject frame = new GameObject("Frame");
-		frame.transform.parent = window.transform;
+		GameObject frame = Child(window, "Frame");
 		frame.AddComponent<WindowDragTilt>().degrees = 0.05f;
-		GameObject panel = new GameObject("Panel");
-		panel.transform.parent = frame.transform;
+		GameObject panel = Child(frame, "Panel");
 		UIPanelAlpha fader = panel.AddComponent<UIPanelAlpha>();
-		UiKitLabel(panel, "Window Title", "Window");
-		UiKitLabel(panel, "Close Box", "x").gameObject.AddComponent<BoxCollider>();
+		Label(panel, "Window Title", "Window");
+		Label(panel, "Close Box", "x").gameObject.AddComponent<BoxCollider>();
 
-		GameObject follower = new GameObject("Follower");
-		follower.transform.parent = window.transform;
-		follower.transform.localPosition = new Vector3(0f, -50f, 0f);
+		GameObject follower = Child(window, "Follower", new Vector3(0f, -50f, 0f));
 		follower.AddComponent<LagPosition>();
 		follower.AddComponent<LagRotation>();
 
@@ -370,12 +355,12 @@ public static partial class Scenes
 		smile.height = 16;
 		bm.Trim(0, 0, bm.texWidth, bm.texHeight);
 
-		UILabel text = UiKitLabel(null, "Text", "AVAVAV fits :) but WWWWWWWWWWWW is cut");
+		UILabel text = Label(null, "Text", "AVAVAV fits :) but WWWWWWWWWWWW is cut");
 		text.font = font;
 		text.lineWidth = 100;
 		text.cachedTransform.localScale = new Vector3(16f, 16f, 1f);
 
-		UILabel story = UiKitLabel(null, "Story", "Hi. Bye!");
+		UILabel story = Label(null, "Story", "Hi. Bye!");
 		story.font = font;
 		story.cachedTransform.localScale = new Vector3(16f, 16f, 1f);
 		story.gameObject.AddComponent<TypewriterEffect>().charsPerSecond = 10;

@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using System.Text;
 
 internal partial class StringTable

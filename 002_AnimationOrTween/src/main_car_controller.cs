@@ -552,8 +552,6 @@ public class main_car_controller : MonoBehaviour {
 		}
 		if(racing){
 			trackNodes();
-		}
-		if(racing){
 			checkRespawn();
 		}
 		if(audio!=null){

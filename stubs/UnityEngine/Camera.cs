@@ -38,10 +38,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Object o in FindObjectsOfType(typeof(Camera)))
+				// FindObjectsOfType gives cameras on active objects only.
+				foreach (Camera c in FindObjectsOfType(typeof(Camera)))
 				{
-					Camera c = o as Camera;
-					if (c != null && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera")
+					if (c.enabled && c.gameObject.tag == "MainCamera")
 						return c;
 				}
 				return null;

@@ -193,12 +193,7 @@ namespace UnityEngine
             }
             if (mesh == null) return false;
             Bounds b = mesh.bounds;
-            if (b.extents == Vector3.zero && mesh.vertexCount > 0)
-            {
-                Vector3[] vertices = mesh.vertices;
-                b = new Bounds(vertices[0], Vector3.zero);
-                for (int i = 1; i < vertices.Length; i++) b.Encapsulate(vertices[i]);
-            }
+            if (b.extents == Vector3.zero && mesh.vertexCount > 0) b = mesh.VertexBounds();
             center = b.center;
             size = b.size;
             return true;

@@ -21,6 +21,7 @@ namespace UnityEngine
             foreach (GameObject go in s_objects.ToArray())
                 if (go.m_transform.m_parent == null) DestroyGameObject(go);
             s_objects.Clear();
+            s_allComponents = null;
             s_behaviours.Clear();
             s_invokes.Clear();
             s_coroutines.Clear();
@@ -176,20 +177,27 @@ namespace UnityEngine
             for (int i = 0; i < frames && !QuitRequested; i++) RunFrame();
         }
 
-        // All live components of all live game objects (active or not; prefabs excluded).
+        // All live components of all live game objects (active or not; prefabs excluded). The list is
+        // kept until an object or component is added, destroyed or made a prefab (then s_allComponents
+        // is set to null), so the per-step callers (physics, raycasts, animation, audio) share it.
         internal static IEnumerable<Component> AllComponents()
         {
-            List<Component> all = new List<Component>();
-            foreach (GameObject go in Objects())
-                foreach (Component c in go.m_components)
-                    if (!c.destroyed) all.Add(c);
-            return all;
+            if (s_allComponents == null)
+            {
+                List<Component> all = new List<Component>();
+                foreach (GameObject go in Objects())
+                    foreach (Component c in go.m_components)
+                        if (!c.destroyed) all.Add(c);
+                s_allComponents = all;
+            }
+            return s_allComponents;
         }
 
         // ---- objects ----
 
         private static readonly List<GameObject> s_objects = new List<GameObject>();
         private static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
+        private static List<Component> s_allComponents;
         private static bool s_building;
         private static int s_prefabDepth;
         private static double s_fixedAccumulator;
@@ -199,10 +207,12 @@ namespace UnityEngine
         internal static void AddObject(GameObject go)
         {
             if (!go.isPrefab) s_objects.Add(go);
+            s_allComponents = null;
         }
 
         internal static void AddComponent(Component c)
         {
+            s_allComponents = null;
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null && !c.m_gameObject.isPrefab) s_behaviours.Add(b);
         }
@@ -224,9 +234,8 @@ namespace UnityEngine
 
         private static bool Persistent(GameObject go)
         {
-            if (go.m_dontDestroyOnLoad) return true;
-            foreach (Transform child in go.m_transform.m_children)
-                if (Persistent(child.gameObject)) return true;
+            foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
+                if (t.gameObject.m_dontDestroyOnLoad) return true;
             return false;
         }
 
@@ -291,25 +300,7 @@ namespace UnityEngine
         internal static void RefreshTree(GameObject go)
         {
             if (s_building || go.isPrefab) return;
-            List<MonoBehaviour> list = new List<MonoBehaviour>();
-            CollectBehaviours(go, list);
-            foreach (MonoBehaviour b in list) Refresh(b);
-        }
-
-        private static void CollectBehaviours(GameObject go, List<MonoBehaviour> list)
-        {
-            foreach (Component c in go.m_components)
-            {
-                MonoBehaviour b = c as MonoBehaviour;
-                if (b != null) list.Add(b);
-            }
-            foreach (Transform child in go.m_transform.m_children) CollectBehaviours(child.gameObject, list);
-        }
-
-        private static void CollectTree(GameObject go, List<GameObject> list)
-        {
-            list.Add(go);
-            foreach (Transform child in go.m_transform.m_children) CollectTree(child.gameObject, list);
+            foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true)) Refresh(b);
         }
 
         // ---- messages ----
@@ -335,21 +326,19 @@ namespace UnityEngine
             return methods[(int)msg];
         }
 
+        // The most derived declaration without parameters (OnLevelWasLoaded may take the level index instead).
         private static MethodInfo FindMessage(Type type, string name)
         {
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            MethodInfo oneInt = null;
+            foreach (MethodInfo m in Candidates(type, name))
             {
-                MethodInfo oneInt = null;
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (m.Name != name || m.IsGenericMethodDefinition) continue;
-                    ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 0) return m;
-                    if (name == "OnLevelWasLoaded" && ps.Length == 1 && ps[0].ParameterType == typeof(int)) oneInt = m;
-                }
-                if (oneInt != null) return oneInt;
+                // Candidates come most derived type first: a match of a more derived type wins.
+                if (oneInt != null && m.DeclaringType != oneInt.DeclaringType) break;
+                ParameterInfo[] ps = m.GetParameters();
+                if (ps.Length == 0) return m;
+                if (name == "OnLevelWasLoaded" && ps[0].ParameterType == typeof(int)) oneInt = m;
             }
-            return null;
+            return oneInt;
         }
 
         private static void Send(MonoBehaviour b, Msg msg)
@@ -370,8 +359,9 @@ namespace UnityEngine
         // A press of the left mouse button sends OnMouseDown to the collider under the mouse, as the main camera sees it.
         private static void MouseDown()
         {
+            if (!Input.GetMouseButtonDown(0)) return;
             Camera cam = Camera.main;
-            if (!Input.GetMouseButtonDown(0) || cam == null) return;
+            if (cam == null) return;
             Ray ray = cam.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray.origin, ray.direction, out hit))
@@ -423,7 +413,8 @@ namespace UnityEngine
                 foreach (Component c in go.m_components.ToArray())
                 {
                     // Only scripts receive messages, as in Unity (AudioSource.Play is no receiver of "Play").
-                    if (c.destroyed || !(c is MonoBehaviour)) continue;
+                    MonoBehaviour mb = c as MonoBehaviour;
+                    if (c.destroyed || mb == null) continue;
                     List<MethodInfo> candidates = Candidates(c.GetType(), methodName);
                     if (candidates.Count == 0) continue;
                     MethodInfo chosen = null;
@@ -438,8 +429,7 @@ namespace UnityEngine
                     ParameterInfo[] ps = chosen.GetParameters();
                     object[] args = ps.Length == 0 ? null : new object[] { ConvertArg(value, ps[0].ParameterType) };
                     IEnumerator routine = Call(c, chosen, args) as IEnumerator;
-                    MonoBehaviour mb = c as MonoBehaviour;
-                    if (routine != null && mb != null && typeof(IEnumerator).IsAssignableFrom(chosen.ReturnType)) StartCoroutine(mb, routine);
+                    if (routine != null && typeof(IEnumerator).IsAssignableFrom(chosen.ReturnType)) StartCoroutine(mb, routine);
                 }
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
@@ -572,29 +562,19 @@ namespace UnityEngine
         private static void DestroyGameObject(GameObject go)
         {
             if (go.destroying || go.destroyed) return;
-            List<GameObject> tree = new List<GameObject>();
-            CollectTree(go, tree);
-            foreach (GameObject g in tree) g.destroying = true;
-            List<MonoBehaviour> list = new List<MonoBehaviour>();
-            CollectBehaviours(go, list);
+            Transform[] tree = go.GetComponentsInChildren<Transform>(true);
+            foreach (Transform t in tree) t.gameObject.destroying = true;
+            MonoBehaviour[] list = go.GetComponentsInChildren<MonoBehaviour>(true);
+            foreach (MonoBehaviour b in list) Disable(b);
             foreach (MonoBehaviour b in list)
+                if (!b.destroyed) SendOnDestroy(b);
+            foreach (Transform t in tree)
             {
-                StopCoroutines(b);
-                if (!b.enableCalled) continue;
-                b.enableCalled = false;
-                Send(b, Msg.OnDisable);
-            }
-            foreach (MonoBehaviour b in list)
-            {
-                if (!b.awoken || b.destroyed) continue;
-                b.awoken = false;
-                Send(b, Msg.OnDestroy);
-            }
-            foreach (GameObject g in tree)
-            {
+                GameObject g = t.gameObject;
                 g.destroyed = true;
                 foreach (Component c in g.m_components) c.destroyed = true;
             }
+            s_allComponents = null;
             Transform parent = go.m_transform.m_parent;
             if (parent != null)
             {
@@ -608,20 +588,29 @@ namespace UnityEngine
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null)
             {
-                StopCoroutines(b);
-                if (b.enableCalled)
-                {
-                    b.enableCalled = false;
-                    Send(b, Msg.OnDisable);
-                }
-                if (b.awoken)
-                {
-                    b.awoken = false;
-                    Send(b, Msg.OnDestroy);
-                }
+                Disable(b);
+                SendOnDestroy(b);
             }
             c.destroyed = true;
             c.m_gameObject.m_components.Remove(c);
+            s_allComponents = null;
+        }
+
+        // Coroutines stop; OnDisable if OnEnable was the last of the two sent.
+        private static void Disable(MonoBehaviour b)
+        {
+            StopCoroutines(b);
+            if (!b.enableCalled) return;
+            b.enableCalled = false;
+            Send(b, Msg.OnDisable);
+        }
+
+        // OnDestroy, once, for a behaviour that was woken.
+        private static void SendOnDestroy(MonoBehaviour b)
+        {
+            if (!b.awoken) return;
+            b.awoken = false;
+            Send(b, Msg.OnDestroy);
         }
 
         // ---- levels ----
@@ -679,9 +668,8 @@ namespace UnityEngine
             GameObject go = o as GameObject;
             if (go != null)
             {
-                List<GameObject> tree = new List<GameObject>();
-                CollectTree(go, tree);
-                foreach (GameObject g in tree) g.isPrefab = true;
+                foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) t.gameObject.isPrefab = true;
+                s_allComponents = null;
             }
             s_resourceCache[path] = o;
             return o;

@@ -67,14 +67,8 @@ namespace UnityEngine
         [Obsolete("gameObject.SetActiveRecursively() is obsolete. Use GameObject.SetActive(), which is now inherited by children.")]
         public void SetActiveRecursively(bool state)
         {
-            SetFlagRecursively(m_transform, state);
+            foreach (Transform t in GetComponentsInChildren<Transform>(true)) t.gameObject.m_activeSelf = state;
             Engine.RefreshTree(this);
-        }
-
-        private static void SetFlagRecursively(Transform t, bool state)
-        {
-            t.gameObject.m_activeSelf = state;
-            foreach (Transform child in t.m_children) SetFlagRecursively(child, state);
         }
 
         // ---- components ----

@@ -157,15 +157,18 @@ namespace UnityEngine
 
 		public void RecalculateBounds()
 		{
+			m_Bounds = VertexBounds();
+		}
+
+		/// <summary>The box around the vertices (an empty box at the origin when there are none).</summary>
+		internal Bounds VertexBounds()
+		{
 			if (m_Vertices.Length == 0)
-			{
-				m_Bounds = new Bounds(Vector3.zero, Vector3.zero);
-				return;
-			}
+				return new Bounds(Vector3.zero, Vector3.zero);
 			Bounds b = new Bounds(m_Vertices[0], Vector3.zero);
 			for (int i = 1; i < m_Vertices.Length; i++)
 				b.Encapsulate(m_Vertices[i]);
-			m_Bounds = b;
+			return b;
 		}
 
 		/// <summary>Each vertex normal is the normalized sum of the face normals around it.</summary>

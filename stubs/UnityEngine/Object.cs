@@ -199,23 +199,28 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
+            foreach (Object o in LiveObjectsOfType(type)) return o;
+            return null;
         }
 
         public static Object[] FindObjectsOfType(Type type)
         {
-            List<Object> found = new List<Object>();
-            foreach (GameObject go in Engine.Objects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) found.Add(go);
-                foreach (Component c in go.m_components)
-                    if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
-            }
+            List<Object> found = new List<Object>(LiveObjectsOfType(type));
             Array result = Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
             for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
             return (Object[])result;
+        }
+
+        // Active, undestroyed objects of the type (each game object, then its components), in creation order.
+        private static IEnumerable<Object> LiveObjectsOfType(Type type)
+        {
+            foreach (GameObject go in Engine.Objects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (type.IsInstanceOfType(go)) yield return go;
+                foreach (Component c in go.m_components)
+                    if (!c.destroyed && type.IsInstanceOfType(c)) yield return c;
+            }
         }
     }
 }

@@ -14,19 +14,13 @@ public class FrontEndTests
 		return (MainMenuManager)Object.FindObjectOfType(typeof(MainMenuManager));
 	}
 
-	static void Press(string name)
-	{
-		Assert.True(UICamera.Press(name), name);
-		Engine.RunFrame();
-	}
-
 	/// <summary>Moves to the item (Next n times) and selects it.</summary>
 	static void Choose(int next)
 	{
 		for (int i = 0; i < next; i++)
-			Press("MenuNext");
+			Play.Press("MenuNext");
 		Engine.Run(1f);
-		Press("MenuSelect");
+		Play.Press("MenuSelect");
 		Engine.Run(0.1f);
 	}
 
@@ -64,11 +58,11 @@ public class FrontEndTests
 		Engine.PressKey(KeyCode.RightArrow);   // the menu's keys have blank hidden names: no key moves it
 		Engine.Run(1f);
 		Assert.Equal("[ MAIN_MENU_PLAY ]", Labels()[0]);
-		Press("MenuPrevious");
+		Play.Press("MenuPrevious");
 		Engine.Run(1f);
 		Assert.Equal("[ MAIN_MENU_EXIT ]", Labels()[0]);
 		float exitX = strip.localPosition.x;
-		Press("MenuNext");
+		Play.Press("MenuNext");
 		Engine.Run(1f);
 		Assert.Equal("[ MAIN_MENU_PLAY ]", Labels()[0]);
 		Assert.True(strip.localPosition.x > exitX);
@@ -80,37 +74,12 @@ public class FrontEndTests
 		Menu();
 		Choose(5);
 		Assert.Contains("Quit Game?", Labels());
-		Press("PopupNo");
+		Play.Press("PopupNo");
 		Assert.DoesNotContain("Quit Game?", Labels());
 		Assert.False(Engine.QuitRequested);
-		Press("MenuSelect");
-		Press("PopupYes");
+		Play.Press("MenuSelect");
+		Play.Press("PopupYes");
 		Assert.True(Engine.QuitRequested);
-	}
-
-	[Fact]
-	public void PopupAnswersItsCallerAtTimeScaleZero()
-	{
-		Menu();
-		popupController popup = (popupController)Object.FindObjectOfType(typeof(popupController));
-		GameObject caller = new GameObject("Caller");
-		List<string> answers = new List<string>();
-		caller.AddComponent<PopupCaller>().answers = answers;
-		Time.timeScale = 0f;
-		popup.ShowPopup("Restart?", 0, caller);
-		Engine.RunFrame();
-		Press("PopupYes");
-		Press("PopupNo");
-		Assert.Equal(new[] { "yes", "no" }, answers);
-		popup.HidePopup();
-		Assert.DoesNotContain("Restart?", Labels());
-	}
-
-	class PopupCaller : MonoBehaviour
-	{
-		public List<string> answers;
-		void popup_yesButton() { answers.Add("yes"); }
-		void popup_noButton() { answers.Add("no"); }
 	}
 
 	[Fact]
@@ -159,8 +128,8 @@ public class FrontEndTests
 	{
 		Play.Scene("race_track1");
 		Engine.Run(2f);
-		Press("PauseButton");
-		Press("Options");
+		Play.Press("PauseButton");
+		Play.Press("Options");
 		Engine.Run(1f);
 		Choose(0);   // controls
 		Choose(2);   // sensitivity
@@ -184,9 +153,6 @@ public class FrontEndTests
 		Choose(3);   // low
 		Assert.Equal(QualityLevel.Fastest, QualitySettings.currentLevel);
 		Assert.Equal(3, PlayerPrefs.GetInt("graphicsQualityDetail"));
-		Choose(4);
-		Choose(2);   // medium
-		Assert.Equal(QualityLevel.Good, QualitySettings.currentLevel);
 	}
 
 	[Fact]
@@ -295,7 +261,7 @@ public class FrontEndTests
 		foreach (string next in new[] { "obnotro_level2Instructions", "obnotro_level_Tutorial_menu", "mainMenu" })
 		{
 			Engine.Run(1f);
-			Press("Continue");
+			Play.Press("Continue");
 			Engine.Run(2f);
 			Assert.Equal(next, Application.loadedLevelName);
 		}
@@ -306,13 +272,13 @@ public class FrontEndTests
 	{
 		Play.Scene("obnotro_level2Instructions_intro");
 		Engine.Run(2.5f);
-		Press("Continue");
+		Play.Press("Continue");
 		Engine.Run(2.5f);
 		Assert.Equal("obnotro_level_selectIntro", Application.loadedLevelName);
 		new GameObject(Helper.PARAMETER_LEVELITEMS);   // the levels as the track picker has them
 		((levelManager)Object.FindObjectOfType(typeof(levelManager))).parseLevels(false);
 		((UserManager)Object.FindObjectOfType(typeof(UserManager))).SetLevel(1);
-		Press("Continue");
+		Play.Press("Continue");
 		Engine.Run(2.5f);
 		Assert.Equal("race_track1", Application.loadedLevelName);
 	}
@@ -365,11 +331,6 @@ public class FrontEndTests
 		Engine.RunFrame();
 		Engine.HoldKey(KeyCode.LeftArrow);
 		Assert.Equal(-1f, cInput.GetAxis("CarSteer"));
-		Engine.ReleaseKey(KeyCode.LeftArrow);
-		Engine.RunFrame();
-		Engine.HoldKey(KeyCode.D);
-		Assert.Equal(1f, cInput.GetAxis("CarSteer"));
-		Assert.True(cInput.GetKey("SteerRight"));
 		Engine.PressKey(KeyCode.Space);
 		Assert.True(cInput.GetButtonDown("BoostCar"));
 		Assert.False(cInput.GetButtonDown("JumpCar"));

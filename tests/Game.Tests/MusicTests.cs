@@ -12,12 +12,6 @@ public class MusicTests
 		return (MusicPlayer)Object.FindObjectOfType(typeof(MusicPlayer));
 	}
 
-	static void Press(string button)
-	{
-		Assert.True(UICamera.Press(button));
-		Engine.RunFrame();
-	}
-
 	[Fact]
 	public void MenuTrackStartsInTheMainMenuAndIsKeptAcrossLoadsWithoutStacking()
 	{
@@ -39,9 +33,9 @@ public class MusicTests
 	public void InGamePlayShufflesWithoutRepeatsShowsTheTitleAndMovesOnAtTheEnd()
 	{
 		MusicPlayer player = Start();
-		Press("PlayMenu");
+		Play.Press("PlayMenu");
 		GameObject menu = player.menuMusic;
-		Press("PlayInGame");
+		Play.Press("PlayInGame");
 		Engine.Run(0.6f);
 		Assert.True(menu == null);
 		Assert.True(player.audio.isPlaying);
@@ -70,24 +64,24 @@ public class MusicTests
 		Engine.RunFrame();
 		Assert.Equal("Title 2", player.titleText.text);
 		Assert.True(player.audio.isPlaying);
-		Press("NextItem");
+		Play.Press("NextItem");
 		Assert.Equal("Title 3", player.CurrentItem.Title);
-		Press("PreviousItem");
-		Press("PreviousItem");
-		Press("PreviousItem");
+		Play.Press("PreviousItem");
+		Play.Press("PreviousItem");
+		Play.Press("PreviousItem");
 		Assert.Equal("Title 4", player.CurrentItem.Title);
-		Press("NextItem");
+		Play.Press("NextItem");
 		Assert.Equal("Title 1", player.titleText.text);
 
 		Engine.Run(1f);
-		Press("Pause");
+		Play.Press("Pause");
 		float at = player.audio.time;
 		Engine.Run(1f);
 		Assert.True(player.IsPaused);
-		Press("Play");
+		Play.Press("Play");
 		Assert.True(player.audio.isPlaying);
 		Assert.True(player.audio.time >= at && player.audio.time < at + 0.1f);
-		Press("Stop");
+		Play.Press("Stop");
 		Assert.False(player.audio.isPlaying);
 		Assert.Equal(0f, player.audio.time);
 	}
@@ -96,17 +90,17 @@ public class MusicTests
 	public void VolumeComesFromTheSoundManagerAndZeroKeepsTheTrackPaused()
 	{
 		MusicPlayer player = Start();
-		Press("PlayMenu");
+		Play.Press("PlayMenu");
 		SoundManager.instance.SetMUSICVOL(0.5f);
 		Assert.Equal(0.5f, player.audio.volume);
 		Assert.Equal(0.5f, player.menuMusic.audio.volume);
 		Assert.True(player.audio.ignoreListenerVolume);
 
-		Press("PlayInGame");
+		Play.Press("PlayInGame");
 		Engine.Run(0.6f);
 		SoundManager.instance.SetMUSICVOL(0f);
-		Press("Pause");
-		Press("Play");
+		Play.Press("Pause");
+		Play.Press("Play");
 		Assert.True(player.IsPaused);
 	}
 
@@ -114,10 +108,10 @@ public class MusicTests
 	public void SongInfoSlidesInThenOut()
 	{
 		MusicPlayer player = Start();
-		Press("PlayMenu");
-		Press("PlayInGame");
+		Play.Press("PlayMenu");
+		Play.Press("PlayInGame");
 		Engine.Run(0.6f);
-		Press("SongInfo");
+		Play.Press("SongInfo");
 		SliderControl slider = (SliderControl)Object.FindObjectOfType(typeof(SliderControl));
 		Assert.Equal(player.CurrentItem.Title, slider.songTitleTxt.text);
 		Engine.Run(1.1f);

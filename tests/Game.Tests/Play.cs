@@ -7,12 +7,25 @@ using Xunit;
 
 static class Play
 {
-	/// <summary>Resets the engine, keeps PlayerPrefs in a fresh temp file, registers the scenes and loads one.</summary>
-	public static void Scene(string name)
+	/// <summary>Resets the engine, keeps PlayerPrefs in a fresh temp file (or in prefs, for a next run of the game),
+	/// registers the scenes and loads one.</summary>
+	public static void Scene(string name, string prefs = null)
 	{
 		Engine.Reset();
-		Engine.PrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Path.GetRandomFileName() + ".txt");
+		Engine.PrefsPath = prefs ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Path.GetRandomFileName() + ".txt");
 		Scenes.RegisterAll();
 		Engine.LoadScene(name);
+	}
+
+	public static T Find<T>() where T : Object
+	{
+		return (T)Object.FindObjectOfType(typeof(T));
+	}
+
+	/// <summary>A press on the UI object of that name, then a frame.</summary>
+	public static void Press(string name)
+	{
+		Assert.True(UICamera.Press(name), name);
+		Engine.RunFrame();
 	}
 }

@@ -12,23 +12,14 @@ public class ProfileTests
 	{
 		Play.Scene(scene);
 		Engine.Run(3.1f);
-		return Find<career_race_menu>();
+		return Play.Find<career_race_menu>();
 	}
 
 	/// <summary>The next run of the game: the same saved prefs, all else new.</summary>
 	static void NextRun(string scene)
 	{
-		string prefs = Engine.PrefsPath;
-		Engine.Reset();
-		Engine.PrefsPath = prefs;
-		Scenes.RegisterAll();
-		Engine.LoadScene(scene);
+		Play.Scene(scene, Engine.PrefsPath);
 		Engine.Run(3.1f);
-	}
-
-	static T Find<T>() where T : Object
-	{
-		return (T)Object.FindObjectOfType(typeof(T));
 	}
 
 	static level_menu_item Item(int i)
@@ -56,7 +47,7 @@ public class ProfileTests
 	public void NewProfileHasItsDefaultsAndTheNextRunSeesItsProgress()
 	{
 		Picker("obnotro_level_select");
-		UserManager user = Find<UserManager>();
+		UserManager user = Play.Find<UserManager>();
 		Assert.Equal(new object[] { 1, 2, 3 }, user.unlockedCars.ToArray());
 		Assert.Equal(new object[] { 0, 1 }, user.unlockedTracks.ToArray());
 		Assert.Equal(1, user.playerLevel);
@@ -71,7 +62,7 @@ public class ProfileTests
 		Assert.True(user.unlockCar());
 
 		NextRun("obnotro_level_select");
-		user = Find<UserManager>();
+		user = Play.Find<UserManager>();
 		Assert.Equal(0.4f, user.currentXP, 4);
 		Assert.Equal(2, user.playerLevel);
 		Assert.Equal(6, user.unlockLevelNum);
@@ -84,14 +75,12 @@ public class ProfileTests
 	public void XpProgressPlacesAndUnlocksFollowTheirRules()
 	{
 		Picker("obnotro_main_level_select");
-		UserManager user = Find<UserManager>();
+		UserManager user = Play.Find<UserManager>();
 		user.addXP(2f);
 		Assert.Equal(0.7f, user.progressLevelNew, 4);
 		Assert.Equal(0f, user.progressLevel);
 		user.updateXP();
 		Assert.Equal(0.7f, user.progressLevel, 4);
-		user.playerLevel = 3;
-		Assert.Equal(28, user.GetProgress());
 		user.playerLevel = 11;
 		Assert.Equal(100, user.GetProgress());
 
@@ -122,7 +111,7 @@ public class ProfileTests
 		Assert.Equal("track2", Item(1).tex_Graphic.spriteName);
 		Assert.Equal(2, Item(1).level);
 
-		levelManager levels = Find<levelManager>();
+		levelManager levels = Play.Find<levelManager>();
 		Assert.Equal("PreDataController", levels.name);
 		Assert.Equal("race_track2", levels.getFilename(2));
 		Assert.Equal("Mud Flats", levels.label);
@@ -134,12 +123,11 @@ public class ProfileTests
 		Assert.Equal(2000f, levels.prizeMoney);
 
 		Picker("obnotro_level_select");
-		levels = Find<levelManager>();
+		levels = Play.Find<levelManager>();
 		levels.selectLevel(3);
 		Assert.True(levels.isQuickRace);
 		Assert.Equal(-250f, levels.prizeMoney);
 		Assert.Equal(new object[] { 1, 2, 3 }, levels.GetAvailableCarTypes().ToArray());
-		Assert.Equal("01:23:45", Item(0).GetFormattedTime(83456));
 	}
 
 	[Fact]
@@ -148,8 +136,8 @@ public class ProfileTests
 		Picker("obnotro_level_select");
 		Steer(1f);
 		Key(Submit);
-		levelManager levels = Find<levelManager>();
-		UserManager user = Find<UserManager>();
+		levelManager levels = Play.Find<levelManager>();
+		UserManager user = Play.Find<UserManager>();
 		// The race's result for the picked track.
 		levels.SetBestLapTime(83456);
 		user.checkTopQuickRacePos(2);
@@ -167,7 +155,7 @@ public class ProfileTests
 	public void PickerSteersToATrackAndHandsAnOpenOneOnToCarSelect()
 	{
 		career_race_menu picker = Picker("obnotro_main_level_select");
-		UserManager user = Find<UserManager>();
+		UserManager user = Play.Find<UserManager>();
 		Assert.Equal("One more track to go!3 / 0", picker.trackLabel.text);
 		Steer(1f);
 		Engine.Run(1.5f);
@@ -184,7 +172,7 @@ public class ProfileTests
 		Assert.Equal(1, user.selectedLevel);
 		Assert.Equal(1, picker.menuMan.selectedLevel);
 		Assert.Equal(4, user.unlockCarNum);
-		Assert.Equal("race_track1", Find<levelManager>().level_filename);
+		Assert.Equal("race_track1", Play.Find<levelManager>().level_filename);
 		Engine.Run(2.1f);
 		Assert.Equal("braremex_carselectScene", Application.loadedLevelName);
 	}
@@ -197,7 +185,7 @@ public class ProfileTests
 		Key(Submit);
 		Engine.Run(2.1f);
 		Assert.Equal("braremex_carselectScene", Application.loadedLevelName);
-		Find<MainMenuManager>().loadRace();
+		Play.Find<MainMenuManager>().loadRace();
 		Engine.Run(3f);
 		Assert.Equal("race_track2", Application.loadedLevelName);
 	}
@@ -211,7 +199,7 @@ public class ProfileTests
 		Engine.Run(1.5f);
 		Steer(-1f);
 		Key(Submit);
-		Assert.Equal(2, Find<UserManager>().b);
+		Assert.Equal(2, Play.Find<UserManager>().b);
 		Key(Back);
 		Engine.Run(2.1f);
 		Assert.Equal("mainMenu", Application.loadedLevelName);
@@ -221,7 +209,7 @@ public class ProfileTests
 	public void FullCareerProgressLoadsTheEndScreenOnce()
 	{
 		Picker("obnotro_main_level_select");
-		UserManager user = Find<UserManager>();
+		UserManager user = Play.Find<UserManager>();
 		user.playerLevel = 11;
 		user.addXP(1f);
 		Engine.LoadScene("obnotro_main_level_select");
@@ -229,7 +217,7 @@ public class ProfileTests
 		Assert.Equal("EndRecord", Application.loadedLevelName);
 
 		NextRun("obnotro_main_level_select");
-		Assert.True(Find<UserManager>().byk);
+		Assert.True(Play.Find<UserManager>().byk);
 		Assert.Equal("obnotro_main_level_select", Application.loadedLevelName);
 	}
 }

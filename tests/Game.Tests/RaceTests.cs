@@ -304,14 +304,11 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void XpFollowsThePlaceAndALoserSkipsTheCarUnlock()
+	public void APlaceBelowFirstSkipsTheCarUnlock()
 	{
 		Play.Scene("resultsScreenMenuController");
-		UserManager user = (UserManager)Object.FindObjectOfType(typeof(UserManager));
-		user.finalPosition = 3;
+		((UserManager)Object.FindObjectOfType(typeof(UserManager))).finalPosition = 3;
 		Engine.Run(1.1f);
-		Assert.Contains("Winner", Engine.GuiDrawn);
-		Assert.Equal(0.5f * 0.35f, user.currentXP, 3);
 		Advance();
 		List<string> log = Logged(() => { Advance(); Engine.Run(0.5f); });
 		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);

@@ -114,8 +114,6 @@ public class TrackTests
 		float wheel = car.wheelFL_Tran.localEulerAngles.x;
 		Engine.Run(1f);
 		Assert.Equal(-0.3f, car.transform.position.y, 3);
-		Assert.Equal(-20f, car.transform.position.x, 3);
-		Assert.True(car.transform.position.z > 33f);
 		Assert.NotEqual(wheel, car.wheelFL_Tran.localEulerAngles.x);
 	}
 

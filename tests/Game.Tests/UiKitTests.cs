@@ -17,8 +17,6 @@ public class UiKitTests : IDisposable
 
 	static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
-	static void Press(string name) { Assert.True(UICamera.Press(name)); Engine.RunFrame(); }
-
 	// ---- one test per job ----
 
 	[Fact]
@@ -43,7 +41,7 @@ public class UiKitTests : IDisposable
 		Assert.DoesNotContain("Tweens", UILabel.VisibleTexts());
 		Assert.False(Get<TweenPosition>("Mover").enabled);
 
-		Press("Back");
+		Play.Press("Back");
 		Engine.Run(2.1f);
 		Assert.Equal(0f, mover.localPosition.x, 3);
 		Assert.True(lamp.enabled);
@@ -55,10 +53,10 @@ public class UiKitTests : IDisposable
 	public void ActiveAnimationOpensTogglesAndClosesTheWindow()
 	{
 		Play.Scene("ActiveAnimation");
-		Press("Toggle");
+		Play.Press("Toggle");
 		Assert.Null(GameObject.Find("Window"));
 		Time.timeScale = 0f;
-		Press("Open");
+		Play.Press("Open");
 		GameObject window = GameObject.Find("Window");
 		AnimationState clip = window.animation["Open"];
 		Engine.Run(0.5f);
@@ -67,12 +65,12 @@ public class UiKitTests : IDisposable
 		Assert.Equal(1f, clip.time);
 		Assert.Contains("Open clip finished at 1.0 s", log);
 
-		Press("Toggle");
+		Play.Press("Toggle");
 		Engine.Run(1.1f);
 		Assert.Equal(0f, clip.time);
 		Assert.True(window.activeSelf);
 
-		Press("Close");
+		Play.Press("Close");
 		Engine.Run(1.1f);
 		Assert.False(window.activeSelf);
 	}
@@ -83,9 +81,9 @@ public class UiKitTests : IDisposable
 		Play.Scene("LanguageSelection");
 		Engine.RunFrame();
 		Assert.Equal(new[] { "Language:", "Play", "Quick Race", "Options", "Exit" }, UILabel.VisibleTexts());
-		Press("Language");
+		Play.Press("Language");
 		Assert.Contains("French", UILabel.VisibleTexts());
-		Press("French");
+		Play.Press("French");
 		Assert.Equal(new[] { "Language:", "Jouer", "Course rapide", "Options", "Quitter" }, UILabel.VisibleTexts());
 		Assert.Equal("French", PlayerPrefs.GetString("Language"));
 
@@ -104,7 +102,7 @@ public class UiKitTests : IDisposable
 		Play.Scene("UIPopup");
 		Engine.RunFrame();
 		Assert.Equal(new[] { "Quit the race?", "Yes", "No" }, UILabel.VisibleTexts());
-		Press(button);
+		Play.Press(button);
 		Assert.Equal(new[] { "popup answered " + answer }, log);
 		Engine.Run(0.25f);
 		float alpha = Get<UILabel>("Content").alpha;
@@ -133,16 +131,16 @@ public class UiKitTests : IDisposable
 		Assert.Equal("hi all", Get<UILabel>("Chat Text").text);
 		Assert.Equal("", Get<UIInput>("Input").text);
 
-		Press("Colour");
-		Press("Red");
+		Play.Press("Colour");
+		Play.Press("Red");
 		Assert.Equal(Color.red, Get<UILabel>("Swatch").color);
 
 		for (int i = 0; i < 5; i++)
-			Press("Equip");
+			Play.Press("Equip");
 		foreach (InvGameItem item in equipment.equippedItems)
 			Assert.InRange(item.itemLevel, item.baseItem.minItemLevel, item.baseItem.maxItemLevel);
 
-		Press("Menu");
+		Play.Press("Menu");
 		Assert.Equal("mainMenu", Application.loadedLevelName);
 	}
 
@@ -159,7 +157,7 @@ public class UiKitTests : IDisposable
 			Transform follower = GameObject.Find("Follower").transform;
 			Assert.InRange(GameObject.Find("Spinner").transform.eulerAngles.y, 17.5f, 18.5f); // 36° a second
 
-			Press("Move");
+			Play.Press("Move");
 			Assert.InRange(window.localEulerAngles.y, 3f, 3.2f); // a window right of centre turns toward it
 			Assert.InRange(frame.localEulerAngles.z, 355f, 357f); // tilted by the move
 			Assert.InRange(follower.position.x, 16f, 17.5f); // a sixth of the way after one frame
@@ -168,16 +166,16 @@ public class UiKitTests : IDisposable
 			Assert.InRange(follower.position.x, 99.9f, 100.1f);
 			Assert.InRange(GameObject.Find("Eye").transform.eulerAngles.y, 44.5f, 45.5f);
 
-			Press("Drag");
+			Play.Press("Drag");
 			Assert.InRange(GameObject.Find("Wheel").transform.localEulerAngles.y, 339.9f, 340.1f);
 
-			Press("Hide");
+			Play.Press("Hide");
 			Assert.False(GameObject.Find("Panel").transform.GetChild(0).gameObject.activeSelf);
-			Press("Show");
+			Play.Press("Show");
 			Assert.Contains("Window", UILabel.VisibleTexts());
 			Assert.True(GameObject.Find("Close Box").collider.enabled);
 
-			Press("Quality");
+			Play.Press("Quality");
 			Assert.Equal(500, Shader.globalMaximumLOD);
 		}
 		finally
@@ -328,19 +326,19 @@ public class UiKitTests : IDisposable
 		UIPopup popup = Get<UIPopup>("Popup");
 		popup.autoClose = false;
 		Engine.RunFrame();
-		Press("Cover");
+		Play.Press("Cover");
 		Assert.Empty(log);
 
 		popup.autoClose = true;
 		popup.CancelButton = null;
-		Press("Cover");
+		Play.Press("Cover");
 		Assert.Equal("popup answered OK", Assert.Single(log));
 
 		Play.Scene("UIPopup");
 		Get<UIPopup>("Popup").SetClickDelegate(null);
 		Engine.RunFrame();
 		log.Clear();
-		Press("OK");
+		Play.Press("OK");
 		Assert.StartsWith("Warning: ", Assert.Single(log));
 	}
 
@@ -420,11 +418,11 @@ public class UiKitTests : IDisposable
 		Assert.True(Get<UIInput>("Input").selected);
 
 		Get<EquipRandomItem>("Equip").equipment = null;
-		Press("Equip");
+		Play.Press("Equip");
 		Assert.Single(Get<InvEquipment>("Player").equippedItems);
 
 		Get<LoadLevelOnClick>("Menu").levelName = "";
-		Press("Menu");
+		Play.Press("Menu");
 		Assert.Equal("ChatInput", Application.loadedLevelName);
 	}
 }

@@ -117,12 +117,12 @@ public class UILabel : UIWidget
 	{
 		List<UILabel> list = new List<UILabel>();
 
+		// FindObjectsOfType gives the labels of active objects only.
 		foreach (Object o in Object.FindObjectsOfType(typeof(UILabel)))
 		{
 			UILabel lbl = o as UILabel;
 
-			if (lbl != null && lbl.enabled && lbl.gameObject.activeInHierarchy &&
-				lbl.alpha > 0.001f && !string.IsNullOrEmpty(lbl.mText))
+			if (lbl != null && lbl.enabled && lbl.alpha > 0.001f && !string.IsNullOrEmpty(lbl.mText))
 				list.Add(lbl);
 		}
 		return list;

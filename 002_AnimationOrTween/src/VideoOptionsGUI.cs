@@ -13,6 +13,10 @@ public class VideoOptionsGUI : MonoBehaviour {
 	private bool fullCheck;
 	private Vector2 scrollPosition = Vector2.zero;
 	public bool buyStateIsClosed;
+	// Set by the menus that open and close this window (MainMenuManager, MainMenuGUI); the window
+	// itself draws only while the buy state is closed.
+	public bool menuActive;
+	public bool showScreenResMenu;
 	
 	private float sliderVal = 3.0f;
 	private int sliderValF = 3;

@@ -49,7 +49,8 @@ public class MainMenuGUI : MonoBehaviour {
 			if(Application.platform!=RuntimePlatform.IPhonePlayer){
 				if(GUI.Button(new Rect(490,595,300,50),"MAIN_MENU_VID_OPT")){
 					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).enabled = true;
-					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).buyStateIsClosed = true;
+					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).menuActive = true;
+					(GetComponent("VideoOptionsGUI") as VideoOptionsGUI).showScreenResMenu = true;
 					menuInUse = false;
 				}
 				

@@ -563,7 +563,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		videoOpts.enabled = false;
 		
-		videoOpts.buyStateIsClosed = false;
+		videoOpts.menuActive = false;
 		
 		Screen.showCursor = false;
 		
@@ -608,7 +608,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		videoOpts.enabled = true;
 		
-		videoOpts.buyStateIsClosed = true;
+		videoOpts.menuActive = true;
 		
 		cInput.ShowMenu(false);
 	}

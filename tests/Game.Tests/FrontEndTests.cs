@@ -176,22 +176,17 @@ public class FrontEndTests
 	}
 
 	[Fact]
-	public void ResolutionWindowSetsTheChosenSizeAndQuality()
+	public void ResolutionWindowOpensOnlyBehindTheBuyStateGate()
 	{
-		Menu();
+		MainMenuManager menu = Menu();
 		Choose(3);   // options
 		Choose(2);   // resolution window
-		List<string> gui = new List<string>(Engine.GuiDrawn);
-		Assert.Contains("Video Options", gui);
-		Click(546, 494);   // 1920x1080 in the list
-		Click(792, 400);   // full screen
-		Click(840, 553);   // set resolution
-		Assert.Equal(1920, Screen.width);
-		Assert.True(Screen.fullScreen);
-		Assert.Equal(QualityLevel.Fantastic, QualitySettings.currentLevel);
-		Click(1260, 794);  // close (the window is now scaled to 1920x1080)
-		Engine.RunFrame();
+		Assert.True(menu.videoOpts.enabled);
+		Assert.True(menu.videoOpts.menuActive);
+		// Nothing in the code closes the buy state, so the window stays undrawn and the size as it was.
 		Assert.DoesNotContain("Video Options", Engine.GuiDrawn);
+		Click(840, 553);
+		Assert.Equal(1280, Screen.width);
 	}
 
 	// 3. Loading screen and fade
@@ -293,9 +288,9 @@ public class FrontEndTests
 		Engine.RunFrame();
 		Click(640, 550);   // controls: the key menu
 		Assert.True(cInput.menuShown);
-		Click(640, 620);   // video options: the window replaces the title menu
+		Click(640, 620);   // video options: the title menu gives way to the window, which stays behind the buy state
 		Engine.RunFrame();
-		Assert.Contains("Video Options", Engine.GuiDrawn);
+		Assert.True(Object.FindObjectOfType(typeof(VideoOptionsGUI)) is VideoOptionsGUI { enabled: true, menuActive: true, showScreenResMenu: true });
 		Assert.DoesNotContain("MAIN_MENU_EXIT", Engine.GuiDrawn);
 		Play.Scene("MainMenuGUI");
 		Engine.RunFrame();

@@ -14,6 +14,8 @@ static class Program
 
 	static int Main(string[] args)
 	{
+		// The hidden strings run blank, as zero bytes: they print as nothing.
+		Engine.Output = line => Console.WriteLine(line.Replace("\0", ""));
 		Scenes.RegisterAll();
 		if (args.Length > 0)
 			Engine.LoadScene(args[0]);
@@ -131,7 +133,7 @@ static class Program
 				texts.Add(guiText.text);
 		foreach (string text in UILabel.VisibleTexts())
 			texts.Add(text.Replace("\n", " / "));
-		string screen = string.Join(" | ", texts);
+		string screen = string.Join(" | ", texts).Replace("\0", "");
 		if (screen == lastScreen)
 			return;
 		lastScreen = screen;

@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 
 static class Program
 {
-	static string lastScene;
+	static int lastLoads;
 	static bool quit;
 	static string lastScreen = "";
 
@@ -111,14 +111,13 @@ static class Program
 		ShowScreen(!ShowScene());
 	}
 
-	/// <summary>Prints the scene when it changed; true then.</summary>
+	/// <summary>Prints the scene when one was loaded (a reload too); true then.</summary>
 	static bool ShowScene()
 	{
-		string scene = Application.loadedLevelName;
-		if (scene == lastScene)
+		if (Engine.Loads == lastLoads)
 			return false;
-		lastScene = scene;
-		Console.WriteLine("[scene] " + scene);
+		lastLoads = Engine.Loads;
+		Console.WriteLine("[scene] " + Application.loadedLevelName);
 		return true;
 	}
 

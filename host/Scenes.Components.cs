@@ -263,7 +263,7 @@ public static partial class Scenes
 	// ---- cameras ----
 
 	// The free-flight camera (right mouse button looks, the axes move, left shift is fast), with its
-	// camMover holding targets.
+	// camMover, set to move on its own; the CamTarget button gives it a target and a look-at point.
 	static void FreeflightCameraScene()
 	{
 		GameObject cam = MainCamera();
@@ -271,6 +271,8 @@ public static partial class Scenes
 		camMover mover = cam.AddComponent<camMover>();
 		mover.mainCamera = cam.camera;
 		mover.mainCameraLocked = true;
+		mover.autoMove = true;
+		UiKitButtonObject(null, "CamTarget", "Camera Target", () => { mover.setTargetPos(new Vector3(0f, 10f, -20f)); mover.setLookAt(Vector3.zero); });
 
 		Watch(0.25f, () =>
 			"camera at " + Vec(cam.transform.position) + " pitch " + Num(Mathf.Round(cam.transform.eulerAngles.x))

@@ -201,7 +201,7 @@ public static partial class Scenes
 	}
 
 	// Destroyable props: a barrel (two hits, takes its parent with it) and a sign (goes on Destruct);
-	// the buttons deliver Hit and Destruct.
+	// the buttons deliver Hit (a shot at the barrel) and Destruct.
 	static void DestroyOnHitScene()
 	{
 		MainCamera();
@@ -213,7 +213,7 @@ public static partial class Scenes
 		onBarrel.explosionPrefab = (GameObject)Resources.Load("Track/Debris");
 		GameObject sign = Cube("Sign", new Vector3(5f, 0f, 0f));
 		sign.AddComponent<DestroyOnHit>().explosionPrefab = (GameObject)Resources.Load("Track/Debris");
-		Button(null, "HitBarrel", barrel, "Hit");
+		new GameObject("HitBarrel").AddComponent<TrackShot>().target = barrel.transform;
 		Button(null, "DestructSign", sign, "Destruct");
 		Watch(0f, () =>
 		{
@@ -221,6 +221,22 @@ public static partial class Scenes
 			return "BarrelStack " + (stack != null ? "here" : "gone") + (barrel != null ? ", barrel layer " + barrel.layer + " hits left " + onBarrel.hitsRemaining : "")
 				+ " | Sign " + (sign != null ? "here, layer " + sign.layer : "gone") + " | debris " + debris;
 		});
+	}
+
+	/// <summary>
+	/// A shot at the target, as a weapon's script would fire one: a click casts a ray at the target from
+	/// in front of it and sends Hit with what the ray hit.
+	/// </summary>
+	public class TrackShot : MonoBehaviour
+	{
+		public Transform target;
+
+		void OnClick ()
+		{
+			RaycastHit hit;
+			if (target != null && Physics.Raycast(target.position - new Vector3(0f, 0f, 10f), Vector3.forward, out hit))
+				hit.collider.SendMessage("Hit", hit);
+		}
 	}
 
 	// ---- scene parts ----

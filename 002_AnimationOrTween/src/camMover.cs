@@ -41,9 +41,20 @@ public class camMover : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Empty, so no script moves the camera toward the stored targets.
+	/// Eases toward the stored target while it has one and releaseCam has not stopped it, turns to the
+	/// look-at point, and carries the main camera while locked to it.
 	/// </summary>
 	private void FixedUpdate ()
 	{
+		if (hasTargetPosition && autoMove)
+		{
+			mTrans.position = Vector3.Lerp(mTrans.position, targetPosition, camMoverSpeed * Time.deltaTime);
+			mTrans.LookAt(lookAtPosition);
+		}
+		if (mainCameraLocked && mainCamera != null)
+		{
+			mainCamera.transform.position = mTrans.position;
+			mainCamera.transform.rotation = mTrans.rotation;
+		}
 	}
 }

@@ -15,6 +15,8 @@ namespace UnityEngine
         public static Action<string> Output { get; set; } = Console.WriteLine;
         public static string PrefsPath { get; set; } = "playerprefs.txt";
         public static bool QuitRequested { get; set; }
+        /// <summary>How many scenes have been loaded, reloads of the same one included.</summary>
+        public static int Loads { get; private set; }
 
         public static void Reset()
         {
@@ -75,6 +77,7 @@ namespace UnityEngine
             foreach (GameObject go in s_objects.ToArray())
                 if (!go.destroyed && go.m_transform.m_parent == null && !Persistent(go)) DestroyGameObject(go);
             Compact();
+            Loads++;
             Application.s_loadedLevel = index;
             Application.s_loadedLevelName = s_scenes[index].Key;
             s_building = true;
@@ -426,6 +429,12 @@ namespace UnityEngine
                             if (m.GetParameters().Length == 0) { chosen = m; break; }
                     if (chosen == null) chosen = candidates[0];
                     received = true;
+                    // A method that takes an argument is not called without one: Unity logs an error.
+                    if (!hasValue && chosen.GetParameters().Length == 1)
+                    {
+                        Debug.LogError("SendMessage " + methodName + " on " + c.GetType().Name + " was given no argument, but the method takes one; it is not called.");
+                        continue;
+                    }
                     ParameterInfo[] ps = chosen.GetParameters();
                     object[] args = ps.Length == 0 ? null : new object[] { ConvertArg(value, ps[0].ParameterType) };
                     IEnumerator routine = Call(c, chosen, args) as IEnumerator;

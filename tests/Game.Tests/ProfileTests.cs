@@ -206,6 +206,21 @@ public class ProfileTests
 	}
 
 	[Fact]
+	public void F1SavesNumberedBlankScreenshotsOfTheScreensSize()
+	{
+		Picker("obnotro_level_select");
+		Key(KeyCode.F1);
+		Key(KeyCode.F1);
+		foreach (int n in new[] { 1, 2 })
+		{
+			string shot = Application.dataPath + "/screenshot_" + n + ".png";
+			byte[] png = System.IO.File.ReadAllBytes(shot);
+			System.IO.File.Delete(shot);
+			Assert.Equal(new byte[] { 0, 0, 5, 0, 0, 0, 3, 32 }, png[16..24]);
+		}
+	}
+
+	[Fact]
 	public void FullCareerProgressLoadsTheEndScreenOnce()
 	{
 		Picker("obnotro_main_level_select");

@@ -1,5 +1,6 @@
 // Track part: waypoints, minimap and radar, traffic on paths, the path-mover demo, damage and crashes.
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -270,6 +271,13 @@ public class TrackTests
 		Engine.RunFrame();
 		GameObject barrel = Find("Barrel"), sign = Find("Sign");
 		Assert.Equal(11, barrel.layer);
+		// Hit takes the ray's hit: without one it is not called, and Unity logs an error.
+		List<string> log = new List<string>();
+		Engine.Output = log.Add;
+		barrel.SendMessage("Hit");
+		Engine.Output = System.Console.WriteLine;
+		Assert.Contains(log, l => l.Contains("Hit") && l.Contains("no argument"));
+		Assert.Equal(2, barrel.GetComponent<DestroyOnHit>().hitsRemaining);
 		Assert.True(UICamera.Press("HitBarrel")); Engine.RunFrame();
 		Assert.NotNull(Find("BarrelStack"));
 		UICamera.Press("HitBarrel"); Engine.RunFrame();

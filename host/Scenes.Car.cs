@@ -35,8 +35,8 @@ public static partial class Scenes
 	/// <summary>
 	/// A car: body with paint (CarColor), four wheels, headlamps, the camera nodes car_cam looks up
 	/// ("camNode", "GlassCamara"), a rigidbody and collider, engine sound and main_car_controller.
-	/// Car 4 is the truck: skins instead of paint (ChooseTruckSkin). The race prefab also carries the
-	/// air resistance and the game's gravity.
+	/// Car 4 is the truck: skins instead of paint, and a cab (ChooseTruckSkin). The race prefab also
+	/// carries the air resistance and the game's gravity.
 	/// </summary>
 	static Object CarPrefab(int type, bool race)
 	{
@@ -67,9 +67,13 @@ public static partial class Scenes
 			paintRenderer.sharedMaterials = new Material[] { paint };
 			color.changeRandom = true;
 			color.textures = new Texture2D[] { Placeholder("truck_skin_1"), Placeholder("truck_skin_2"), Placeholder("truck_skin_3"), Placeholder("truck_skin_4") };
-			ChooseTruckSkin skin = shell.AddComponent<ChooseTruckSkin>();
-			skin.model = shell;
-			skin.mat8 = paint;
+			// ChooseTruckSkin keeps a model part of its own, the cab, in its material.
+			GameObject cab = Child(car, "truck_cab", Vector3.zero);
+			cab.AddComponent<MeshFilter>().sharedMesh = CarMesh("truck cab");
+			cab.AddComponent<MeshRenderer>();
+			ChooseTruckSkin skin = cab.AddComponent<ChooseTruckSkin>();
+			skin.model = cab;
+			skin.mat8 = new Material("truck_cab_material") { name = "truck_cab_material" };
 		}
 		else
 		{
@@ -165,12 +169,7 @@ public static partial class Scenes
 		{
 			string car = "no car";
 			foreach (Transform t in team.transform)
-			{
-				Material[] ms = t.GetComponentInChildren<CarColor>().GetComponent<Renderer>().sharedMaterials;
-				Material m = ms[ms.Length - 1];
-				Texture tex = m.GetTexture("_MainTex");
-				car = t.name + " paint " + CarColorName(m.color) + (tex != null ? " skin " + tex.name : "");
-			}
+				car = t.name + " " + CarLook(t);
 			return "car select: " + car + " | gearbox " + autoLabel.text
 				+ " | saved CarType " + PlayerPrefs.GetInt("CarType") + " Col " + PlayerPrefs.GetInt("Col")
 				+ " Tex " + PlayerPrefs.GetInt("Tex") + " CarTypeAuto " + PlayerPrefs.GetInt("CarTypeAuto");
@@ -254,6 +253,15 @@ public static partial class Scenes
 	}
 
 	// ---- readout ----
+
+	/// <summary>What the car's body wears: its paint and, if any, its skin.</summary>
+	static string CarLook(Transform car)
+	{
+		Material[] ms = car.GetComponentInChildren<CarColor>().GetComponent<Renderer>().sharedMaterials;
+		Material m = ms[ms.Length - 1];
+		Texture tex = m.GetTexture("_MainTex");
+		return "paint " + CarColorName(m.color) + (tex != null ? " skin " + tex.name : "");
+	}
 
 	static string CarColorName(Color c)
 	{

@@ -113,6 +113,7 @@ public static partial class Scenes
 		});
 		watch.gameObject.name = "RaceWatch";
 		watch.prefix = "[race] ";
+		Watch(0.5f, () => gc == null || gc.mainCar == null ? null : "player's car " + CarLook(gc.mainCar.transform));
 	}
 
 	// When the race is played on its own, the persistent managers the main menu leaves behind (made

@@ -122,11 +122,10 @@ public class MainMenuManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Run two seconds after Start, with the persistent managers set up: the loading screen is put
-	/// away so the menu shows.
+	/// Run two seconds after Start, with the persistent managers set up. sceneLoader.Start has already
+	/// put the loading screen away, so one that a choice brought up since stays until its load.
 	/// </summary>
 	private void doLoadingMenu(){
-		a_loader.LastUI.SetActiveRecursively(false);
 	}
 	
 	public void MenuMusicStart()

@@ -200,6 +200,7 @@ public class FrontEndTests
 		Assert.StartsWith("Tip: ", Labels().Find(t => t.StartsWith("Tip")));
 		Assert.DoesNotContain("MAIN_MENU_PLAY", Labels());
 		Engine.Run(1.9f);
+		Assert.Contains("LOADING", Labels());   // past the menu manager's own two seconds, until the load
 		Assert.Equal("mainMenu", Application.loadedLevelName);
 		Engine.Run(0.2f);
 		Assert.Equal("credits_scene", Application.loadedLevelName);
@@ -333,5 +334,28 @@ public class FrontEndTests
 		Engine.RunFrame();
 		Assert.True(cInput.GetKeyUp("Mouse 0"));
 		Assert.False(cInput.GetKeyDown(""));   // megaMudMenu's keys: blank hidden names bind nothing
+	}
+
+	[Fact]
+	public void KeyMenuRebindsSubmitForTheNextScenes()
+	{
+		Menu();
+		Choose(3);   // options
+		Choose(0);   // controls
+		Choose(0);   // keys
+		List<string> drawn = new List<string>(Engine.GuiDrawn);
+		int first = drawn.IndexOf("Up: W");
+		Click(100, 50 + 24 * (drawn.IndexOf("Submit: Return / JoystickButton0") - first));
+		Engine.PressKey(KeyCode.Space);
+		Engine.RunFrame();
+		Click(100, 50 + 24 * (drawn.IndexOf("Close") - first));
+		Engine.RunFrame();
+		Assert.DoesNotContain("Close", Engine.GuiDrawn);
+		// The track picker's own bindings keep the player's key: Space picks the track.
+		Engine.LoadScene("obnotro_main_level_select");
+		Engine.Run(1.5f);
+		Engine.PressKey(KeyCode.Space);
+		Engine.Run(2.5f);
+		Assert.Equal("braremex_carselectScene", Application.loadedLevelName);
 	}
 }

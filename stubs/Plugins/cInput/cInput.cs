@@ -1,11 +1,11 @@
 // Stand-in for the cInput plug-in (rebindable input): actions bound to keys by name and axes built
-// from two actions, read through UnityEngine.Input. No key-configuration menu is drawn.
+// from two actions, read through UnityEngine.Input, and its key-configuration menu.
 using System.Collections.Generic;
 using UnityEngine;
 
 public static class cInput {
 
-	// Setup and skin fields the game sets; kept, not used for drawing.
+	// Setup and skin fields the game sets; only mygui is used: the menu is drawn in it when it is set.
 	public static GUISkin guiStyle;
 	public static GUISkin mygui;
 	public static bool allowDuplicates;
@@ -18,8 +18,13 @@ public static class cInput {
 	public static string TPaction1 = "Submit";
 	public static string actionpad = "Fire1";
 
-	// Whether the key-configuration menu was asked to show.
+	// Whether the key-configuration menu is shown; its drawer, kept across scene loads, is made the
+	// first time it is.
 	internal static bool menuShown;
+	static Menu menu;
+
+	// PlayerPrefs key before an action's name: the key the player chose for it in the menu.
+	const string Chosen = "cInput_";
 
 	// action name -> its bound keys (primary, then secondary), only the names that are KeyCodes
 	static Dictionary<string, List<KeyCode>> actions = new Dictionary<string, List<KeyCode>>();
@@ -30,9 +35,10 @@ public static class cInput {
 		SetKey(action, primary, null);
 	}
 
+	// A key the player chose for the action in the menu takes the primary key's place.
 	public static void SetKey(string action, string primary, string secondary) {
 		List<KeyCode> keys = new List<KeyCode>();
-		AddKey(keys, primary);
+		AddKey(keys, PlayerPrefs.GetString(Chosen + action, primary));
 		AddKey(keys, secondary);
 		actions[action] = keys;
 	}
@@ -83,6 +89,11 @@ public static class cInput {
 
 	public static void ShowMenu(bool show) {
 		menuShown = show;
+		if (show && menu == null) {
+			GameObject go = new GameObject("cInput");
+			Object.DontDestroyOnLoad(go);
+			menu = go.AddComponent<Menu>();
+		}
 	}
 
 	static bool Held(string action) {
@@ -106,5 +117,38 @@ public static class cInput {
 		if (n.StartsWith("Joystick0Button")) n = "JoystickButton" + n.Substring("Joystick0Button".Length);
 		KeyCode k;
 		if (System.Enum.TryParse<KeyCode>(n, true, out k) && !keys.Contains(k)) keys.Add(k);
+	}
+
+	// The key-configuration menu, drawn while shown: a button for each action with its keys; a click
+	// on one takes the next key pressed as the action's primary key, kept in PlayerPrefs so that the
+	// game's SetKey calls of the next scenes keep it; Close hides the menu.
+	class Menu : MonoBehaviour {
+
+		string waiting;
+
+		void Update() {
+			if (!menuShown || waiting == null) return;
+			foreach (KeyCode k in System.Enum.GetValues(typeof(KeyCode))) {
+				if (!Input.GetKeyDown(k)) continue;
+				List<KeyCode> keys = Bound(waiting);
+				PlayerPrefs.SetString(Chosen + waiting, k.ToString());
+				SetKey(waiting, k.ToString(), keys.Count > 1 ? keys[1].ToString() : null);
+				waiting = null;
+				return;
+			}
+		}
+
+		void OnGUI() {
+			if (!menuShown) return;
+			GUI.matrix = Matrix4x4.identity;
+			GUI.skin = mygui;
+			float y = 40f;
+			foreach (KeyValuePair<string, List<KeyCode>> action in actions) {
+				string keys = action.Key == waiting ? "press a key" : string.Join(" / ", action.Value);
+				if (GUI.Button(new Rect(40f, y, 400f, 22f), action.Key + ": " + keys)) waiting = action.Key;
+				y += 24f;
+			}
+			if (GUI.Button(new Rect(40f, y, 400f, 22f), "Close")) ShowMenu(false);
+		}
 	}
 }

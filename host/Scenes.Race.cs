@@ -2,8 +2,6 @@
 // the effects they spawn (the cars are the car part's prefabs), the timer demo scene "controller" and the
 // results screen scene.
 using System.Collections.Generic;
-using System.Globalization;
-using System.Xml;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -101,7 +99,7 @@ public static partial class Scenes
 		RacePausePanel(gc);
 
 		// What the race's screen would show beyond its labels (whose texts are hidden strings): the
-		// player's lap and place, and where the camera is.
+		// player's lap and place, the nitro bar, and where the camera is.
 		Watcher watch = Watch(0.5f, () =>
 		{
 			if (gc == null || gc.mainCar == null)
@@ -109,7 +107,8 @@ public static partial class Scenes
 			main_car_controller car = gc.mainCar;
 			Transform cam = gc.mainCam.transform;
 			return "lap " + car.getCurrentLap() + "/" + gc.numberOfLaps + ", place " + gc.getLocalPlayerRacePosition()
-				+ (gc.raceIsDone ? ", race done" : "") + ", camera " + (cam.parent != null ? "on " + cam.parent.name : "chasing");
+				+ (gc.raceIsDone ? ", race done" : "") + ", nitro " + (int)(gc.theInGameUI.nitroSlider.sliderValue * 10f) * 10 + "%"
+				+ ", camera " + (cam.parent != null ? "on " + cam.parent.name : "chasing");
 		});
 		watch.gameObject.name = "RaceWatch";
 		watch.prefix = "[race] ";
@@ -117,7 +116,8 @@ public static partial class Scenes
 
 	// When the race is played on its own, the persistent managers the main menu leaves behind (made
 	// from the menu manager's prefabs): the user manager and the level manager (named
-	// PreDataController by its Init) with this race's level from the career list selected.
+	// PreDataController by its Init) with this race's level picked from the career list, as the track
+	// picker picks it from the items the level loader makes.
 	static void RacePersistentManagers(string scene)
 	{
 		if (GameObject.Find(Helper.PARAMETER30) != null)
@@ -130,30 +130,35 @@ public static partial class Scenes
 		level.Init();
 		userGo.transform.parent = levelGo.transform;
 
-		XmlDocument xml = new XmlDocument();
-		xml.LoadXml(((TextAsset)Resources.Load("career_levels")).text);
-		int id = 0;
-		foreach (XmlNode node in xml.GetElementsByTagName("level"))
+		// The level loader puts the career list's items under LevelItems; this race's item gives its level
+		// and its index in the list.
+		GameObject items = new GameObject(Helper.PARAMETER_LEVELITEMS);
+		level.parseLevels(false);
+		for (int i = 0; i < items.transform.childCount; i++)
 		{
-			if (node["filename"].InnerText == scene)
-			{
-				level.level_ID = id;
-				level.level_filename = scene;
-				level.label = node["label"].InnerText;
-				level.totalLaps = int.Parse(node["laps"].InnerText, CultureInfo.InvariantCulture);
-				level.difficulty = int.Parse(node["difficulty"].InnerText, CultureInfo.InvariantCulture);
-				level.prizeMoney = float.Parse(node["prizemoney"].InnerText, CultureInfo.InvariantCulture);
-				level.availableCars = new System.Collections.ArrayList();
-				foreach (XmlNode car in node["cars"].ChildNodes)
-					level.availableCars.Add(int.Parse(car.InnerText, CultureInfo.InvariantCulture));
-				level.isQuickPlay = false;
-			}
-			id++;
+			level_menu_item item = items.transform.GetChild(i).GetComponent<level_menu_item>();
+			if (item.filename != scene)
+				continue;
+			level.selectLevel(item.level);
+			new GameObject("RacePicked").AddComponent<RacePicked>().index = i;
 		}
+		Object.DestroyImmediate(items);
+	}
+
+	/// <summary>
+	/// Gives the user manager the picked level's index (UserManager.B) as the track picker does, once the
+	/// manager has loaded the profile (in its Start).
+	/// </summary>
+	public class RacePicked : MonoBehaviour
+	{
+		public int index;
+
+		void Start() { ((UserManager)FindObjectOfType(typeof(UserManager))).B = index; }
 	}
 
 	// The HUD: lap, position, timer, speed, gear and nitro, the wrong-way and message labels, the speed
-	// needle gauge, the pause button, and the finish panel; a button that cycles the camera's views.
+	// needle gauge, the pause button (to the pause menu on the HUD), and the finish panel; a button that
+	// cycles the camera's views.
 	static inGameUI RaceHud(gameController gc)
 	{
 		GameObject hudGo = new GameObject("HUD");
@@ -184,7 +189,7 @@ public static partial class Scenes
 		gauge.pointer = Placeholder("gaugePointer");
 
 		Button(panel, "CameraButton", gc.mainCam.gameObject, "nextCamera");
-		hud.pauseBl = Child(panel, "PauseButton");
+		hud.pauseBl = Button(panel, "PauseButton", hudGo, "pause");
 
 		GameObject win = Child(hudGo, "WinPanel");
 		Label(win, "WinText", "FINISH");
@@ -194,26 +199,20 @@ public static partial class Scenes
 		return hud;
 	}
 
-	// The pause panel (the HUD's pause group): resume, restart, options and exit. The HUD's pause
-	// button opens it.
+	// The pause menu on the HUD and its panel (the HUD's pause group), shown while paused.
 	static void RacePausePanel(gameController gc)
 	{
 		GameObject group = Child(gc.theInGameUI.gameObject, "PausePanel");
-		pauseMenu pause = group.AddComponent<pauseMenu>();
+		pauseMenu pause = gc.theInGameUI.gameObject.AddComponent<pauseMenu>();
 		pause.pauseGroup = group;
 		pause.raceController = gc.gameObject;
-		Button(group, "Resume", group, "resume");
-		Button(group, "Restart", group, "restart");
-		Button(group, "Options", group, "showOptions");
-		Button(group, "Exit", group, "exitGame");
 		gc.theInGameUI.pauseGrp = group;
-		gc.theInGameUI.pauseBl.AddComponent<RaceButtonActivate>().target = group;
 		pause.menuManager = RaceMenuManager(gc, pause, group);
 		group.SetActive(false);
 	}
 
-	// The in-race menu manager (levelNum 69) behind the pause panel's options: its option pages show
-	// on a text strip stepped by the Previous/Next/Select/Back buttons.
+	// The in-race menu manager (levelNum 69) with the pause menu (resume, restart, options, quit race)
+	// and its option pages on a text strip stepped by the Previous/Next/Select/Back buttons.
 	static GameObject RaceMenuManager(gameController gc, pauseMenu pause, GameObject group)
 	{
 		GameObject go = Child(group, "RaceMenuManager");
@@ -224,21 +223,10 @@ public static partial class Scenes
 		manager.popup_controller = gc.popupMsg;
 		manager.a_loader = gc.mySceneLoader;
 		manager.loading_Menu = gc.mySceneLoader.gameObject;
-		TextMenu(manager, Child(group, "RaceMenuStrip"), group, "Race/MenuItem", "Race/MenuSound", "Race/MenuSound");
+		GameObject strip = Child(group, "RaceMenuStrip");
+		TextMenu(manager, strip, group, "Race/MenuItem", "Race/MenuSound", "Race/MenuSound");
+		Label(group, "MenuSelection", "").gameObject.AddComponent<FrontEndMenuReadout>().strip = strip.transform;
 		return go;
-	}
-
-	/// <summary>
-	/// Stands in for the UI kit's button that shows a panel (its button scripts are not in the sources):
-	/// a press activates the target.
-	/// </summary>
-	public class RaceButtonActivate : MonoBehaviour
-	{
-		public GameObject target;
-
-#pragma warning disable 618	// the panel and all its parts, as the game's own code shows panels
-		void OnClick() { target.SetActiveRecursively(true); }
-#pragma warning restore 618
 	}
 
 	// ---- prefabs ----

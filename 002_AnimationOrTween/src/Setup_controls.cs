@@ -108,8 +108,9 @@ public class Setup_controls : MonoBehaviour {
 		// Set on every path, after the bindings for each controller.
 		cInput.SetKey("Restart", Keys.Alpha8, Keys.S);
 		
-		// The actions the menus read: Submit/Back, steering through the menus, the car select's
-		// JumpCar/BoostCar and the results screen's Fire 1/Mouse 0/Mouse 1.
+		// The actions the menus and the car read: Submit/Back, steering, JumpCar/BoostCar (the car
+		// select's gearbox, the race's respawn and boost), the manual gearbox's GearUp/GearDown and the
+		// results screen's Fire 1/Mouse 0/Mouse 1.
 		cInput.SetKey("Submit", Keys.Return, Keys.Joystick0Button0);
 		cInput.SetKey("Back", Keys.Escape, Keys.Joystick0Button1);
 		cInput.SetKey("SteerLeft", Keys.LeftArrow, Keys.A);
@@ -117,6 +118,8 @@ public class Setup_controls : MonoBehaviour {
 		cInput.SetAxis("CarSteer", "SteerLeft", "SteerRight");
 		cInput.SetKey("JumpCar", Keys.LeftShift, Keys.Joystick0Button2);
 		cInput.SetKey("BoostCar", Keys.Space, Keys.Joystick0Button3);
+		cInput.SetKey("GearUp", Keys.E);
+		cInput.SetKey("GearDown", Keys.Q);
 		cInput.SetKey("Fire 1", Keys.LeftControl, Keys.Joystick0Button0);
 		cInput.SetKey("Mouse 0", Keys.Mouse0);
 		cInput.SetKey("Mouse 1", Keys.Mouse1);

@@ -62,8 +62,6 @@ public class UserManager : MonoBehaviour {
 	public int finalPosition;
 	[NonSerialized]
 	public string recentTime;
-	[NonSerialized]
-	public int currentactivetrack;
 	
 	// The menus' names for members above: b and B are the last picked quick race and career list
 	// indexes, which also key the best lap times and places.
@@ -78,6 +76,10 @@ public class UserManager : MonoBehaviour {
 	}
 	
 	public int race_index {
+		get { return currentLevelNumber; }
+	}
+	
+	public int currentactivetrack {
 		get { return currentLevelNumber; }
 	}
 	

@@ -799,6 +799,7 @@ public class MainMenuManager : MonoBehaviour {
 	
 	public void doRaceMenuSetup()
 	{
+		SetupInGame();
 	}
 	
 	public void goResumeRace(){

@@ -2,10 +2,11 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The car: a player car driven from the input (steer, accelerate and brake, gears when manual) or an
-/// AI car that drives round the track's waypoints. It owns the raycast suspension (wheel), paints
-/// itself through CarColor, keeps the race state gameController reads (lap, node, distance to the
-/// node, lap done, final time and score) and reports to gameController.
+/// The car: a player car driven from the input (steer, accelerate and brake, gears when manual, nitro
+/// boost and respawn) or an AI car that drives round the track's waypoints. It owns the raycast
+/// suspension (wheel), paints itself through CarColor, keeps the race state gameController reads (lap,
+/// node, distance to the node, lap done, final time and score), times the player's laps and reports to
+/// gameController.
 /// </summary>
 public class main_car_controller : MonoBehaviour {
 	
@@ -32,6 +33,12 @@ public class main_car_controller : MonoBehaviour {
 	public float wreckSpeed=25f;
 	// Seconds a flipped, stuck or wrecked car waits before it is put back on the track.
 	public float respawnDelay=3f;
+	
+	// The player's nitro fills as it drives, full (1) after nitroFillTime seconds; a full bar gives a boost
+	// of boostPull (m/s²) more pull for boostTime seconds.
+	public float nitroFillTime=10f;
+	public float boostTime=2f;
+	public float boostPull=8f;
 	
 	// While true the camera holds and looks at ari (the wreck).
 	[System.NonSerialized]
@@ -80,6 +87,13 @@ public class main_car_controller : MonoBehaviour {
 	bool lapDone=false;
 	int finalTime;
 	int finalScore;
+	// The race timer's time when the current lap began.
+	int lapStart;
+	// The race timer runs on real time; it is held while the race's time stands still (paused).
+	bool timerHeld=false;
+	
+	float nitro;
+	float boostLeft;
 	
 	bool wrongWay=false;
 	bool offTrack=false;
@@ -380,6 +394,11 @@ public class main_car_controller : MonoBehaviour {
 		if(raceDone){
 			return;
 		}
+		int now=raceTimer.GetTime();
+		if(isTarget && currentLap>1){
+			saveBestLap(now-lapStart);
+		}
+		lapStart=now;
 		if(currentLap>totalLaps){
 			finishRace();
 			return;
@@ -389,6 +408,18 @@ public class main_car_controller : MonoBehaviour {
 				gameControl.completedLap();
 			}
 			gameControl.updateLaps(currentLap);
+		}
+	}
+	
+	// A lap of the player's better than the level's saved best (0 while none is saved) is the new best.
+	void saveBestLap(int lapTime){
+		levelManager levelMan=(levelManager)FindObjectOfType(typeof(levelManager));
+		if(levelMan==null){
+			return;
+		}
+		int best=levelMan.GetBestLapTime();
+		if(best==0 || lapTime<best){
+			levelMan.SetBestLapTime(lapTime);
 		}
 	}
 	
@@ -467,6 +498,13 @@ public class main_car_controller : MonoBehaviour {
 		}else{
 			pull=-forwardSpeed*0.3f;
 		}
+		if(!aiControl && throttle>0f){
+			nitro=Mathf.Min(nitro+Time.fixedDeltaTime/nitroFillTime, 1f);
+		}
+		if(boostLeft>0f){
+			boostLeft-=Time.fixedDeltaTime;
+			pull+=boostPull;
+		}
 		rigidbody.AddForce(transform.forward*pull, ForceMode.Acceleration);
 		// The tyres hold the car against sliding sideways.
 		float sideSpeed=Vector3.Dot(velocity, transform.right);
@@ -542,12 +580,27 @@ public class main_car_controller : MonoBehaviour {
 		if(!anv || gameControl==null){
 			return;
 		}
-		if(racing && !aiControl && isManual){
-			if(cInput.GetButtonDown("JumpCar") && gear<numberOfGears){
+		if(racing && !aiControl){
+			if(isManual && cInput.GetButtonDown("GearUp") && gear<numberOfGears){
 				gear++;
 			}
-			if(cInput.GetButtonDown("BoostCar") && gear>1){
+			if(isManual && cInput.GetButtonDown("GearDown") && gear>1){
 				gear--;
+			}
+			if(cInput.GetButtonDown("BoostCar") && nitro>=1f){
+				nitro=0f;
+				boostLeft=boostTime;
+			}
+			if(cInput.GetButtonDown("JumpCar")){
+				respawn();
+			}
+		}
+		if(racing && !raceDone && (Time.timeScale==0f)!=timerHeld){
+			timerHeld=!timerHeld;
+			if(timerHeld){
+				raceTimer.StopTimer();
+			}else{
+				raceTimer.StartTimer();
 			}
 		}
 		if(racing){
@@ -559,6 +612,7 @@ public class main_car_controller : MonoBehaviour {
 		}
 		if(isTarget){
 			gameControl.setSpeed(theInputSpeed, gear, (int)theInputSpeed);
+			gameControl.updateNitro(nitro);
 			if(racing && !raceDone){
 				gameControl.updateTimeString(raceTimer.GetFormattedTime(1));
 				gameControl.getRacePosition(this);
@@ -597,8 +651,8 @@ public class main_car_controller : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A wrecked car, or one that lies flipped or stuck, goes back to the track after the respawn
-	/// delay, at the last node it passed, once no other car is near it.
+	/// A wrecked car, or one that lies flipped or stuck, goes back to the track (respawn) after the
+	/// respawn delay, once no other car is near it.
 	/// </summary>
 	void checkRespawn(){
 		bool stuck=transform.up.y<0.2f || (!raceDone && rigidbody.velocity.magnitude<1f && aiControl);
@@ -612,6 +666,13 @@ public class main_car_controller : MonoBehaviour {
 		if(respawnWait>0f || !gameControl.isSafeToRespawn(this)){
 			return;
 		}
+		respawn();
+	}
+	
+	/// <summary>
+	/// Puts the car back on the track, standing still at the last node it passed.
+	/// </summary>
+	void respawn(){
 		ArrayList nodes=getNodes();
 		if(node>=0 && nodes.Count>=2){
 			Transform back=(Transform)nodes[(node+nodes.Count-1)%nodes.Count];

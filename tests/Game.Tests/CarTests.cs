@@ -30,7 +30,8 @@ public class CarTests
 		Assert.Equal("MANUAL", GameObject.Find("AutoLabel").GetComponent<UILabel>().text);
 		Assert.Equal(new[] { 1, 1, 0 }, new[] { PlayerPrefs.GetInt("CarType"), PlayerPrefs.GetInt("Col"), PlayerPrefs.GetInt("CarTypeAuto") });
 
-		// The race spawns that car in that paint, with the manual gearbox: held in first gear it stays slow.
+		// The race spawns that car in that paint, with the manual gearbox: held in first gear it stays slow
+		// until its gear actions shift.
 		Engine.LoadScene("race_track1");
 		Engine.Run(0.1f);
 		gameController race = (gameController)Object.FindObjectOfType(typeof(gameController));
@@ -42,6 +43,14 @@ public class CarTests
 		Engine.Run(11f);
 		main_car_controller car = (main_car_controller)player.GetComponent("main_car_controller");
 		Assert.InRange(car.theInputSpeed, 5f, 19f);
+		Engine.PressKey(KeyCode.E);
+		Engine.RunFrame();
+		Engine.PressKey(KeyCode.E);
+		Engine.RunFrame();
+		Engine.PressKey(KeyCode.Q);
+		Engine.Run(4f);
+		Assert.Equal("2", race.theInGameUI.gearLbl.text);
+		Assert.True(car.theInputSpeed > 25f);
 	}
 
 

@@ -129,8 +129,7 @@ public class FrontEndTests
 		Play.Scene("race_track1");
 		Engine.Run(2f);
 		Play.Press("PauseButton");
-		Play.Press("Options");
-		Engine.Run(1f);
+		Choose(2);   // options
 		Choose(0);   // controls
 		Choose(2);   // sensitivity
 		Choose(3);   // 130

@@ -1,5 +1,6 @@
 // Race part: setup and countdown, positions and finish, HUD, timer and its demo, chase camera, pause and
 // confirm, results screens.
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -94,7 +95,7 @@ public class RaceTests
 	[Fact]
 	public void PlayersFinishHandsTheResultOnAndTurnsTheCarToAI()
 	{
-		gameController gc = Race("race_track1");
+		gameController gc = Race("race_track2");	// on its own: the second level of the career list
 		UserManager user = (UserManager)Object.FindObjectOfType(typeof(UserManager));
 		Engine.Run(12f);
 		gc.mainCar.alarmDone();
@@ -103,32 +104,59 @@ public class RaceTests
 		Assert.Equal(1, gc.getLocalPlayerRacePosition());	// first in the finish order
 		Assert.Equal(6, user.finalPosition);				// the live place told to the level manager
 		Assert.True(user.finalTime > 2000);
-		Assert.Equal(1, PlayerPrefs.GetInt("_CareerTopPos_" + user.currentLevelNumber + "_1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("_CareerTopPos_1_1"));
+		Assert.Equal(1, user.currentactivetrack);
 	}
 
 	// ---- HUD ----
 
 	[Fact]
-	public void HudShowsSpeedGearNitroAndTheFinishScreens()
+	public void HudShowsSpeedGearNitroLapsAndTheFinishScreens()
 	{
 		gameController gc = Race("race_track1");
 		inGameUI hud = gc.theInGameUI;
+		main_car_controller car = gc.mainCar;
 		Engine.Run(9f);
 		float tilt = Mathf.Repeat(hud.messageLbl.transform.eulerAngles.z + 16f, 360f);
 		Assert.InRange(tilt, 0f, 35.3f);
 		Assert.Contains("[gaugePointer]", Engine.GuiDrawn);
-		gc.updateLaps(2);
+
+		// Driving fills the nitro bar; Space spends it on a boost past the car's top speed.
+		Engine.SetAxis("Accelerate", 1f);
+		Engine.Run(10f);
+		Assert.Equal(1f, hud.nitroSlider.sliderValue);
+		Assert.True(hud.nitroEmitter.emit);
+		float top = car.theInputSpeed;
+		Engine.PressKey(KeyCode.Space);
+		Engine.Run(1f);
+		Assert.True(hud.nitroSlider.sliderValue < 0.2f);
+		Assert.False(hud.nitroEmitter.emit);
+		Assert.True(car.theInputSpeed > top + 5f, car.theInputSpeed + " after " + top);
+		// Shift puts the car, far off the track by now, back at the check point it passed last.
+		Engine.PressKey(KeyCode.LeftShift);
+		Engine.RunFrame();
+		ArrayList checks = gc.checkPoints.GetAllWaypoints();
+		Transform passed = (Transform)checks[(car.getNode() + checks.Count - 1) % checks.Count];
+		Assert.InRange(Vector3.Distance(car.transform.position, passed.position), 0f, 2f);
+
+		// The first lap is timed and saved as the level's best, which the HUD's timer shows.
+		car.setAIControl(true);
+		for (int frame = 0; frame < 60 * 40 && car.getCurrentLap() < 2; frame++)
+			Engine.RunFrame();
+		car.setAIControl(false);
+		Engine.RunFrame();
+		int best = Play.Find<levelManager>().GetBestLapTime();
+		Assert.InRange(best, 15000, 60000);
 		Assert.StartsWith("2", hud.lapLbl.text);
+		Assert.EndsWith(hud.GetFormattedTime(best), hud.timerLbl.text);
+
 		Assert.Equal(1, hud.addPlayerToResults("Mad_Max"));
-		gc.mainCar.setDriverName("Racer");
-		gc.mainCar.alarmDone();		// the player's car stops reporting to the HUD
+		car.setDriverName("Racer");
+		car.alarmDone();		// the player's car stops reporting to the HUD
 		gc.setSpeed(30f, 3, 30);
-		gc.updateNitro(1f);
 		Engine.RunFrame();
 		Assert.Equal("51", hud.speedLbl.text);
 		Assert.Equal("3", hud.gearLbl.text);
-		Assert.Equal(1f, hud.nitroSlider.sliderValue);
-		Assert.True(hud.nitroEmitter.emit);
 
 		hud.nowReadyToShowResults();
 		Engine.Run(0.2f);
@@ -230,39 +258,36 @@ public class RaceTests
 	// ---- pause and confirm ----
 
 	[Fact]
-	public void RestartAsksAtTimeScaleZeroAndReloadsTheRace()
+	public void PauseStopsTheRaceAndItsMenuResumesOrRestarts()
 	{
 		gameController gc = Race("race_track1");
-		Engine.Run(1f);
-		Assert.True(UICamera.Press("PauseButton"));
-		Assert.True(GameObject.Find("PausePanel").activeSelf);
-		UICamera.Press("Restart");
+		Engine.Run(10f);
+		timer clock = gc.mainCar.GetComponent<timer>();
+		Play.Press("PauseButton");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Equal("Do you really want to restart?", gc.popupMsg.messageLabel.text);
+		Assert.Contains("MAIN_MENU_RESTART", UILabel.VisibleTexts());
+		int paused = clock.GetTime();
 		Engine.Run(1f);
+		Assert.Equal(paused, clock.GetTime());
+		Play.Press("MenuNext");
+		Play.Press("MenuSelect");	// Restart
+		Assert.Equal("Do you really want to restart?", gc.popupMsg.messageLabel.text);
 		Assert.True(UICamera.Press("No"));
 		Assert.False(gc.popupMsg.popupWindow.activeSelf);
 		Assert.Equal(1.1f, Time.timeScale, 3);
-		UICamera.Press("Resume");
+		Play.Press("MenuPrevious");
+		Play.Press("MenuSelect");	// Resume
 		Assert.Null(GameObject.Find("PausePanel"));
+		Engine.Run(1f);
+		Assert.True(clock.GetTime() > paused + 1000);
 
-		UICamera.Press("PauseButton");
-		UICamera.Press("Restart");
+		Play.Press("PauseButton");
+		Play.Press("MenuNext");
+		Play.Press("MenuSelect");
 		UICamera.Press("Yes");
 		Engine.Run(0.5f);
 		Assert.Equal("race_track1", Application.loadedLevelName);
 		Assert.NotSame(gc, Object.FindObjectOfType(typeof(gameController)));
-	}
-
-	[Fact]
-	public void PauseOptionsOpenTheInRaceOptionsMenu()
-	{
-		Race("race_track1");
-		UICamera.Press("PauseButton");
-		Engine.Run(0.5f);
-		UICamera.Press("Options");
-		Engine.RunFrame();
-		Assert.Contains("MAIN_MENU_RACING_SETTINGS", UILabel.VisibleTexts());
 	}
 
 	// ---- results, XP and unlock screens ----

@@ -4,6 +4,8 @@ public static class Keys {
 	public const string A = "A";
 	public const string S = "S";
 	public const string D = "D";
+	public const string E = "E";
+	public const string Q = "Q";
 	public const string R = "R";
 	public const string L = "L";
 	public const string O = "O";

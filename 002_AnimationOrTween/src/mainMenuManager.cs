@@ -798,6 +798,7 @@ public class MainMenuManager : MonoBehaviour {
 	
 	public void doRaceMenuSetup()
 	{
+		SetupInGame();
 	}
 	
 	public void goResumeRace(){

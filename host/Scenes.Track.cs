@@ -213,7 +213,14 @@ public static partial class Scenes
 		onBarrel.explosionPrefab = (GameObject)Resources.Load("Track/Debris");
 		GameObject sign = Cube("Sign", new Vector3(5f, 0f, 0f));
 		sign.AddComponent<DestroyOnHit>().explosionPrefab = (GameObject)Resources.Load("Track/Debris");
-		new GameObject("HitBarrel").AddComponent<TrackShot>().target = barrel.transform;
+		// HitBarrel shoots as a weapon's script would: a ray cast at the barrel from in front of it, and Hit
+		// with what the ray hit.
+		new GameObject("HitBarrel").AddComponent<UiKitButton>().onClick = () =>
+		{
+			RaycastHit hit;
+			if (barrel != null && Physics.Raycast(barrel.transform.position - new Vector3(0f, 0f, 10f), Vector3.forward, out hit))
+				hit.collider.SendMessage("Hit", hit);
+		};
 		Button(null, "DestructSign", sign, "Destruct");
 		Watch(0f, () =>
 		{
@@ -221,22 +228,6 @@ public static partial class Scenes
 			return "BarrelStack " + (stack != null ? "here" : "gone") + (barrel != null ? ", barrel layer " + barrel.layer + " hits left " + onBarrel.hitsRemaining : "")
 				+ " | Sign " + (sign != null ? "here, layer " + sign.layer : "gone") + " | debris " + debris;
 		});
-	}
-
-	/// <summary>
-	/// A shot at the target, as a weapon's script would fire one: a click casts a ray at the target from
-	/// in front of it and sends Hit with what the ray hit.
-	/// </summary>
-	public class TrackShot : MonoBehaviour
-	{
-		public Transform target;
-
-		void OnClick ()
-		{
-			RaycastHit hit;
-			if (target != null && Physics.Raycast(target.position - new Vector3(0f, 0f, 10f), Vector3.forward, out hit))
-				hit.collider.SendMessage("Hit", hit);
-		}
 	}
 
 	// ---- scene parts ----

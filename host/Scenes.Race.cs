@@ -212,11 +212,12 @@ public static partial class Scenes
 		group.SetActive(false);
 	}
 
-	// The in-race menu manager (levelNum 69) with the pause menu (resume, restart, options, quit race)
-	// and its option pages on a text strip stepped by the Previous/Next/Select/Back buttons.
+	// The in-race menu manager (levelNum 69) on the HUD, started with the race so that its input guard
+	// clears before a pause, with the pause menu (resume, restart, options, quit race) and its option
+	// pages on a text strip in the pause group stepped by the Previous/Next/Select/Back buttons.
 	static GameObject RaceMenuManager(gameController gc, pauseMenu pause, GameObject group)
 	{
-		GameObject go = Child(group, "RaceMenuManager");
+		GameObject go = Child(gc.theInGameUI.gameObject, "RaceMenuManager");
 		MainMenuManager manager = go.AddComponent<MainMenuManager>();
 		manager.levelNum = 69;
 		manager.pauseMenuObject = pause;
@@ -225,7 +226,7 @@ public static partial class Scenes
 		manager.a_loader = gc.mySceneLoader;
 		manager.loading_Menu = gc.mySceneLoader.gameObject;
 		GameObject strip = Child(group, "RaceMenuStrip");
-		TextMenu(manager, strip, group, "Race/MenuItem", "Race/MenuSound", "Race/MenuSound");
+		TextMenu(manager, Child(group, "RaceMenu"), strip, group, "Race/MenuItem", "Race/MenuSound", "Race/MenuSound");
 		Label(group, "MenuSelection", "").gameObject.AddComponent<FrontEndMenuReadout>().strip = strip.transform;
 		return go;
 	}

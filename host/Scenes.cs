@@ -223,12 +223,11 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The menu manager's scrolling text menu (megaMudMenu) on the strip, and the buttons under buttons
-	/// that drive it (the keys it reads have hidden names).
+	/// The menu manager's scrolling text menu (megaMudMenu, on go) on the strip, and the buttons under
+	/// buttons that drive it (the keys it reads have hidden names).
 	/// </summary>
-	static void TextMenu(MainMenuManager manager, GameObject strip, GameObject buttons, string itemPrefab, string moveSound, string selectSound)
+	static void TextMenu(MainMenuManager manager, GameObject go, GameObject strip, GameObject buttons, string itemPrefab, string moveSound, string selectSound)
 	{
-		GameObject go = manager.gameObject;
 		megaMudMenu mud = go.AddComponent<megaMudMenu>();
 		mud.myMenuManager = manager;
 		mud.MenuBase = strip;
@@ -315,7 +314,7 @@ public static partial class Scenes
 		GameObject menu = new GameObject("Menu");
 		GameObject strip = Child(menu, "MenuStrip");
 		MainMenuManager manager = FrontEndManager(0, menu);
-		TextMenu(manager, strip, menu, "FrontEnd/MenuItem", "FrontEnd/MoveSound", "FrontEnd/SelectSound");
+		TextMenu(manager, manager.gameObject, strip, menu, "FrontEnd/MenuItem", "FrontEnd/MoveSound", "FrontEnd/SelectSound");
 		manager.videoOpts = FrontEndVideoOptions(manager.gameObject);
 		Label(menu, "MenuSelection", "").gameObject.AddComponent<FrontEndMenuReadout>().strip = strip.transform;
 

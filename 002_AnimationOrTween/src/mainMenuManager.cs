@@ -70,6 +70,9 @@ public class MainMenuManager : MonoBehaviour {
 		// same value to swap its last entries.
 		if(levelNum != 69){
 		
+			// A paused race left by its menu leaves time stopped; the front end runs at normal time.
+			fixTime();
+			
 			// create the persistent objec on the scene
 			Invoke("MenuMusicStart",2.0f);  // 2 second delay on music
 			

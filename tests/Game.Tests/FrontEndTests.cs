@@ -124,7 +124,7 @@ public class FrontEndTests
 	}
 
 	[Fact]
-	public void SensitivityChosenInARaceIsHandedToThePlayersCar()
+	public void SensitivityChosenInARaceIsHandedToThePlayersCarAndBackLeavesTheRace()
 	{
 		Play.Scene("race_track1");
 		Engine.Run(2f);
@@ -136,6 +136,16 @@ public class FrontEndTests
 		Assert.Equal(130f, PlayerPrefs.GetFloat("STEER_SENSITIVITY"));
 		object car = Field(Object.FindObjectOfType(typeof(gameController)), "mainCarOne");
 		Assert.Equal(130f, (float)Field(car, "steerSensitivity"));
+
+		// Back on the options page leaves the paused race, and the main menu runs at normal time.
+		Play.Press("MenuBack");
+		Play.Press("MenuBack");
+		Engine.Run(0.1f);
+		Assert.Equal("mainMenu", Application.loadedLevelName);
+		Choose(4);   // credits
+		Assert.Contains("LOADING", Labels());
+		Engine.Run(2.5f);
+		Assert.Equal("credits_scene", Application.loadedLevelName);
 	}
 
 	static object Field(object o, string name)

@@ -24,14 +24,14 @@ public class Breakable : MonoBehaviour
 
 	public void Start ()
 	{
-		if (sleepOnStart)
-			rigidbody.Sleep ();
 		startPosition = transform.position;
 		startRotation = transform.rotation;
 		body = rigidbody;
 		selfTransform = transform;
 		if (body == null)
 			body = (Rigidbody)((Component)transform).GetComponentInChildren (typeof(Rigidbody));
+		if (sleepOnStart)
+			body.Sleep ();
 	}
 	
 	public void OnCollisionEnter (Collision collision)

@@ -22,7 +22,7 @@ public class Bullet : MonoBehaviour {
 
 		// Targets are skipped if they share this bullet's tag or their name matches jg.Ja(), the
 		// name Start gives bullets.
-		if(Physics.Raycast(transform.position, Vector3.forward, out collisionInfo, 0.5f)
+		if(Physics.Raycast(transform.position, transform.forward, out collisionInfo, 0.5f)
             && collisionInfo.collider.gameObject.tag != gameObject.tag
             && collisionInfo.collider.gameObject.name != jg.Ja())
 	    {

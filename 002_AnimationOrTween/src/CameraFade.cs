@@ -50,7 +50,8 @@ public class CameraFade : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        if (screenOverlayColor != targetColor)
+        // OnGUI runs for several events a frame; the fade steps once a frame, on the repaint.
+        if (screenOverlayColor != targetColor && Event.current.type == EventType.Repaint)
         {
             // Snaps to the target when the alpha left is less than one step, so the fade never
             // overshoots; only alpha is checked.
@@ -76,6 +77,11 @@ public class CameraFade : MonoBehaviour
         
     }
 
+    void OnDestroy()
+    {
+        Destroy(tex);
+    }
+
     public void SetScreenOverlayColor(Color newScreenOverlayColor)
     {
             screenOverlayColor = newScreenOverlayColor;
@@ -86,10 +92,11 @@ public class CameraFade : MonoBehaviour
 
     public void StartFade(Color newScreenOverlayColor, float fadeDuration)
     {
-        // A zero or negative duration sets the colour at once.
+        // A zero or negative duration sets the colour at once and ends any fade under way.
         if (fadeDuration <= 0.0f)
         {
             SetScreenOverlayColor(newScreenOverlayColor);
+            targetColor = newScreenOverlayColor;
             return;
         }
                 

@@ -57,6 +57,7 @@ public class CarColor : MonoBehaviour {
 		carRenderer=gameObject.GetComponent<Renderer>();	
 		if(carRenderer==null){
 			myMaterialIndex=0;
+			return;
 		}
 		
 
@@ -148,9 +149,9 @@ public class CarColor : MonoBehaviour {
 			setColorWithIndex(randomColorIndex);
 		}
 		else if(changeRandom){
-			// Random.Range with ints excludes the upper bound, so with 4 textures this picks 0 to
-			// 2 and never the last skin.
-			randomColorIndex=Random.Range(0, textures.Length-1);
+			// Random.Range with ints excludes the upper bound, so textures.Length lets every skin
+			// be picked: 0 to 3 with 4 textures.
+			randomColorIndex=Random.Range(0, textures.Length);
 			carRenderer.sharedMaterial.SetTexture("_MainTex", textures[randomColorIndex]);
 		}
 	
@@ -162,14 +163,14 @@ public class CarColor : MonoBehaviour {
 	public void randomCoverExcept(int exceptNum){
 		sortRenderer();
 		theun=exceptNum;
-		// Rerolls until the pick differs from exceptNum; with only one choice available this loop
-		// never ends.
-		while(theun==exceptNum){
+		// Rerolls until the pick differs from exceptNum, as long as there are two choices or more.
+		int choices=colorChange ? getTotalColors() : (changeRandom ? textures.Length : 0);
+		while(theun==exceptNum && choices>1){
 				if(colorChange){
 					theun=Random.Range(0, getTotalColors());
 				}
 				else if(changeRandom){
-					theun=Random.Range(0, textures.Length-1);
+					theun=Random.Range(0, textures.Length);
 				}
 			}
 		

@@ -12,6 +12,8 @@ public class FreeflightCamera : MonoBehaviour {
   /// </summary>
   float pitch = 0;
   void Start() {
+    // Rotation starts from the pitch the camera is placed with (wrapped into -180..180).
+    pitch = -Mathf.DeltaAngle(0, transform.localEulerAngles.x);
     // Stop the game object from rotating from physics forces.
     if (rigidbody) { rigidbody.freezeRotation = true; }
   }

@@ -17,6 +17,6 @@ public class GameHUD : MonoBehaviour {
 			GUILayout.Label(jg.hv());
 		}
 		
-		GUI.Label(new Rect( Screen.width /2 - 150, Screen.height /2 - 25, 300, 50) , jg.hW() );
+		GUI.Label(new Rect( 1280 /2 - 150, 800 /2 - 25, 300, 50) , jg.hW() );
 	}
 }

@@ -67,7 +67,7 @@ public class Minimap_Builder : MonoBehaviour {
 		// Get all waypoints
 		mWaypoints = mController.GetAllWaypoints();
 		
-		// At least two waypoints are needed, since closing the loop reads waypoint 1.
+		// Closing the loop joins the last waypoint back to the first.
 		mMaxCount = mWaypoints.Count;
 		Debug.Log("Amount of waypoints: " + mMaxCount);
 		
@@ -136,7 +136,7 @@ public class Minimap_Builder : MonoBehaviour {
 			// Close the loop
 			if(i == mMaxCount-1){
 				
-				mTempTransform2 = (Transform)mWaypoints[1];
+				mTempTransform2 = (Transform)mWaypoints[0];
 				Vector3 mPerp2 = mTempTransform2.right * -mPathWidth;
 				
 				Vector3 mTempVector3_2 = mTempTransform2.position;

@@ -83,10 +83,10 @@ public class MusicPlayer : MonoBehaviour
             clipName = item.Clip.name;
             item.Name = clipName;
             separatorIndex = clipName.IndexOf('-');
-            item.Artist = string.Empty;
-            // With no '-' in the name, IndexOf returns -1 and the title becomes the whole clip
-            // name; otherwise it is everything after the first '-'. "Band - Song" gives "Song"
-            // once trimmed.
+            // With no '-' in the name, IndexOf returns -1, the artist is empty and the title becomes
+            // the whole clip name; otherwise the artist is everything before the first '-' and the
+            // title everything after it. "Band - Song" gives "Band" and "Song" once trimmed.
+            item.Artist = separatorIndex < 0 ? string.Empty : clipName.Substring(0, separatorIndex).Trim();
             item.Title = clipName.Substring(separatorIndex + 1, clipName.Length - separatorIndex - 1);
             item.Title = item.Title.Trim();
             items[i] = item;

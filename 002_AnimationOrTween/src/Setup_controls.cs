@@ -30,8 +30,8 @@ public class Setup_controls : MonoBehaviour {
 				cInput.SetKey("Left", Keys.A, "LeftWASD");
 				cInput.SetKey("Right", Keys.D, "RightWASD");
 				// The axes are built from the actions above, so those actions must be set first.
-				cInput.SetAxis("Horizontal", "Up", "Down");
-				cInput.SetAxis("Vertical", "Left");
+				cInput.SetAxis("Horizontal", "Left", "Right");
+				cInput.SetAxis("Vertical", "Down", "Up");
 				cInput.SetAxis("MouseX", "Right");
 				cInput.SetAxis("mouseY", "Right", "Left");
 				cInput.SetAxis("mouseToggle", "Right", "Left");
@@ -56,8 +56,8 @@ public class Setup_controls : MonoBehaviour {
 				cInput.SetKey("Down", Keys.S, "DownWASD");
 				cInput.SetKey("Left", Keys.A, "LeftWASD");
 				cInput.SetKey("Right", Keys.D, "RightWASD");
-				cInput.SetAxis("Horizontal", "Up", "Down");
-				cInput.SetAxis("Vertical", "Left");
+				cInput.SetAxis("Horizontal", "Left", "Right");
+				cInput.SetAxis("Vertical", "Down", "Up");
 				cInput.SetAxis("MouseX", "Right");
 				cInput.SetAxis("mouseToggle", "Right", "Left");
 				cInput.SetAxis("mouseY", "Right", "Left");
@@ -85,8 +85,8 @@ public class Setup_controls : MonoBehaviour {
 			cInput.SetKey("Down", Keys.S, "DownWASD");
 			cInput.SetKey("Left", Keys.A, "LeftWASD");
 			cInput.SetKey("Right", Keys.D, "RightWASD");
-			cInput.SetAxis("Horizontal", "Up", "Down");
-			cInput.SetAxis("Vertical", "Left");
+			cInput.SetAxis("Horizontal", "Left", "Right");
+			cInput.SetAxis("Vertical", "Down", "Up");
 			cInput.SetAxis("MouseX", "Right");
 			cInput.SetAxis("mouseToggle", "Right", "Left");
 			cInput.SetAxis("mouseY", "Right", "Left");

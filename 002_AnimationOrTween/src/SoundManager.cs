@@ -78,13 +78,15 @@ public class SoundManager : MonoBehaviour {
 		// The SFX value also sets the listener volume, which scales all audio.
 		AudioListener.volume = anAmount;
 		PlayerPrefs.SetFloat("SFXVol",anAmount);
-		// At zero nothing is restarted; a positive value calls Play on every AudioSource in the
-		// scene.
+		// At zero nothing is restarted; a positive value starts again the sound effects that play
+		// on their own and have stopped. Playing ones go on, sources played on demand stay silent,
+		// and music, which ignores the listener volume, is left to the music volume.
 		if (anAmount > 0) {
 		_AU = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 		foreach (AudioSource A in _AU)
 		{
-			A.Play();
+			if (A.playOnAwake && !A.isPlaying && !A.ignoreListenerVolume)
+				A.Play();
 		}
 		}
 	}

@@ -50,8 +50,9 @@ public class UIPanelAlpha : MonoBehaviour
             for (int i = 0, imax = mChildren.Length; i < imax; i++)
                 mAlpha[i] = mChildren[i].alpha;
 			mAlpha2 = Mathf.Clamp01(alpha);
-			// Alpha above 0.99 gives 2, below 0.01 gives 0, anything else gives 1.
-			state = (mAlpha2 > 0.99f ? 2 : (mAlpha2 < 0.01f ? 0 : 1));
+			// Alpha below 0.01 gives 0, anything else 2, so that UpdateAlpha below takes a partly
+			// transparent panel through the state-2 step that turns its colliders and tweens off.
+			state = (mAlpha2 < 0.01f ? 0 : 2);
             UpdateAlpha();
         }
     }

@@ -185,6 +185,11 @@ public class UIPopup:MonoBehaviour
 	
 	private void animateDestroy ()
 	{
+		// The popup answers once: the buttons' handlers are cleared as it starts to go.
+		if (OkButton) OkButton.onClick = null;
+		if (CancelButton) CancelButton.onClick = null;
+		if (CloseButton) CloseButton.onClick = null;
+		
 		// Only active widgets are found. Each tweens toward transparent white over 0.5 s with
 		// ease-in.
 		UIWidget[] targets = GetComponentsInChildren<UIWidget>();

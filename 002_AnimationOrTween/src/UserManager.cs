@@ -129,18 +129,17 @@ public class UserManager : MonoBehaviour {
 		
 		canSave = false;
 				
-		// The lists must exist before loadUserData, because loading appends to them. Debug cars
-		// 1-10 are added first, and checkForCarDuplicates later drops any repeats from the loaded
-		// data.
+		// Loading fills the lists anew. Debug cars 1-10 are added after it, and
+		// checkForCarDuplicates drops any repeats on the next save.
 		unlockedCars = new ArrayList();
 		unlockedTracks = new ArrayList();
 		
+		loadUserData(userSlot);
 		if(debugUnlockCars){
 			for(int i = 1; i < 11; i++){
 				unlockedCars.Add(i);
 			}
 		}
-		loadUserData(userSlot);
 	}
 
 	public void OnApplicationQuit(){
@@ -404,8 +403,10 @@ public class UserManager : MonoBehaviour {
 			if(playerLevel < 1){
 				playerLevel = 1;
 			}
-			// Only the first "count" entries are read. Entries left over from an earlier, longer
-			// list are ignored.
+			// The lists are read anew, so nothing from a slot loaded before stays. Only the first
+			// "count" entries are read. Entries left over from an earlier, longer list are ignored.
+			unlockedCars = new ArrayList();
+			unlockedTracks = new ArrayList();
 			int numUnlockedCars = PlayerPrefs.GetInt("_NumCarsAvail_"+slotNum);
 			int curUnlockedCarLoop;
 			for(curUnlockedCarLoop = 0; curUnlockedCarLoop < numUnlockedCars; curUnlockedCarLoop++){

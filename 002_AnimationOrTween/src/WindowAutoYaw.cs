@@ -13,7 +13,7 @@ public class WindowAutoYaw : MonoBehaviour
 
     Transform mTrans;
 
-    void OnDisable() { mTrans.localRotation = Quaternion.identity; }
+    void OnDisable() { if (mTrans != null) mTrans.localRotation = Quaternion.identity; }
 
     void Start()
     {

@@ -51,7 +51,8 @@ public class WireFrameRenderer : MonoBehaviour
 	public void Start()
 	{	
 		// Attempt to find a mesh renderer if one doesn't exist
-		meshRenderer = gameObject.GetComponent<MeshRenderer>() ?? gameObject.AddComponent<MeshRenderer>();
+		meshRenderer = gameObject.GetComponent<MeshRenderer>();
+		if (meshRenderer == null) meshRenderer = gameObject.AddComponent<MeshRenderer>();
 		meshRenderer.material = new Material(
 			"Shader \"Flat Color\" { " +
 			"SubShader { Pass { " +
@@ -69,7 +70,7 @@ public class WireFrameRenderer : MonoBehaviour
 			"} } }");
 		
 		// Hidden and unsaved, so the runtime line material never shows in the hierarchy or gets
-		// written to the scene.
+		// written to the scene; it goes with this component (OnDestroy).
 		lineMat.hideFlags = HideFlags.HideAndDontSave;
 		lineMat.shader.hideFlags = HideFlags.HideAndDontSave;
 		
@@ -126,6 +127,11 @@ public class WireFrameRenderer : MonoBehaviour
 			lines.Add(line);
 	}
 	
+	void OnDestroy()
+	{
+		Destroy(lineMat);
+	}
+
 	public void OnRenderObject()
 	{		
 		// Set the color of the material

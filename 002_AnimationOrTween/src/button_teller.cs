@@ -17,6 +17,9 @@ public class button_teller : MonoBehaviour {
 	
 	public void  OnEnable (){
 		shouldDelay = true;
+		// The delay counts from now, not from before the object was last disabled.
+		lastRealTime = Time.realtimeSinceStartup;
+		sumDeltas = 0;
 	}
 	
 	public void Update () {
@@ -41,7 +44,8 @@ public class button_teller : MonoBehaviour {
 			return;
 		}
 		
-		if(!gameObject.active){
+		// A press during the delay after enabling or doDelay is ignored.
+		if(!gameObject.active || shouldDelay){
 			return;
 		}
 		

@@ -162,8 +162,9 @@ public class carSelectMenuController : MonoBehaviour {
 			}
 		}
 		
-		// Finds the colour component lazily in case the spawn did not set it.
-		if(carColRef==null){
+		// Finds the colour component lazily in case the spawn did not set it, while a car with one
+		// is shown.
+		if(carColRef==null && carObj!=null && carObj.GetComponentInChildren<CarColor>()!=null){
 			carColRef=carObj.GetComponentInChildren<CarColor>();
 			totalColors=carColRef.getTotalColors();
 			totalTex=carColRef.getTotalTextures();
@@ -392,6 +393,7 @@ public class carSelectMenuController : MonoBehaviour {
 		carColRef=carObj.GetComponentInChildren<CarColor>();
 		// Each new car starts at colour and skin 0, and those indices are saved for the race.
 		colorIndex=0;
+		if(carColRef!=null){
 		totalColors=carColRef.getTotalColors();
 		totalTex=carColRef.getTotalTextures();
 		texIndex=0;
@@ -401,6 +403,7 @@ public class carSelectMenuController : MonoBehaviour {
 		
 		carColRef.setColorWithIndex(0);
 		carColRef.setTextureWithIndex(0);
+		}
 		
 		
 		PlayerPrefs.SetInt("Col",colorIndex);

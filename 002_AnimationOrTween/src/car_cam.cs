@@ -207,9 +207,10 @@ public class car_cam : MonoBehaviour {
 			switch(camType){
 			case 2:
 				GameObject go = GameObject.Find("GlassCamara");
-				node = go.transform;
+				node = go != null ? go.transform : null;
 				if(node == null){
 					UnityEngine.Debug.Log(jg.HV());
+					break;
 				}
 				base.transform.position = node.position;
 				base.transform.rotation = node.rotation;
@@ -317,7 +318,10 @@ public class car_cam : MonoBehaviour {
 			break;
 		case 2:
 			base.camera.fieldOfView = 72.0f;
-			base.transform.position = node.position;
+			// Without the glass camera node the camera stays where it is.
+			if(node != null){
+				base.transform.position = node.position;
+			}
 			break;
 		case 3:
 			camDistance = 3.4f;

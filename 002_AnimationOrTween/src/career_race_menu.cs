@@ -171,7 +171,8 @@ public class career_race_menu : MonoBehaviour {
 			}
 		}
 		
-		if(cInput.GetKeyUp("Submit") && !menuMan.asr){
+		// Submit waits for setupMenu (0.1 s after Start), which fills the item list.
+		if(cInput.GetKeyUp("Submit") && !menuMan.asr && objs != null){
 			GameObject selectClone=(GameObject)Instantiate(textureObject,transform.position, Quaternion.identity);
 			
 			

@@ -304,7 +304,6 @@ public class gameController : MonoBehaviour {
 		safeToSpawn = true;
 		for(int loop=0; loop < listOfCarsInRace.Count; loop++){
 			ier = (main_car_controller)listOfCarsInRace[loop];
-			safeToSpawn = true;
 			if(ier != checkCar){
 				if(Vector3.Distance(checkCar.rigidbody.position, ier.rigidbody.position) < 20.0f){
 					safeToSpawn = false;
@@ -449,6 +448,7 @@ public class gameController : MonoBehaviour {
 		{
 			Debug.Log("No level manager, this is a test level then!!");
 			carPrefabInt = PlayerPrefs.GetInt("CarType");
+			if (carPrefabInt < 1){carPrefabInt = 1;}
 			chosenCars = new ArrayList();
 			chosenCars.Add(carPrefabInt);
 		}

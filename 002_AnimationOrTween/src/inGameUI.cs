@@ -694,7 +694,7 @@ public class inGameUI : MonoBehaviour
 			winPanel.SetActiveRecursively( false );
 		}
 
-		if( lostPanel != null && !gameObject.active )
+		if( lostPanel != null && !lostPanel.active )
 		{
 			lostPanel.SetActiveRecursively( true );
 		}

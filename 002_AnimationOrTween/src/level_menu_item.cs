@@ -145,9 +145,9 @@ public class level_menu_item : MonoBehaviour
 		stringHolder = mm + Helper.PARAMETER11 + ss + Helper.PARAMETER11 + ts;
 
 		
-		// When minutes, seconds and hundredths each equal Helper.PARAMETER7 exactly,
-		// Helper.PARAMETER12 is returned in place of the time.
-		if (mm == Helper.PARAMETER7 && ss == Helper.PARAMETER7 && ts == Helper.PARAMETER7)
+		// When minutes, seconds and hundredths are all zero (never raced), Helper.PARAMETER12 is
+		// returned in place of the time.
+		if (minutes == 0 && seconds == 0 && tinyseconds == 0)
 		{
 			stringHolder= Helper.PARAMETER12;
 		}

@@ -16,7 +16,7 @@ public class ListControls
         GUILayout.BeginArea(dimensions, string.Empty, GUI.skin.box);
         // Rows are MoveAmount (33) high, so a 300-high box fits 9 slots before scrolling.
         numberofslots = (int)dimensions.height / (int)MoveAmount;
-        if (listContents.Length > numberofslots)
+        if (listContents != null && listContents.Length > numberofslots)
         {
             // The scrollbar shows only when rows exceed the slots. Otherwise sbHeight is set so
             // the content offset below is zero.

@@ -1111,7 +1111,7 @@ public class MainMenuManager : MonoBehaviour {
 		
 		Debug.Log("current Level?"+userManager.race_index);
 		// In career mode the first two races (race_index 0 or 1) detour through the instructions
-		// when they exist; otherwise nothing loads here.
+		// when they exist; otherwise the race loads.
 		if(userManager.race_index < 2 && !quickRace){
 			releasedButton = true;
 			
@@ -1119,9 +1119,8 @@ public class MainMenuManager : MonoBehaviour {
 					
 				Debug.Log("REALLY GET INSTRUCTIONS!");
 				goInstructionsIntro();			
+				return;	
 			}
-			
-			return;	
 		}
 		
 		doLoadRace();

@@ -62,6 +62,7 @@ public class megaMenu : MonoBehaviour {
 		// menu object must handle initMenu.
 		ArrayOfMenus[startMenu].SetActiveRecursively(true);
 		ArrayOfMenus[startMenu].SendMessage("initMenu");
+		currentMenu = startMenu;
 	}
 	
 	public void setMenu(int aNum)

@@ -179,7 +179,7 @@ public class mudMenu : MonoBehaviour {
 		
 		if(showPopper == false && myMaxItems > 0){
 			if(mToHide[myCurrentIndex] != null){
-				myPopper = (GameObject)mToHide[0];
+				myPopper = (GameObject)mToHide[myCurrentIndex];
 				myPopper.active = true;
 			}
 			showPopper = true;
@@ -194,9 +194,10 @@ public class mudMenu : MonoBehaviour {
 			GUI.skin = mySkin;
 		}
 
-		// OnGUI can run more than once per frame for different events, and each call advances the
-		// SmoothDamp.
-		myDesiredXValue = Mathf.SmoothDamp(myDesiredXValue, myTo, ref myVel, mTransitionTime);  
+		// OnGUI can run more than once per frame for different events, so the SmoothDamp advances
+		// only on the repaint.
+		if (Event.current.type == EventType.Repaint)
+			myDesiredXValue = Mathf.SmoothDamp(myDesiredXValue, myTo, ref myVel, mTransitionTime);  
 		// Change the smoothness / rate of change by altering the mTransitionTime
 		
 		
@@ -215,7 +216,7 @@ public class mudMenu : MonoBehaviour {
 		// The callback gets the index plus myMenuOffset. E.g. offset 3 and index 1 send 4.
 		// myCallback must be set and must have optionTaken.
 		if(Input.GetButtonUp(cInput.TPaction1) || Input.GetButtonUp(cInput.actionpad)){
-			Instantiate(myMoveAudio, transform.position, Quaternion.identity);
+			Instantiate(mySelectAudio, transform.position, Quaternion.identity);
 			
 			myCallback.SendMessage("optionTaken", myCurrentIndex + myMenuOffset);
 		}
@@ -294,7 +295,7 @@ public class mudMenu : MonoBehaviour {
 			// DontRequireReceiver lets the callback object omit ResetCurrentItem.
 			myCallback.SendMessage("ResetCurrentItem", myCurrentIndex, SendMessageOptions.DontRequireReceiver);	// The current index is now reset thus sending the one dispached from prev method
 		}
-		Instantiate(mySelectAudio, transform.position, Quaternion.identity);
+		Instantiate(myMoveAudio, transform.position, Quaternion.identity);
 	}
 
 }	

@@ -76,20 +76,19 @@ public class resultsScreenMenuController : MonoBehaviour
 			unlocktrack = false;
 			unlockcar_lvl14 = false;
 			firstOpen = true;
-			// If no UserManager exists the rest of setup is skipped, so rank, cash and time keep
-			// their inspector values and no XP is awarded.
+			// If no UserManager exists the level and user managers are made from their prefabs
+			// below, and nothing is saved over the stored profile.
 			um = (UserManager) FindObjectOfType (typeof (UserManager));
 	
 			//set the progressbar
-			if(um ==null)
+			if(um !=null)
 				{
-					return;
+				um.saveUserData(1);
+				levelingBar = um.progressLevel;
+				// The bar starts from the old progress and animates toward progressLevelNew on screen
+				// 1.
+				um.progressLevel = um.progressLevelNew;
 				}
-			um.saveUserData(1);
-			levelingBar = um.progressLevel;
-			// The bar starts from the old progress and animates toward progressLevelNew on screen
-			// 1.
-			um.progressLevel = um.progressLevelNew;
 			//check if we need to load the level config data from the current scene!
 			if(null == um){
 				Debug.Log("Loading level or user data directly");
@@ -102,13 +101,13 @@ public class resultsScreenMenuController : MonoBehaviour
 				}
 				
 				//init the user manager
-				UserManager userManager = (UserManager) FindObjectOfType (typeof (UserManager));
-
-				//init the user manager
 				GameObject umg = GameObject.Find("_UserManager");
 				if(umg == null){
 					Instantiate(userManagerPrefab);
 				}
+
+				//init the user manager
+				UserManager userManager = (UserManager) FindObjectOfType (typeof (UserManager));
 				
 				//init the level manager
 				lm = (levelManager) FindObjectOfType (typeof (levelManager));
@@ -204,6 +203,8 @@ public class resultsScreenMenuController : MonoBehaviour
 					if(null != lm){
 						// Boss mode skips the XP screens and goes straight back to multiplayer.
 						if(lm.isBossMode){
+							// Input stays locked, so this runs once before the scene changes.
+							eventLocked = true;
 							um.updateXP();
 							Invoke("backToMenu", 0.1f);
 						return;

@@ -223,10 +223,10 @@ public class timer : MonoBehaviour {
         hText = hms.ToString();
         if (hText.Length < 2) hText = jg.fa() + hText;
 
-        hms = ms;
+        // Millisecond runs 0-999 and is shown in hundredths, e.g. 457 becomes 45 and 57 becomes 05.
+        hms = ms / 10;
         msText = hms.ToString();
         if (msText.Length < 2) msText = jg.fa() + msText;
-        // Millisecond runs 0-999; only the first two characters are kept, e.g. 457 becomes 45.
         if (msText.Length > 2) msText = msText.Substring(0, 2);
 		
 		switch (returnType){

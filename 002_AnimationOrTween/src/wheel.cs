@@ -17,9 +17,9 @@ public class wheel
         _proxyWheel.transform.position = _wheelMesh.transform.position;
         _proxyWheel.transform.rotation = _wheelMesh.transform.rotation;
         _proxyWheel.transform.parent = _carBody.transform;
-        // The ray length is 20% more than the range plus the radius. wheelRadius still holds its
-        // field default here, so a range of 0.5 gives (0.5 + 0.46) * 1.2 = 1.152.
-        _rayDist = (adjustRange + wheelRadius) * 1.2f;
+        // The ray length is 20% more than the range plus the radius, so a range of 0.5 and a
+        // radius of 0.46 give (0.5 + 0.46) * 1.2 = 1.152.
+        _rayDist = (adjustRange + awheelRadius) * 1.2f;
 
         _carBodyRigid = _carBody.GetComponent<Rigidbody>();
         _carTransform = _proxyWheel.transform;  
@@ -29,7 +29,7 @@ public class wheel
         _gameController = (gameController)Object.FindObjectOfType(typeof(gameController));
 
         damper = adjustDamp;
-        _adjustForce = 450f;
+        _adjustForce = adjustForce;
         _adjustDamp = damper;
 
         lapOrder = -1;

@@ -51,6 +51,24 @@ public class CarTests
 		Engine.Run(4f);
 		Assert.Equal("2", race.theInGameUI.gearLbl.text);
 		Assert.True(car.theInputSpeed > 25f);
+
+		// With no instructions to show, Submit on the career's first race loads the race itself; a
+		// preview taken away leaves the picker running.
+		List<string> log = new List<string>();
+		Engine.Output = log.Add;
+		Play.Scene("braremex_carselectScene");
+		Engine.Run(1.1f);
+		Play.Find<carSelectMenuController>().menuCallback(0);
+		Engine.Run(0.6f);
+		new GameObject(Helper.PARAMETER_LEVELITEMS);   // the levels as the track picker has them
+		Play.Find<levelManager>().parseLevels(false);
+		Play.Find<UserManager>().SetLevel(1);
+		Play.Find<MainMenuManager>().gameInstructions = null;
+		Engine.PressKey(KeyCode.Return);
+		Engine.Run(3f);
+		Engine.Output = System.Console.WriteLine;
+		Assert.DoesNotContain(log, l => l.Contains("Exception"));
+		Assert.Equal("race_track1", Application.loadedLevelName);
 	}
 
 
@@ -80,6 +98,31 @@ public class CarTests
 		Engine.Run(1f);
 		Assert.InRange(car.eulerAngles.y, 120f, 250f);
 		Assert.True(car.up.y > 0.9f);
+
+		// A wheel reaches down by its own radius and pushes with its own spring force.
+		GameObject pad = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		pad.layer = 8;
+		pad.transform.position = new Vector3(500f, -0.5f, 500f);
+		pad.transform.localScale = new Vector3(40f, 1f, 40f);
+		Engine.RunFrame();
+		wheel big = Wheel("Big", new Vector3(500f, 1.5f, 500f), 450f, 1f);
+		wheel soft = Wheel("Soft", new Vector3(490f, 1f, 500f), 450f, 0.46f);
+		wheel stiff = Wheel("Stiff", new Vector3(510f, 1f, 500f), 900f, 0.46f);
+		foreach (wheel w in new wheel[] { big, soft, stiff })
+			w.updateWheelPhysics();
+		Assert.True(big.isDown());
+		Engine.RunFrame();
+		Assert.True(GameObject.Find("Stiff").rigidbody.velocity.y > GameObject.Find("Soft").rigidbody.velocity.y);
+	}
+
+	static wheel Wheel(string name, Vector3 at, float force, float radius)
+	{
+		GameObject body = new GameObject(name);
+		body.AddComponent<Rigidbody>();
+		body.transform.position = at;
+		GameObject mesh = new GameObject(name + "Mesh");
+		mesh.transform.position = at;
+		return new wheel(body, mesh, 0.5f, force, 150f, radius);
 	}
 
 	[Fact]

@@ -74,10 +74,12 @@ public class FrontEndTests
 		Menu();
 		Choose(5);
 		Assert.Contains("Quit Game?", Labels());
+		Engine.Run(0.3f);	// the popup's buttons take presses a quarter second after they show
 		Play.Press("PopupNo");
 		Assert.DoesNotContain("Quit Game?", Labels());
 		Assert.False(Engine.QuitRequested);
 		Play.Press("MenuSelect");
+		Engine.Run(0.3f);
 		Play.Press("PopupYes");
 		Assert.True(Engine.QuitRequested);
 	}
@@ -90,6 +92,12 @@ public class FrontEndTests
 		teller.OnPress(false);
 		Engine.Run(1f);
 		Assert.Equal("[ MAIN_MENU_PLAY ]", Labels()[0]);
+		teller.OnPress(true);
+		Engine.Run(1f);
+		Assert.Equal("[ MAIN_MENU_QUICK_RACE ]", Labels()[0]);
+
+		// After doDelay a press waits a quarter second.
+		teller.doDelay();
 		teller.OnPress(true);
 		Engine.Run(1f);
 		Assert.Equal("[ MAIN_MENU_QUICK_RACE ]", Labels()[0]);
@@ -129,6 +137,7 @@ public class FrontEndTests
 		Play.Scene("race_track1");
 		Engine.Run(2f);
 		Play.Press("PauseButton");
+		Engine.Run(0.3f);	// the strip's buttons take presses a quarter second after they show
 		Choose(2);   // options
 		Choose(0);   // controls
 		Choose(2);   // sensitivity
@@ -142,6 +151,7 @@ public class FrontEndTests
 		Play.Press("MenuBack");
 		Engine.Run(0.1f);
 		Assert.Equal("mainMenu", Application.loadedLevelName);
+		Engine.Run(0.3f);
 		Choose(4);   // credits
 		Assert.Contains("LOADING", Labels());
 		Engine.Run(2.5f);
@@ -172,6 +182,10 @@ public class FrontEndTests
 		Engine.Run(2.5f);
 		Assert.Equal(0.5f, AudioListener.volume);   // the saved volume, applied at start
 		MusicPlayer player = (MusicPlayer)Object.FindObjectOfType(typeof(MusicPlayer));
+		// Sound turned up goes on with what plays: the menu track is not started again.
+		float at = player.menuMusic.audio.time;
+		SoundManager.instance.SetSFXVOL(1f);
+		Assert.Equal(at, player.menuMusic.audio.time);
 		Choose(3);   // options
 		Choose(3);   // audio
 		Choose(0);   // music
@@ -196,6 +210,9 @@ public class FrontEndTests
 		Assert.DoesNotContain("Video Options", Engine.GuiDrawn);
 		Click(840, 553);
 		Assert.Equal(1280, Screen.width);
+		// The list box with no contents draws its frame and gives the size back.
+		Vector2 size = new Vector2(800f, 600f);
+		Assert.Equal(size, ListControls.ResListbox(new Rect(0f, 0f, 200f, 300f), null, new GUISkin[] { new GUISkin(), new GUISkin(), new GUISkin() }, size, null));
 	}
 
 	// 3. Loading screen and fade
@@ -228,6 +245,12 @@ public class FrontEndTests
 		Assert.Equal(1f, ((Color)Field(fade, "screenOverlayColor")).a, 3);
 		fade.fadeIn();
 		Engine.Run(1.1f);
+		Assert.Equal(0f, ((Color)Field(fade, "screenOverlayColor")).a, 3);
+		// Turned off in the middle of a fade, the overlay stays clear.
+		fade.fadeOut();
+		Engine.Run(0.5f);
+		fade.fadeOff();
+		Engine.Run(0.5f);
 		Assert.Equal(0f, ((Color)Field(fade, "screenOverlayColor")).a, 3);
 	}
 
@@ -343,6 +366,10 @@ public class FrontEndTests
 		Engine.RunFrame();
 		Assert.True(cInput.GetKeyUp("Mouse 0"));
 		Assert.False(cInput.GetKeyDown(""));   // megaMudMenu's keys: blank hidden names bind nothing
+		Engine.HoldKey(KeyCode.D);
+		Assert.Equal(1f, cInput.GetAxis("Horizontal"));
+		Engine.HoldKey(KeyCode.W);
+		Assert.Equal(1f, cInput.GetAxis("Vertical"));
 	}
 
 	[Fact]

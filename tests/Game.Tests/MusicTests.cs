@@ -8,7 +8,7 @@ public class MusicTests
 	static MusicPlayer Start()
 	{
 		Play.Scene("MusicPlayer");
-		Engine.Run(0.1f);
+		Engine.Run(0.3f);	// the media buttons take presses a quarter second after they show
 		return (MusicPlayer)Object.FindObjectOfType(typeof(MusicPlayer));
 	}
 

@@ -69,6 +69,13 @@ public class ProfileTests
 		Assert.Equal(19, user.GetProgress());
 		Assert.Contains(5, user.unlockedCars.ToArray());
 		Assert.Equal("level_unlocked(Clone)", Item(2).name);
+
+		// Another slot's load reads its lists anew, keeping nothing of the slot loaded before.
+		object[] tracks = user.unlockedTracks.ToArray();
+		user.saveUserData(2);
+		user.setSlot(2);
+		user.loadUserData(2);
+		Assert.Equal(tracks, user.unlockedTracks.ToArray());
 	}
 
 	[Fact]
@@ -107,7 +114,7 @@ public class ProfileTests
 		Assert.Equal(3, GameObject.Find("LevelItems").transform.childCount);
 		Assert.Equal("level_unlocked(Clone)", Item(0).name);
 		Assert.Equal("level_locked(Clone)", Item(1).name);
-		Assert.Equal("Quarry Run\nEasy  Laps: 2  Best: 00:00:00", Item(0).tex_Label.text);
+		Assert.Equal("Quarry Run\nEasy  Laps: 2  Best: --:--:--", Item(0).tex_Label.text);
 		Assert.Equal("track2", Item(1).tex_Graphic.spriteName);
 		Assert.Equal(2, Item(1).level);
 

@@ -75,6 +75,20 @@ public class RaceTests
 		foreach (main_car_controller car in gc.listOfCarsInRace)
 			if (car.isAI())
 				Assert.True(car.rigidbody.velocity.magnitude > 3f);
+
+		// Another car within 20 units makes a respawn spot unsafe, whichever car in the list it is.
+		main_car_controller first = (main_car_controller)gc.listOfCarsInRace[1], second = (main_car_controller)gc.listOfCarsInRace[2];
+		first.rigidbody.position = new Vector3(1000f, 0f, 1000f);
+		Assert.True(gc.isSafeToRespawn(first));
+		second.rigidbody.position = new Vector3(1005f, 0f, 1000f);
+		Assert.False(gc.isSafeToRespawn(first));
+		// A skinned car with two skins, told to take any but the first, takes the last one.
+		CarColor skins = first.GetComponentInChildren<CarColor>();
+		skins.colorChange = false;
+		skins.changeRandom = true;
+		skins.textures = new Texture2D[] { new Texture2D(1, 1), new Texture2D(1, 1) };
+		Assert.True(System.Threading.Tasks.Task.Run(() => first.SetCarCoverIndexExcept(0)).Wait(5000));
+		Assert.Same(skins.textures[1], skins.renderer.sharedMaterial.GetTexture("_MainTex"));
 	}
 
 	// ---- positions, laps and finish ----
@@ -165,6 +179,7 @@ public class RaceTests
 		hud.setMenuState(2);
 		Engine.RunFrame();
 		Assert.False(hud.winPanel.activeSelf);
+		Assert.True(hud.lostPanel.activeSelf);
 		List<string> rows = new List<string>(Engine.GuiDrawn);
 		Assert.Contains(rows, r => r.StartsWith("1") && r.EndsWith("Mad_Max"));
 		Assert.Contains(rows, r => r.StartsWith("2") && r.EndsWith("Racer"));
@@ -272,6 +287,7 @@ public class RaceTests
 		Play.Press("MenuNext");
 		Play.Press("MenuSelect");	// Restart
 		Assert.Equal("Do you really want to restart?", gc.popupMsg.messageLabel.text);
+		Engine.Run(0.3f);	// the popup's buttons take presses a quarter second after they show
 		Assert.True(UICamera.Press("No"));
 		Assert.False(gc.popupMsg.popupWindow.activeSelf);
 		Assert.Equal(1.1f, Time.timeScale, 3);
@@ -282,8 +298,10 @@ public class RaceTests
 		Assert.True(clock.GetTime() > paused + 1000);
 
 		Play.Press("PauseButton");
+		Engine.Run(0.3f);	// the strip's buttons take presses a quarter second after they show
 		Play.Press("MenuNext");
 		Play.Press("MenuSelect");
+		Engine.Run(0.3f);
 		UICamera.Press("Yes");
 		Engine.Run(0.5f);
 		Assert.Equal("race_track1", Application.loadedLevelName);
@@ -326,6 +344,24 @@ public class RaceTests
 		Assert.Contains(4, user.unlockedCars.ToArray());
 		List<string> log = Logged(() => Advance());
 		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
+	}
+
+	[Fact]
+	public void ResultsOpenedWithoutTheManagersMakeThemFromTheirPrefabs()
+	{
+		List<string> log = Logged(() =>
+		{
+			Play.Scene("GameHUD");
+			resultsScreenMenuController results = new GameObject("ResultsScreen").AddComponent<resultsScreenMenuController>();
+			results.gameObject.AddComponent<AudioSource>();
+			results.levelManagerPrefab = (GameObject)Resources.Load("FrontEnd/LevelManager");
+			results.userManagerPrefab = (GameObject)Resources.Load("FrontEnd/RaceManagers");
+			Engine.Run(0.5f);
+		});
+		Assert.DoesNotContain(log, l => l.Contains("Exception"));
+		Assert.NotNull(Play.Find<UserManager>());
+		Assert.Contains("Player Results", Engine.GuiDrawn);
+		Assert.Contains("00:00:00", Engine.GuiDrawn);
 	}
 
 	[Fact]

@@ -55,11 +55,11 @@ public class TrackTests
 		Vector3[] v = mesh.vertices;
 		Assert.Equal(10, v.Length);
 		Assert.Equal(30, mesh.triangles.Length);
-		// WP0 at (0,0) faces +x: its vertices lie 5 either side along z; the loop closes on WP1.
+		// WP0 at (0,0) faces +x: its vertices lie 5 either side along z; the loop closes on WP0.
 		Assert.Equal(new Vector3(0f, 0f, 5f), v[0]);
 		Assert.Equal(new Vector3(0f, 0f, -5f), v[1]);
-		Assert.Equal(v[2], v[8]);
-		Assert.Equal(v[3], v[9]);
+		Assert.Equal(v[0], v[8]);
+		Assert.Equal(v[1], v[9]);
 		Assert.Equal(1000f, route.transform.position.y);
 		Assert.Equal(9, route.layer);
 		Assert.NotNull(route.GetComponent<BoxCollider>());
@@ -262,6 +262,17 @@ public class TrackTests
 		Assert.True(Quaternion.Angle(Quaternion.identity, light.transform.rotation) < 0.1f);
 		Assert.True(heavy.isBroken);
 		Assert.True(Quaternion.Angle(Quaternion.identity, heavy.transform.rotation) > 1f);
+
+		// A prop whose body is on a child takes that body and its start pose.
+		GameObject prop = new GameObject("ChildBodyProp");
+		prop.transform.position = new Vector3(20f, 0.5f, 0f);
+		GameObject part = new GameObject("Part");
+		part.transform.parent = prop.transform;
+		part.AddComponent<Rigidbody>();
+		Breakable child = prop.AddComponent<Breakable>();
+		Engine.RunFrame();
+		Assert.Same(part.rigidbody, child.body);
+		Assert.Equal(new Vector3(20f, 0.5f, 0f), child.startPosition);
 	}
 
 	[Fact]
@@ -283,6 +294,7 @@ public class TrackTests
 		UICamera.Press("HitBarrel"); Engine.RunFrame();
 		Assert.Null(Find("BarrelStack"));
 		Assert.Null(Find("Barrel"));
+		Engine.Run(0.3f);	// the sign's button takes presses a quarter second after it shows
 		UICamera.Press("DestructSign"); Engine.RunFrame();
 		Assert.Null(Find("Sign"));
 		Assert.Equal(2, Active("Debris(Clone)"));

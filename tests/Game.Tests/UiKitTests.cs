@@ -103,6 +103,7 @@ public class UiKitTests : IDisposable
 		Engine.RunFrame();
 		Assert.Equal(new[] { "Quit the race?", "Yes", "No" }, UILabel.VisibleTexts());
 		Play.Press(button);
+		Play.Press("OK");	// a second tap while it fades: no second answer
 		Assert.Equal(new[] { "popup answered " + answer }, log);
 		Engine.Run(0.25f);
 		float alpha = Get<UILabel>("Content").alpha;

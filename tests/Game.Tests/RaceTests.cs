@@ -89,6 +89,9 @@ public class RaceTests
 		skins.textures = new Texture2D[] { new Texture2D(1, 1), new Texture2D(1, 1) };
 		Assert.True(System.Threading.Tasks.Task.Run(() => first.SetCarCoverIndexExcept(0)).Wait(5000));
 		Assert.Same(skins.textures[1], skins.renderer.sharedMaterial.GetTexture("_MainTex"));
+		// Paint on an object with no renderer of its own is looked for without a fault.
+		List<string> log = Logged(() => { new GameObject("Shell").AddComponent<CarColor>().materialToLookFor = new Material("paint"); Engine.RunFrame(); });
+		Assert.DoesNotContain(log, l => l.Contains("Exception"));
 	}
 
 	// ---- positions, laps and finish ----

@@ -54,19 +54,19 @@ public class CarTests
 
 		// With no instructions to show, Submit on the career's first race loads the race itself; a
 		// preview taken away leaves the picker running.
-		List<string> log = new List<string>();
-		Engine.Output = log.Add;
-		Play.Scene("braremex_carselectScene");
-		Engine.Run(1.1f);
-		Play.Find<carSelectMenuController>().menuCallback(0);
-		Engine.Run(0.6f);
-		new GameObject(Helper.PARAMETER_LEVELITEMS);   // the levels as the track picker has them
-		Play.Find<levelManager>().parseLevels(false);
-		Play.Find<UserManager>().SetLevel(1);
-		Play.Find<MainMenuManager>().gameInstructions = null;
-		Engine.PressKey(KeyCode.Return);
-		Engine.Run(3f);
-		Engine.Output = System.Console.WriteLine;
+		List<string> log = Play.Logged(() =>
+		{
+			Play.Scene("braremex_carselectScene");
+			Engine.Run(1.1f);
+			Play.Find<carSelectMenuController>().menuCallback(0);
+			Engine.Run(0.6f);
+			new GameObject(Helper.PARAMETER_LEVELITEMS);   // the levels as the track picker has them
+			Play.Find<levelManager>().parseLevels(false);
+			Play.Find<UserManager>().SetLevel(1);
+			Play.Find<MainMenuManager>().gameInstructions = null;
+			Engine.PressKey(KeyCode.Return);
+			Engine.Run(3f);
+		});
 		Assert.DoesNotContain(log, l => l.Contains("Exception"));
 		Assert.Equal("race_track1", Application.loadedLevelName);
 	}

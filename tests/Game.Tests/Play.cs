@@ -1,4 +1,5 @@
 // Test helper: a fresh engine with the game's scenes, playing from a scene.
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -20,6 +21,17 @@ static class Play
 	public static T Find<T>() where T : Object
 	{
 		return (T)Object.FindObjectOfType(typeof(T));
+	}
+
+	/// <summary>The lines the engine printed (Debug lines, logged exceptions) while run ran.</summary>
+	public static List<string> Logged(System.Action run)
+	{
+		List<string> lines = new List<string>();
+		System.Action<string> was = Engine.Output;
+		Engine.Output = lines.Add;
+		try { run(); }
+		finally { Engine.Output = was; }
+		return lines;
 	}
 
 	/// <summary>A press on the UI object of that name, then a frame.</summary>

@@ -24,16 +24,6 @@ public class RaceTests
 		return Color.clear;
 	}
 
-	static List<string> Logged(System.Action run)
-	{
-		List<string> lines = new List<string>();
-		System.Action<string> was = Engine.Output;
-		Engine.Output = lines.Add;
-		try { run(); }
-		finally { Engine.Output = was; }
-		return lines;
-	}
-
 	// ---- setup and countdown ----
 
 	[Fact]
@@ -87,10 +77,13 @@ public class RaceTests
 		skins.colorChange = false;
 		skins.changeRandom = true;
 		skins.textures = new Texture2D[] { new Texture2D(1, 1), new Texture2D(1, 1) };
+		// The reroll once could spin forever; the wait bounds it, so a hang fails instead of stalling the run.
+#pragma warning disable xUnit1031
 		Assert.True(System.Threading.Tasks.Task.Run(() => first.SetCarCoverIndexExcept(0)).Wait(5000));
+#pragma warning restore xUnit1031
 		Assert.Same(skins.textures[1], skins.renderer.sharedMaterial.GetTexture("_MainTex"));
 		// Paint on an object with no renderer of its own is looked for without a fault.
-		List<string> log = Logged(() => { new GameObject("Shell").AddComponent<CarColor>().materialToLookFor = new Material("paint"); Engine.RunFrame(); });
+		List<string> log = Play.Logged(() => { new GameObject("Shell").AddComponent<CarColor>().materialToLookFor = new Material("paint"); Engine.RunFrame(); });
 		Assert.DoesNotContain(log, l => l.Contains("Exception"));
 	}
 
@@ -221,11 +214,11 @@ public class RaceTests
 		Engine.RunFrame();
 		timer countdown = GameObject.Find("controller").GetComponentsInChildren<timer>()[0];
 		countdown.SetCountdownTime(2f);
-		List<string> log = Logged(() => Engine.Run(3f));
+		List<string> log = Play.Logged(() => Engine.Run(3f));
 		Assert.Single(log.FindAll(l => l.Contains("The timer is done!")));
 		Assert.Equal(0, countdown.GetSeconds());
 		countdown.ResetTimer();
-		log = Logged(() => Engine.Run(0.5f));
+		log = Play.Logged(() => Engine.Run(0.5f));
 		Assert.Empty(log.FindAll(l => l.Contains("The timer is done!")));
 		Assert.Equal(1, countdown.GetSeconds());
 	}
@@ -345,14 +338,14 @@ public class RaceTests
 		Assert.Contains(2, user.unlockedTracks.ToArray());
 		Assert.Contains("RECEIVED A NEW CAR", Advance());
 		Assert.Contains(4, user.unlockedCars.ToArray());
-		List<string> log = Logged(() => Advance());
+		List<string> log = Play.Logged(() => Advance());
 		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
 	}
 
 	[Fact]
 	public void ResultsOpenedWithoutTheManagersMakeThemFromTheirPrefabs()
 	{
-		List<string> log = Logged(() =>
+		List<string> log = Play.Logged(() =>
 		{
 			Play.Scene("GameHUD");
 			resultsScreenMenuController results = new GameObject("ResultsScreen").AddComponent<resultsScreenMenuController>();
@@ -374,7 +367,7 @@ public class RaceTests
 		((UserManager)Object.FindObjectOfType(typeof(UserManager))).finalPosition = 3;
 		Engine.Run(1.1f);
 		Advance();
-		List<string> log = Logged(() => { Advance(); Engine.Run(0.5f); });
+		List<string> log = Play.Logged(() => { Advance(); Engine.Run(0.5f); });
 		Assert.Contains("LoadLevel(" + GlobalVariables.level_select_scene, log);
 	}
 }

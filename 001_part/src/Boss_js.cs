@@ -14,9 +14,8 @@ public class Boss_js : MonoBehaviour
 		transform.Translate (Vector3.forward * 5 * Time.deltaTime);
 		// Fires at most once every 1.5 seconds, and only while a target is set and the boss is
 		// visible to a camera.
-		if (Target &&renderer.isVisible && !(Time.time <= previoustime+1.5f)) {
-			GameObject tempFire;
-			tempFire = Instantiate (Projectile, transform.position, Quaternion.identity) as GameObject;
+		if (Target &&renderer.isVisible && Time.time > previoustime + 1.5f) {
+			GameObject tempFire = Instantiate (Projectile, transform.position, Quaternion.identity) as GameObject;
 			tempFire.transform.LookAt (Target.transform);
 			tempFire.tag = "enemyMissile";
 			 

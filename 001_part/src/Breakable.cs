@@ -29,7 +29,7 @@ public class Breakable : MonoBehaviour
 		body = rigidbody;
 		selfTransform = transform;
 		if (body == null)
-			body = (Rigidbody)((Component)transform).GetComponentInChildren (typeof(Rigidbody));
+			body = (Rigidbody)transform.GetComponentInChildren (typeof(Rigidbody));
 		if (sleepOnStart)
 			body.Sleep ();
 	}
@@ -40,36 +40,27 @@ public class Breakable : MonoBehaviour
 		// missing or kinematic, since force is applied to it below.
 		if (isBroken &&!allowRepeatBreak || (!collision.rigidbody ||collision.rigidbody.isKinematic))
 			return;
-		Vector3 averageHit;
-		averageHit = default(Vector3);
-		Vector3 averageNormal;
-		averageNormal = default(Vector3);
-		averageHit = Vector3.zero;
-		averageNormal = Vector3.zero;
+		Vector3 averageHit = Vector3.zero;
+		Vector3 averageNormal = Vector3.zero;
 		float normalizedVelocity;
-		int index;
-		int moveNextHelper;
-		ContactPoint[] contacts = collision.contacts;
-		for (index = 0, moveNextHelper = contacts.Length ; index < moveNextHelper; index++) {
-			ContactPoint contact = contacts[index];
+		foreach (ContactPoint contact in collision.contacts) {
 			averageHit += contact.point;
 			averageNormal += contact.normal;
 		}
-		averageHit /= (float)collision.contacts.Length;
-		averageNormal /= (float)collision.contacts.Length;
+		averageHit /= collision.contacts.Length;
+		averageNormal /= collision.contacts.Length;
 		// Cosine between the averaged contact normal and the hit direction: 1 for a head-on hit,
 		// near 0 for a glancing one.
 		normalizedVelocity = Vector3.Dot (averageNormal, collision.relativeVelocity.normalized);
 		// Breaks when speed × mass × cosine exceeds breakForce; for example 10 × 2 × 0.5 = 10.
 		if (collision.relativeVelocity.magnitude * collision.rigidbody.mass * normalizedVelocity > breakForce) {
-			MyCollision breakingCheck;
-			breakingCheck = new MyCollision ();
+			MyCollision breakingCheck = new MyCollision ();
 			breakingCheck.relativeVelocity = collision.relativeVelocity * forceMultiplier;
 			breakingCheck.rigidbody = collision.rigidbody;
 			breakingCheck.collider = collision.collider;
 			breakingCheck.transform = collision.transform;
 			breakingCheck.gameObject = collision.gameObject;
-			breakingCheck.contacts =  ((System.Array)collision.contacts);
+			breakingCheck.contacts = collision.contacts;
 			isBroken = true;
 			// This body is pushed along the hit direction, and the other body is pushed back,
 			// scaled by reactionScale.

@@ -10,8 +10,8 @@ public class RandomMaterialEmitter : MonoBehaviour
 	public float secondMaxDelay;
 	public Material materialRolled;
 	public Material materialAlt;
-	float eStart;
-	float particleTimer;
+	float emitStart;
+	float emitStop;
 	float lagTime;
 	bool originalEmit;
 	
@@ -23,14 +23,14 @@ public class RandomMaterialEmitter : MonoBehaviour
 
 	public void Start ()
 	{
-		// Keep the emit setting from the Inspector, then hold emission off until eStart.
+		// Keep the emit setting from the Inspector, then hold emission off until emitStart.
 		originalEmit = particleEmitter.emit;
 		particleEmitter.emit = false;
 		lagTime = Time.time;
 		// Start and stop times are absolute: a random delay between min and max added to the
 		// current time.
-		eStart = UnityEngine.Random.value * (firstMaxDelay - firstMinDelay) + firstMinDelay + Time.time;
-		particleTimer = UnityEngine.Random.value * (secondMaxDelay - secondMinDelay) + secondMinDelay + Time.time;
+		emitStart = UnityEngine.Random.value * (firstMaxDelay - firstMinDelay) + firstMinDelay + Time.time;
+		emitStop = UnityEngine.Random.value * (secondMaxDelay - secondMinDelay) + secondMinDelay + Time.time;
 		// Picks one of the two materials with even odds.
 		if (UnityEngine.Random.value > 0.5f)
 			renderer.material = materialRolled;
@@ -39,11 +39,11 @@ public class RandomMaterialEmitter : MonoBehaviour
 
 	public void FixedUpdate ()
 	{
-		if (Time.time > eStart)
+		if (Time.time > emitStart)
 			particleEmitter.emit = originalEmit;
 		// This check runs after the start check, so once the stop time passes, emission ends off
 		// even if the start time has not come.
-		if (Time.time > particleTimer)
+		if (Time.time > emitStop)
 			particleEmitter.emit = false;
 	}
 

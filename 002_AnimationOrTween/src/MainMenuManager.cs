@@ -34,10 +34,6 @@ public class MainMenuManager : MonoBehaviour {
 	/// removeDelay clears it after one second, and each scene change sets it again.
 	/// </summary>
 	public bool releasedButton = true;
-	// The name the other menus read releasedButton by.
-	public bool asr {
-		get { return releasedButton; }
-	}
 	public pauseMenu pauseMenuObject;
 	// While true, a megaMudMenu set to touch-like controls ignores its input.
 	public bool kIsPaused;

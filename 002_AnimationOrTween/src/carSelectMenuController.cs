@@ -263,12 +263,12 @@ public class carSelectMenuController : MonoBehaviour {
 		
 		
 		
-		if(cInput.GetKeyUp("Submit") && !menuMan.asr){
+		if(cInput.GetKeyUp("Submit") && !menuMan.releasedButton){
 			GameObject selectClone=(GameObject)Instantiate(buttonSFX,transform.position, Quaternion.identity);
 			menuMan.goRace();
 		}
 		
-		if(cInput.GetKeyUp("Back") && !menuMan.asr){
+		if(cInput.GetKeyUp("Back") && !menuMan.releasedButton){
 			GameObject selectClone=(GameObject)Instantiate(buttonSFX,transform.position, Quaternion.identity);
 			menuMan.goBack();
 		}

@@ -130,7 +130,7 @@ public class career_race_menu : MonoBehaviour {
 			}
 		}
 		
-		if(!isWaiting && !menuMan.asr){
+		if(!isWaiting && !menuMan.releasedButton){
 			if(cInput.GetAxis("CarSteer") > 0.3f){
 				currentTracker+=1;
 				Debug.Log("plus "+currentTracker);
@@ -172,7 +172,7 @@ public class career_race_menu : MonoBehaviour {
 		}
 		
 		// Submit waits for setupMenu (0.1 s after Start), which fills the item list.
-		if(cInput.GetKeyUp("Submit") && !menuMan.asr && objs != null){
+		if(cInput.GetKeyUp("Submit") && !menuMan.releasedButton && objs != null){
 			GameObject selectClone=(GameObject)Instantiate(textureObject,transform.position, Quaternion.identity);
 			
 			
@@ -217,7 +217,7 @@ public class career_race_menu : MonoBehaviour {
 			
 		}
 		
-		if(cInput.GetKeyUp("Back") && !menuMan.asr){
+		if(cInput.GetKeyUp("Back") && !menuMan.releasedButton){
 			menuMan.goBack();
 			
 			GameObject selectClone=(GameObject)Instantiate(textureObject,transform.position, Quaternion.identity);

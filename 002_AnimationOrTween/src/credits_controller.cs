@@ -32,11 +32,11 @@ public class credits_controller : MonoBehaviour {
 			return;
 		}
 		
-		if(cInput.GetKeyUp("Submit") && !menuManager.asr){
+		if(cInput.GetKeyUp("Submit") && !menuManager.releasedButton){
 			menuManager.goBack();
 		}
 		
-		if(cInput.GetKeyUp("Back") && !menuManager.asr){
+		if(cInput.GetKeyUp("Back") && !menuManager.releasedButton){
 			menuManager.goBack();
 		}
 		

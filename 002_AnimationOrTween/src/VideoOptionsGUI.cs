@@ -118,7 +118,7 @@ public class VideoOptionsGUI : MonoBehaviour {
 				QualitySettings.currentLevel = curQual;
 			}
 			if(GUI.Button(new Rect(460, 445, 300, 35), GameTextWords.CLOSE)){
-				(GetComponent(WhiteLabelBannerWord.GET_COMPONENT_WORD) as VideoOptionsGUI).enabled = false;
+				GetComponent<VideoOptionsGUI>().enabled = false;
 			}
 			GUILayout.EndArea();
 		} 

@@ -57,7 +57,7 @@ public class SplashScreen : MonoBehaviour
 		GUI.color = Color.black;
 		Color color = GUI.color;
 		// The alpha falls from 1 to 0 over one second after startTime.
-		color.a = Mathf.Lerp(1, 0, (float)(Time.time - startTime));
+		color.a = Mathf.Lerp(1, 0, Time.time - startTime);
 		GUI.color = color;
 		GUI.DrawTexture (new Rect(0, 0, 1280, 800), splashscreen, ScaleMode.StretchToFill);
 	}

@@ -63,7 +63,7 @@ public class VideoOptionsGUI : MonoBehaviour {
 		
 		// Lays the window out on a 1600x900 canvas scaled to the screen. For example, 1280x720
 		// gives a scale of 0.8.
-		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (((float)Screen.width / (float)1600), ((float)Screen.height / (float)900), 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (((float)Screen.width / 1600), ((float)Screen.height / 900), 1));
 		GUI.skin = bgSkin;
 		GUI.depth = 0;
 		

@@ -179,13 +179,13 @@ public class career_race_menu : MonoBehaviour {
 			
 			   
 			
-			level_menu_item str=(level_menu_item)objs[currentTracker];
-			Debug.Log("set described level "+str.level);
+			level_menu_item item=(level_menu_item)objs[currentTracker];
+			Debug.Log("set described level "+item.level);
 			
-			userMan.SetLevel(str.level);
-			userMan.SetUnlockCar(str.carToUnlock);
-			userMan.SetUnlockTrack(str.trackToUnlock);
-			menuMan.selectedLevel=str.level;
+			userMan.SetLevel(item.level);
+			userMan.SetUnlockCar(item.carToUnlock);
+			userMan.SetUnlockTrack(item.trackToUnlock);
+			menuMan.selectedLevel=item.level;
 			
 			
 			bool hasUnlock=false;
@@ -194,14 +194,14 @@ public class career_race_menu : MonoBehaviour {
 			// number.
 			if(isQuick){
 				userMan.b=currentTracker;
-				if(userMan.isTrackUnlocked(str.level-1)){
+				if(userMan.isTrackUnlocked(item.level-1)){
 					hasUnlock=true;
 				}
 				
 				
 			} else{
 				userMan.B=currentTracker;
-				if(userMan.carSlots >= str.level){
+				if(userMan.carSlots >= item.level){
 					hasUnlock=true;
 				}
 				
@@ -210,7 +210,7 @@ public class career_race_menu : MonoBehaviour {
 			}
 			
 			if(hasUnlock){
-				levelMan.getFilename(str.level);
+				levelMan.getFilename(item.level);
 			
 				menuMan.goCarSelect();
 			}

@@ -48,13 +48,13 @@ public class gameController : MonoBehaviour {
 	private GameObject[] spawnList;
 	private GameObject spawnMark;
 	private int carPrefabInt;
-	private int carIn;
+	private int playerCarIndex;
 	private int colorIndex;
-	private int tempIn=0;
+	private int nextChosenCar=0;
 	private main_car_controller mainCarOne;
 	private int currentLocalPlayerPosition;
 	private int raceState=0;
-	private Vector3 card_pos;
+	private Vector3 introCamOffset;
 	private Transform spawnedFX;
 
 	/// <summary>
@@ -134,21 +134,21 @@ public class gameController : MonoBehaviour {
 		}
 		// The offset drifts 0.3 units/s sideways and 0.1 units/s upward, so each intro shot pans
 		// slowly instead of holding still.
-		card_pos += new Vector3(0.3f * Time.deltaTime, 0.1f * Time.deltaTime, 0.0f);
+		introCamOffset += new Vector3(0.3f * Time.deltaTime, 0.1f * Time.deltaTime, 0.0f);
 		switch(raceState)
 		{
 		case 0:
 		case 1:
-			placeIntroCam(card_pos, 5.0f, 6.0f, 9.0f);
+			placeIntroCam(introCamOffset, 5.0f, 6.0f, 9.0f);
 			break;
 		case 2:
-			placeIntroCam(card_pos, 3.0f, -3.0f, 1.0f);
+			placeIntroCam(introCamOffset, 3.0f, -3.0f, 1.0f);
 			break;
 		case 3:
-			placeIntroCam(card_pos, -4.0f, 4.0f, 2.0f);
+			placeIntroCam(introCamOffset, -4.0f, 4.0f, 2.0f);
 			break;
 		case 4:
-			placeIntroCam(card_pos, -2.0f, 2.0f, 1.0f);
+			placeIntroCam(introCamOffset, -2.0f, 2.0f, 1.0f);
 			break;
 		case 5:
 			placeIntroCam(Vector3.zero, 5.0f, 5.0f, 4.0f);
@@ -264,11 +264,11 @@ public class gameController : MonoBehaviour {
 	{
 		theInGameUI.updateTimer(theTime);
 	}
-	string timeInSeconds;
+	string scoreText;
 	public  void updateScoreString(int theScore)
 	{
-		timeInSeconds = theScore.ToString();
-		theInGameUI.updateTimer(timeInSeconds);
+		scoreText = theScore.ToString();
+		theInGameUI.updateTimer(scoreText);
 	}
 	void fader()
 	{
@@ -287,13 +287,13 @@ public class gameController : MonoBehaviour {
 
 	#region linksFunction
 
-	main_car_controller ier;
+	main_car_controller raceCar;
 	public void doVolumeUpdateOnCars()
 	{
 		for(int loop=0; loop < listOfCarsInRace.Count; loop++){
-						ier = (main_car_controller)listOfCarsInRace[loop];
-						if(ier.isLocalPlayer){
-								ier.updateVol();
+						raceCar = (main_car_controller)listOfCarsInRace[loop];
+						if(raceCar.isLocalPlayer){
+								raceCar.updateVol();
 						}
 		}
 	}
@@ -303,9 +303,9 @@ public class gameController : MonoBehaviour {
 	{
 		safeToSpawn = true;
 		for(int loop=0; loop < listOfCarsInRace.Count; loop++){
-			ier = (main_car_controller)listOfCarsInRace[loop];
-			if(ier != checkCar){
-				if(Vector3.Distance(checkCar.rigidbody.position, ier.rigidbody.position) < 20.0f){
+			raceCar = (main_car_controller)listOfCarsInRace[loop];
+			if(raceCar != checkCar){
+				if(Vector3.Distance(checkCar.rigidbody.position, raceCar.rigidbody.position) < 20.0f){
 					safeToSpawn = false;
 				}
 			}				
@@ -318,8 +318,8 @@ public class gameController : MonoBehaviour {
 	#endregion
 
 	string[] rndNames;
-	int tempI =0;
-	int tempII=0;
+	int swapFrom =0;
+	int swapTo=0;
 
 	// Use this for initialization
 	void Start () {
@@ -341,20 +341,20 @@ public class gameController : MonoBehaviour {
 		rndNames[11] = "BobbyBlitz";
 		rndNames[12] = "BigBruva";
 		rndNames[13] = "YourJiffy";
-		string xS1=string.Empty;
-		tempI=0;
-		tempII=0;
+		string swapName=string.Empty;
+		swapFrom=0;
+		swapTo=0;
 
 		// Thirteen random swaps shuffle only the first 13 names. Index 13 always stays in place,
 		// and index 14 is never filled.
-		for(int alp=0; alp<13; alp++)
+		for(int i=0; i<13; i++)
 		{
-			tempI = Random.Range(0,13);
-			tempII = Random.Range(0, 13);
-			if(tempI != tempII){
-				xS1 = rndNames[tempI];
-				rndNames[tempI] = rndNames[tempII];
-				rndNames[tempII] = xS1;
+			swapFrom = Random.Range(0,13);
+			swapTo = Random.Range(0, 13);
+			if(swapFrom != swapTo){
+				swapName = rndNames[swapFrom];
+				rndNames[swapFrom] = rndNames[swapTo];
+				rndNames[swapTo] = swapName;
 			}	
 		}
 
@@ -417,7 +417,7 @@ public class gameController : MonoBehaviour {
 		listOfCarsInRace.Add(car);
 		car.setTrack(1);
 		mainCarOne = car;
-		carIn = car.carIndex;
+		playerCarIndex = car.carIndex;
 
 		car.setAIControl(false);
 		
@@ -461,13 +461,13 @@ public class gameController : MonoBehaviour {
 
 		for(int lp=0; lp < numberOfPlayers; lp ++){
 			if(lp!=spwn){
-				// tempIn cycles through chosenCars, so fewer entries than cars makes the list
+				// nextChosenCar cycles through chosenCars, so fewer entries than cars makes the list
 				// repeat in order.
-				carPrefabInt = System.Convert.ToInt16(chosenCars[tempIn]);
-				tempIn++;
-				if(tempIn >= chosenCars.Count)
+				carPrefabInt = System.Convert.ToInt16(chosenCars[nextChosenCar]);
+				nextChosenCar++;
+				if(nextChosenCar >= chosenCars.Count)
 				{
-					tempIn=0;
+					nextChosenCar=0;
 				}
 				Debug.Log("The final player choice was now "+carPrefabInt);
 				GameObject aGo;
@@ -485,27 +485,27 @@ public class gameController : MonoBehaviour {
 				// Each AI car is given a colour different from the player's.
 				car.SetCarCoverIndexExcept(colorIndex);
 				// AI torque is derived from the player's carIndex. Slot 1 gets 80%, slot 2 gets
-				// 90%, slot 3 gets 95%, and slot 5 gets 100%. For example, carIn 100 gives slot 1
+				// 90%, slot 3 gets 95%, and slot 5 gets 100%. For example, playerCarIndex 100 gives slot 1
 				// a torque of 80.
-				car.setTorque(carIn);
+				car.setTorque(playerCarIndex);
 				if(lp == 4){
-					car.setTorque(carIn);
+					car.setTorque(playerCarIndex);
 					car.setTargetDistance(100);
 				}
 				if(lp == 5){
-					car.setTorque(carIn);
+					car.setTorque(playerCarIndex);
 					car.setTargetDistance(50);
 				}
 				if(lp == 3){
-					car.setTorque((int)((float)carIn * 0.95f));
+					car.setTorque((int)((float)playerCarIndex * 0.95f));
 					car.setTargetDistance(250);
 				}
 				if(lp == 2){
-					car.setTorque((int)((float)carIn * 0.9f));
+					car.setTorque((int)((float)playerCarIndex * 0.9f));
 					car.setTargetDistance(1050);
 				}
 				if(lp == 1){
-					car.setTorque((int)((float)carIn * 0.8f));
+					car.setTorque((int)((float)playerCarIndex * 0.8f));
 					car.setTargetDistance(1250);
 				}
 				// The difficulty boost from the level manager is applied only when race data
@@ -654,7 +654,7 @@ public class gameController : MonoBehaviour {
 		// from this state on.
 		raceState = 999;
 	
-		placeIntroCam(card_pos, 0.0f, -5.0f, 2.0f);
+		placeIntroCam(introCamOffset, 0.0f, -5.0f, 2.0f);
 		mainCam.setCamType(5);
 		
 		Invoke("showOne", 1.5f);
@@ -757,7 +757,7 @@ public class gameController : MonoBehaviour {
 	}
 	#endregion
 	
-	#region gaoit
+	#region pauseButtons
 	private int pauseType=0;
 	public void restartButton()
 	{

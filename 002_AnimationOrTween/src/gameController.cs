@@ -409,8 +409,7 @@ public class gameController : MonoBehaviour {
 		L1_Spawner.transform.position=spawnList[spwn].transform.position;
 		L1_Spawner.transform.rotation=spawnList[spwn].transform.rotation;
 
-		main_car_controller car;
-		car = (main_car_controller)L1_Spawner.GetComponent("main_car_controller");
+		main_car_controller car = (main_car_controller)L1_Spawner.GetComponent("main_car_controller");
 		mainCam.setCarCont(car);
 		car.SetAudioListener();
 
@@ -470,8 +469,7 @@ public class gameController : MonoBehaviour {
 					nextChosenCar=0;
 				}
 				Debug.Log("The final player choice was now "+carPrefabInt);
-				GameObject aGo;
-				aGo   = (GameObject)Instantiate(Resources.Load("Prefab_Car0"+carPrefabInt));
+				GameObject aGo = (GameObject)Instantiate(Resources.Load("Prefab_Car0"+carPrefabInt));
 				aGo.transform.position=spawnList[lp].transform.position;
 				aGo.transform.rotation = spawnList[lp].transform.rotation;
 				aGo.name = "LocalPlayer "+lp.ToString();
@@ -497,23 +495,22 @@ public class gameController : MonoBehaviour {
 					car.setTargetDistance(50);
 				}
 				if(lp == 3){
-					car.setTorque((int)((float)playerCarIndex * 0.95f));
+					car.setTorque((int)(playerCarIndex * 0.95f));
 					car.setTargetDistance(250);
 				}
 				if(lp == 2){
-					car.setTorque((int)((float)playerCarIndex * 0.9f));
+					car.setTorque((int)(playerCarIndex * 0.9f));
 					car.setTargetDistance(1050);
 				}
 				if(lp == 1){
-					car.setTorque((int)((float)playerCarIndex * 0.8f));
+					car.setTorque((int)(playerCarIndex * 0.8f));
 					car.setTargetDistance(1250);
 				}
 				// The difficulty boost from the level manager is applied only when race data
 				// exists.
 				if(aLvlManager != null)
 				{
-					float boostVal = aLvlManager.diffTorqueBoost;
-					car.boostTorque(boostVal);
+					car.boostTorque(aLvlManager.diffTorqueBoost);
 				}
 
 				car.setAIControl(true);

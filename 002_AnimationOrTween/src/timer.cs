@@ -7,9 +7,9 @@ using System;
 /// </summary>
 public class timer : MonoBehaviour {
 	
-	private float Ss;
+	private float realDelta;
 	private float acc;
-	private float T;
+	private float lastRealTime;
 	private float timerCountDownSeconds;
 	
 	private float accFaktor = 1.1f;
@@ -25,31 +25,31 @@ public class timer : MonoBehaviour {
 	private int s;
 	private int ms;
 	private int hms;
-	private int hrs;
+	private int clockValue;
 	private float timer_countDown;
 	
-	private MonoBehaviour mainCamCon;
+	private MonoBehaviour callbackTarget;
 	
 	// Update is called once per frame
 	public void Update () {
 	
 		// Real time since the previous frame, so Time.timeScale does not slow or pause the race
 		// clock.
-		Ss = Mathf.Abs(Time.realtimeSinceStartup - T);
+		realDelta = Mathf.Abs(Time.realtimeSinceStartup - lastRealTime);
 		if(isRunning){
 			// Time accrues 1.1 times faster than real time: 10 real seconds count as 11.
-			acc += Ss * accFaktor;
+			acc += realDelta * accFaktor;
  
 		}
-		// T moves on every frame, even when stopped, so resuming does not add the paused gap.
-		T = Time.realtimeSinceStartup;
+		// lastRealTime moves on every frame, even when stopped, so resuming does not add the paused gap.
+		lastRealTime = Time.realtimeSinceStartup;
 	}
 	
 	public void StartTimer(){
 		isRunning = true;
 		timerDone = false;
-		// Setting T here keeps the first running frame from counting time from before the start.
-		T = Time.realtimeSinceStartup;
+		// Setting lastRealTime here keeps the first running frame from counting time from before the start.
+		lastRealTime = Time.realtimeSinceStartup;
 	}
 	
 	public void StopTimer(){
@@ -57,10 +57,10 @@ public class timer : MonoBehaviour {
 	}
 	public void ResetTimer(){
 		timerDone = false;
-		Ss = 0;
-		T = 0;
+		realDelta = 0;
+		lastRealTime = 0;
 		acc = 0;
-		T = Time.realtimeSinceStartup;
+		lastRealTime = Time.realtimeSinceStartup;
 	}
 	
 	public void SetCountdownTime(float aTime){
@@ -68,7 +68,7 @@ public class timer : MonoBehaviour {
 	}
 	
 	public void SetCallback(MonoBehaviour aRef){
-		mainCamCon = aRef;
+		callbackTarget = aRef;
 		timerDone = false;
 	}
 	public int GetTime(){
@@ -87,7 +87,7 @@ public class timer : MonoBehaviour {
 				if(!timerDone){
 					// alarmDone fires once per expiry; StartTimer, ResetTimer and SetCallback
 					// re-arm it. SetCallback must run before a countdown can expire.
-					mainCamCon.SendMessage("alarmDone");
+					callbackTarget.SendMessage("alarmDone");
 					timerDone = true;
 				}
 				timer_countDown = 0;
@@ -188,19 +188,19 @@ public class timer : MonoBehaviour {
 
     public int getClockTimeHour()
     {
-        // hrs is shared scratch for all three clock getters.
-        hrs = DateTime.Now.Hour;
-        return hrs;
+        // clockValue is shared scratch for all three clock getters.
+        clockValue = DateTime.Now.Hour;
+        return clockValue;
     }
     public int getClockTimeMinute()
     {
-        hrs = DateTime.Now.Minute;
-        return hrs;
+        clockValue = DateTime.Now.Minute;
+        return clockValue;
     }
     public int getClockTimeSeconds()
     {
-        hrs = DateTime.Now.Second;
-        return hrs;
+        clockValue = DateTime.Now.Second;
+        return clockValue;
     }
 	
 	public string GetClockFormattedTime(int returnType){

@@ -44,7 +44,7 @@ public class resultsScreenMenuController : MonoBehaviour
 	
 	public Texture2D dummyFullProgress;
 
-	private int nextTrackTOUnlock = 0;
+	private int shownLevel = 0;
 	public bool unlocktrack = false;
 	private bool unlockcar_lvl14 = false;
 	//event system
@@ -59,7 +59,7 @@ public class resultsScreenMenuController : MonoBehaviour
 	public AudioClip inputSound;
 
 	string formattedTime;
-	string TempStr;
+	string tempHours;
 	string tempminutes;
 	string tempSeconds;
 	string tempMilliseconds;
@@ -306,7 +306,7 @@ public class resultsScreenMenuController : MonoBehaviour
 						//got the data passed already
 						if(null != um){
 						//throttle the level count display manually
-						nextTrackTOUnlock = um.level;
+						shownLevel = um.level;
 						}
 						firstOpen = false;
 					}
@@ -314,7 +314,7 @@ public class resultsScreenMenuController : MonoBehaviour
 					GUI.Label(new Rect(150,60,1300,50), "You gained XP!");
 					
 					//draw the new progress
-					GUI.Label(new Rect(450,145,700,50), "Level " + nextTrackTOUnlock.ToString(), GUIManager.GetPlayerStyle());
+					GUI.Label(new Rect(450,145,700,50), "Level " + shownLevel.ToString(), GUIManager.GetPlayerStyle());
 					
 					//draw the progress bar
 					GUI.DrawTexture(new Rect(menuButtonSize.x,menuButtonSize.y,menuButtonOffset.x,menuButtonOffset.y), progressBarEmpty);
@@ -435,10 +435,10 @@ public class resultsScreenMenuController : MonoBehaviour
 			tempminutes = "0"+tempminutes;
 
 		temp = hours;
-		TempStr = temp.ToString();
+		tempHours = temp.ToString();
 		
-		if(TempStr.Length < 2)
-			TempStr = "0"+TempStr;
+		if(tempHours.Length < 2)
+			tempHours = "0"+tempHours;
 		
 		temp = milliseconds;
 		tempMilliseconds = temp.ToString();

@@ -211,9 +211,8 @@ public class resultsScreenMenuController : MonoBehaviour
 						}
 					}
 
-					float levelProgressNew = um.progressLevelNew;
 					//lerp the line
-					levelingBar = Mathf.Lerp(levelingBar, levelProgressNew, Time.deltaTime *2f);
+					levelingBar = Mathf.Lerp(levelingBar, um.progressLevelNew, Time.deltaTime *2f);
 					//check if its full
 					if(levelingBar >= 1f)
 					{
@@ -353,8 +352,8 @@ public class resultsScreenMenuController : MonoBehaviour
 					}
 
 					// currentTrack indexes trackUnlockScreens and must be within its length.
-					GUI.DrawTexture(new Rect(680,150,222,221),(Texture2D)trackUnlockScreens[currentTrack]);
-					GUI.DrawTexture(new Rect(680,150,222,221),(Texture2D)dummyFullProgress);
+					GUI.DrawTexture(new Rect(680,150,222,221),trackUnlockScreens[currentTrack]);
+					GUI.DrawTexture(new Rect(680,150,222,221),dummyFullProgress);
 					GUI.Label(new Rect(100,400,1400,450), "Unlocked new track", GUIManager.GetPlayerLabelStyle());
 					GUI.Label(new Rect(450,650,700,50), "Continue");
 				break;
@@ -381,7 +380,7 @@ public class resultsScreenMenuController : MonoBehaviour
 						audio.PlayOneShot(unlockCarSound);
 						firstOpen = false;
 					}
-					GUI.DrawTexture(new Rect(520,90,540,376),(Texture2D)carUnlockScreen);
+					GUI.DrawTexture(new Rect(520,90,540,376),carUnlockScreen);
 					GUI.Label(new Rect(100,460,1400,450), "RECEIVED A NEW CAR",  GUIManager.GetPlayerLabelStyle());
 					GUI.Label(new Rect(450,650,700,50), "Continue");
 				break;

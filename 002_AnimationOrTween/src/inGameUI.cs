@@ -118,7 +118,7 @@ public class inGameUI : MonoBehaviour
 	private MusicPlayer musicRef;
 
 	// Best race control
-	private int bestLapDiff;
+	private int bestLapTime;
 	private levelManager bestLap_Script;
 	private string lastMessage;
 	private float rescaleMessageNum;
@@ -180,7 +180,7 @@ public class inGameUI : MonoBehaviour
 		if( bestLap_Script != null )
 		{
 			// Get current best lap time
-			bestLapDiff = bestLap_Script.GetBestLapTime();
+			bestLapTime = bestLap_Script.GetBestLapTime();
 		}
 
 		// Get reference to music player
@@ -337,7 +337,7 @@ public class inGameUI : MonoBehaviour
 		// Show time remaining
 		if( bestLap_Script != null )
 		{
-			timerLbl.text        = jg.FQ() + timeString + jg.Fq() + GetFormattedTime( bestLapDiff );
+			timerLbl.text        = jg.FQ() + timeString + jg.Fq() + GetFormattedTime( bestLapTime );
 		}
 		else
 		{
@@ -506,7 +506,7 @@ public class inGameUI : MonoBehaviour
 		if( bestLap_Script != null )
 		{
 			// Get current best lap time
-			bestLapDiff = bestLap_Script.GetBestLapTime();
+			bestLapTime = bestLap_Script.GetBestLapTime();
 		}
 
 		// Update Lap UI

@@ -176,14 +176,14 @@ public class car_cam : MonoBehaviour {
 			return;
 		}
 		targetRigidBody = target.rigidbody;
-		// While arn is set, the camera holds its last follow position and looks at ari. The FOV
+		// While lookAtWreck is set, the camera holds its last follow position and looks at wreck. The FOV
 		// narrows from 40 at the camera to 5 at 50 units or more away, for example 25 units gives
 		// 22.5.
-		if(car_cont.arn == true){
+		if(car_cont.lookAtWreck == true){
 			base.transform.parent = null;
 			base.transform.position = lastCamPosition;
-			base.transform.LookAt(car_cont.ari.transform.position);
-			speedV = Mathf.Clamp01(Vector3.Distance(base.transform.position, car_cont.ari.transform.position) / 50f);
+			base.transform.LookAt(car_cont.wreck.transform.position);
+			speedV = Mathf.Clamp01(Vector3.Distance(base.transform.position, car_cont.wreck.transform.position) / 50f);
 			base.camera.fieldOfView = Mathf.Lerp(40f, 5f, speedV);
 			updateWobble();
 			return;

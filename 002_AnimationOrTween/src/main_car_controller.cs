@@ -40,11 +40,11 @@ public class main_car_controller : MonoBehaviour {
 	public float boostTime=2f;
 	public float boostPull=8f;
 	
-	// While true the camera holds and looks at ari (the wreck).
+	// While true the camera holds and looks at wreck.
 	[System.NonSerialized]
-	public bool arn=false;
+	public bool lookAtWreck=false;
 	[System.NonSerialized]
-	public GameObject ari;
+	public GameObject wreck;
 	// Fast enough for the camera's high-speed view.
 	[System.NonSerialized]
 	public bool hiSpeed=false;
@@ -638,8 +638,8 @@ public class main_car_controller : MonoBehaviour {
 				destroyedPlayer.transform.position=transform.position;
 				destroyedPlayer.transform.rotation=transform.rotation;
 				destroyedPlayer.SetActive(true);
-				ari=destroyedPlayer;
-				arn=isTarget;
+				wreck=destroyedPlayer;
+				lookAtWreck=isTarget;
 			}
 			if(isTarget){
 				Camera.main.SendMessage("CrashCam");
@@ -683,7 +683,7 @@ public class main_car_controller : MonoBehaviour {
 		rigidbody.angularVelocity=Vector3.zero;
 		if(wrecked){
 			wrecked=false;
-			arn=false;
+			lookAtWreck=false;
 			if(destroyedPlayer!=null){
 				destroyedPlayer.SetActive(false);
 			}

@@ -55,14 +55,14 @@ public class car_cam : MonoBehaviour {
 	float cam_FOV = 0.0F;
 	float cam_dist = 0.0F;
 	float roll = 0.0F;
-	Vector3 umn = Vector3.zero;
-	float summDiffZ = 0.0F;
+	Vector3 lookPoint = Vector3.zero;
+	float camHeight = 0.0F;
 	Vector3 lastCamPosition = Vector3.zero;
 	float diffZ = 0.0F;
 	float angMod = 0.0F;
-	float umColider = 0.0F;
+	float pitch = 0.0F;
 	Vector3 targetDirection = Vector3.zero;
-	RaycastHit hit2 = new RaycastHit();
+	RaycastHit hit = new RaycastHit();
 	public main_car_controller car_cont;
 	GameObject helpPoint;
 	
@@ -255,25 +255,25 @@ public class car_cam : MonoBehaviour {
 			targetDirection = target.TransformDirection(Vector3.forward);
 			// Layer 22 behind the car shortens the distance to 1 unit short of the hit, so the
 			// camera stays in front of it.
-			if(Physics.Raycast(target.position + base.transform.up * 3f, -targetDirection, out hit2, 5f, 1 << 22)){
-				curCamDistance = hit2.distance - 1f;
+			if(Physics.Raycast(target.position + base.transform.up * 3f, -targetDirection, out hit, 5f, 1 << 22)){
+				curCamDistance = hit.distance - 1f;
 			}
 			targetPosition += Quaternion.Euler(0f, newCamAngleY, 0f) * new Vector3(0f, 0f, -curCamDistance);
-			summDiffZ = helpPoint.transform.position.y + node.localPosition.y;
+			camHeight = helpPoint.transform.position.y + node.localPosition.y;
 			// Time.time grows past 1 almost at once, and Lerp clamps t, so the height is
-			// effectively set straight to summDiffZ.
-			targetPosition.y = Mathf.Lerp(base.transform.position.y, summDiffZ, Time.time);
-			diffZ = base.transform.position.y - summDiffZ;
+			// effectively set straight to camHeight.
+			targetPosition.y = Mathf.Lerp(base.transform.position.y, camHeight, Time.time);
+			diffZ = base.transform.position.y - camHeight;
 			base.transform.position = targetPosition;
-			umn = node.position;
-			umn.y = base.transform.position.y;
-			base.transform.LookAt(umn + posRecoil);
-			umColider = Mathf.Lerp(5.0f, 10.0f, speedV);
+			lookPoint = node.position;
+			lookPoint.y = base.transform.position.y;
+			base.transform.LookAt(lookPoint + posRecoil);
+			pitch = Mathf.Lerp(5.0f, 10.0f, speedV);
 			// Yaw rate times 3, capped at plus or minus 45 degrees, tilts the camera in turns.
 			diffZ = Mathf.Clamp(target.rigidbody.angularVelocity.y * 3f, -45f, 45f);
 			angMod = Mathf.Lerp(base.transform.eulerAngles.z, diffZ, Time.time);
 			// Pitches down from 5 degrees at rest to 10 degrees at full speed.
-			base.transform.Rotate(umColider, 0f, angMod);
+			base.transform.Rotate(pitch, 0f, angMod);
 			newEulerAngles = base.transform.eulerAngles;
 			roll = targetRigidBody.transform.eulerAngles.z;
 			base.transform.eulerAngles = newEulerAngles;
@@ -299,19 +299,19 @@ public class car_cam : MonoBehaviour {
 			targetPosition = node.position + new Vector3(0f, 5f, 0f);
 			helpPoint.transform.position = node.position + target.transform.forward * -4f + helpPoint.transform.up * camDistance;
 			targetDirection = target.TransformDirection(Vector3.forward);
-			if(Physics.Raycast(target.position + base.transform.up * 3f, -targetDirection, out hit2, 5f, 1 << 22)){
-				curCamDistance = hit2.distance - 1f;
+			if(Physics.Raycast(target.position + base.transform.up * 3f, -targetDirection, out hit, 5f, 1 << 22)){
+				curCamDistance = hit.distance - 1f;
 			}
 			targetPosition += Quaternion.Euler(0f, newCamAngleY, 0f) * new Vector3(0f, 0f, -curCamDistance);
-			summDiffZ = helpPoint.transform.position.y + node.localPosition.y;
-			targetPosition.y = Mathf.Lerp(base.transform.position.y, summDiffZ, Time.time);
-			diffZ = base.transform.position.y - summDiffZ;
+			camHeight = helpPoint.transform.position.y + node.localPosition.y;
+			targetPosition.y = Mathf.Lerp(base.transform.position.y, camHeight, Time.time);
+			diffZ = base.transform.position.y - camHeight;
 			base.transform.position = targetPosition;
-			umn = node.position;
-			umn.y = base.transform.position.y;
-			base.transform.LookAt(umn + posRecoil);
-			umColider = Mathf.Lerp(5.0f, 10.0f, speedV);
-			base.transform.Rotate(umColider, 0f, 0f);
+			lookPoint = node.position;
+			lookPoint.y = base.transform.position.y;
+			base.transform.LookAt(lookPoint + posRecoil);
+			pitch = Mathf.Lerp(5.0f, 10.0f, speedV);
+			base.transform.Rotate(pitch, 0f, 0f);
 			newEulerAngles = base.transform.eulerAngles;
 			roll = targetRigidBody.transform.eulerAngles.z;
 			base.transform.eulerAngles = newEulerAngles;
@@ -354,15 +354,15 @@ public class car_cam : MonoBehaviour {
 			targetPosition = node.position + new Vector3(0f, 5f, 0f);
 			helpPoint.transform.position = node.position + target.transform.forward * -4f + helpPoint.transform.up * camDistance;
 			targetPosition += Quaternion.Euler(0f, newCamAngleY, 0f) * new Vector3(0f, 0f, -curCamDistance);
-			summDiffZ = helpPoint.transform.position.y + node.localPosition.y;
-			targetPosition.y = Mathf.Lerp(base.transform.position.y, summDiffZ, Time.time);
-			diffZ = base.transform.position.y - summDiffZ;
+			camHeight = helpPoint.transform.position.y + node.localPosition.y;
+			targetPosition.y = Mathf.Lerp(base.transform.position.y, camHeight, Time.time);
+			diffZ = base.transform.position.y - camHeight;
 			base.transform.position = targetPosition;
-			umn = node.position;
-			umn.y = base.transform.position.y;
-			base.transform.LookAt(umn + posRecoil);
-			umColider = Mathf.Lerp(5.0f, 10.0f, speedV);
-			base.transform.Rotate(umColider, 0f, 0f);
+			lookPoint = node.position;
+			lookPoint.y = base.transform.position.y;
+			base.transform.LookAt(lookPoint + posRecoil);
+			pitch = Mathf.Lerp(5.0f, 10.0f, speedV);
+			base.transform.Rotate(pitch, 0f, 0f);
 			newEulerAngles = base.transform.eulerAngles;
 			roll = targetRigidBody.transform.eulerAngles.z;
 			base.transform.eulerAngles = newEulerAngles;

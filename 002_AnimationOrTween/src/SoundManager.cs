@@ -9,7 +9,7 @@ public class SoundManager : MonoBehaviour {
 	private float _MUSICVOL;
 	private float _GLOBALVOL;
 	
-	private AudioSource[] _AU;
+	private AudioSource[] _audioSources;
 
 	/// <summary>
 	/// Lazy singleton: finds an existing instance, or else creates a new GameObject with one.
@@ -82,11 +82,11 @@ public class SoundManager : MonoBehaviour {
 		// on their own and have stopped. Playing ones go on, sources played on demand stay silent,
 		// and music, which ignores the listener volume, is left to the music volume.
 		if (anAmount > 0) {
-		_AU = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
-		foreach (AudioSource A in _AU)
+		_audioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		foreach (AudioSource source in _audioSources)
 		{
-			if (A.playOnAwake && !A.isPlaying && !A.ignoreListenerVolume)
-				A.Play();
+			if (source.playOnAwake && !source.isPlaying && !source.ignoreListenerVolume)
+				source.Play();
 		}
 		}
 	}

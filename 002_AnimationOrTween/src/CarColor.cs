@@ -159,26 +159,26 @@ public class CarColor : MonoBehaviour {
 		return randomColorIndex;
 	}
 	
-	int theun;
+	int pickedIndex;
 	public void randomCoverExcept(int exceptNum){
 		sortRenderer();
-		theun=exceptNum;
+		pickedIndex=exceptNum;
 		// Rerolls until the pick differs from exceptNum, as long as there are two choices or more.
 		int choices=colorChange ? getTotalColors() : (changeRandom ? textures.Length : 0);
-		while(theun==exceptNum && choices>1){
+		while(pickedIndex==exceptNum && choices>1){
 				if(colorChange){
-					theun=Random.Range(0, getTotalColors());
+					pickedIndex=Random.Range(0, getTotalColors());
 				}
 				else if(changeRandom){
-					theun=Random.Range(0, textures.Length);
+					pickedIndex=Random.Range(0, textures.Length);
 				}
 			}
 		
 		if(colorChange){
-			setColorWithIndex(theun);
+			setColorWithIndex(pickedIndex);
 		}
 		else if(changeRandom){
-			carRenderer.sharedMaterial.SetTexture("_MainTex", textures[theun]);
+			carRenderer.sharedMaterial.SetTexture("_MainTex", textures[pickedIndex]);
 		}
 			
 	}

@@ -89,7 +89,7 @@ public class wheel
     LayerMask _wheelLayer = (LayerMask)256;
 
     gameController _gameController;
-    float _dev;
+    float _deltaTime;
 
     /** This method calculates the suspension force using a raycast setup. Relevant parameters: rayDist, adjustForce, and adjustDamp.
  */
@@ -131,13 +131,13 @@ public class wheel
             }
 
             //Cap the strengh of the spring incase the terrain pushes upwards with too much force that the car is flipped. dont forget the effect of delta-time
-            _dev = Time.smoothDeltaTime;
+            _deltaTime = Time.smoothDeltaTime;
             // Delta time is capped at 0.04 so one long frame can't push hard enough to flip the
             // car. A negative value becomes 0.02.
-            if (_dev > 0.04f)
-                _dev = 0.04f;
-            if (_dev < 0f)
-                _dev = 0.02f;
+            if (_deltaTime > 0.04f)
+                _deltaTime = 0.04f;
+            if (_deltaTime < 0f)
+                _deltaTime = 0.02f;
 
             //****Calculating "_antislide"****//  -> antislide|damper
             wheelPOVvelocity = _carBodyRigid.GetPointVelocity(_rayHit.point);
@@ -149,7 +149,7 @@ public class wheel
             _antiSlideVector = _proxyWheel.transform.TransformDirection(wheelPOVvelocity3) * -damper;
             // The force is applied at the contact point, so it also produces torque on the body.
             _carBodyRigid.AddForceAtPosition((_antiSlideForce + _antiSlideVector + _suspensionForce) * 45f *
-            _dev, hitPos, ForceMode.Force);
+            _deltaTime, hitPos, ForceMode.Force);
 
             //Determine car wheel mesh position.
 

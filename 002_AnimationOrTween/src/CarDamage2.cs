@@ -29,14 +29,14 @@ public class CarDamage2 : MonoBehaviour {
 		range_sq = range * range;
 	}
 	
-	float lentest;
+	float impactSpeed;
 	Vector3 relativeVelocity;
 	Vector3 dir;
 	float relativeImpulse;
 	public void OnCollisionEnter(Collision collision) {
 		
 		
-		lentest=collision.relativeVelocity.magnitude;
+		impactSpeed=collision.relativeVelocity.magnitude;
 		
 	
 		
@@ -102,10 +102,10 @@ public class CarDamage2 : MonoBehaviour {
 					// Falloff from squared distance: a vertex at half range has calc 0.25, so it
 					// gets 75% of the full offset.
 					float calc = Mathf.Clamp01(worldPointDiff.sqrMagnitude/(range_sq));
-					float calctwo = force * (1f - calc) * maxDamageOnImpulse;
+					float offsetSize = force * (1f - calc) * maxDamageOnImpulse;
 					
 					// Control direction
-					Vector3 dmgOffset = Vector3.Slerp(worldPointDiff, diffMod, offsetMultiplier).normalized * calctwo;
+					Vector3 dmgOffset = Vector3.Slerp(worldPointDiff, diffMod, offsetMultiplier).normalized * offsetSize;
 					
 					// Offset is in world space; the inverse rotation brings it back into the
 					// mesh's local space before it is added.

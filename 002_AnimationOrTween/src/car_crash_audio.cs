@@ -13,22 +13,22 @@ public class car_crash_audio : MonoBehaviour {
 	private int crashNum;
 	private float crashPower;
 	private int crashNumsLimit = 10;
-	private int cnLenght;
-	private int clNumLimit;
-	private int slepNumLimit;
+	private int splashCount;
+	private int crashCount;
+	private int heavyCrashCount;
 	public bool isCrash;
 	private float dotProd;
 	
 	void Start(){
-		cnLenght = splaches.Length;
-		clNumLimit = crashes.Length;
-		slepNumLimit = crashesH.Length;
+		splashCount = splaches.Length;
+		crashCount = crashes.Length;
+		heavyCrashCount = crashesH.Length;
 	}
 	
 	void OnCollisionEnter(Collision col){
 		// After isCrash is set, every contact plays a light sound, whatever its strength.
 		if(isCrash == true){
-			crashNum = UnityEngine.Random.Range(0, cnLenght);
+			crashNum = UnityEngine.Random.Range(0, splashCount);
 			sound.PlayOneShot(splaches[crashNum]);
 			return;
 		}
@@ -38,7 +38,7 @@ public class car_crash_audio : MonoBehaviour {
 		// sound.
 		if(dotProd < 0.5f){
 			if(crashPower > 0.5f && crashPower < 10f){
-				crashNum = UnityEngine.Random.Range(0, cnLenght);
+				crashNum = UnityEngine.Random.Range(0, splashCount);
 				sound.PlayOneShot(splaches[crashNum]);
 			}
 			// Speeds of exactly 10 or 30 fall into no band and play nothing.

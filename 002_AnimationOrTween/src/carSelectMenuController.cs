@@ -83,7 +83,6 @@ public class carSelectMenuController : MonoBehaviour {
 		
 		countergen=0;
 		
-		cars=new ArrayList();
 		cars=levelMan.GetAvailableCarTypes();
 		 
 		// The list holds boxed values, so they are converted; an empty list would throw here.

@@ -147,14 +147,14 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Gives the user manager the picked level's index (UserManager.B) as the track picker does, once the
+	/// Gives the user manager the picked level's index (UserManager.currentLevelNumber) as the track picker does, once the
 	/// manager has loaded the profile (in its Start).
 	/// </summary>
 	public class RacePicked : MonoBehaviour
 	{
 		public int index;
 
-		void Start() { ((UserManager)FindObjectOfType(typeof(UserManager))).B = index; }
+		void Start() { ((UserManager)FindObjectOfType(typeof(UserManager))).currentLevelNumber = index; }
 	}
 
 	// The HUD: lap, position, timer, speed, gear and nitro, the wrong-way and message labels, the speed

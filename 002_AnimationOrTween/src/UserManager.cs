@@ -63,18 +63,6 @@ public class UserManager : MonoBehaviour {
 	[NonSerialized]
 	public string recentTime;
 	
-	// The menus' names for members above: b and B are the last picked quick race and career list
-	// indexes, which also key the best lap times and places.
-	public int b {
-		get { return levelNumber; }
-		set { levelNumber = value; }
-	}
-	
-	public int B {
-		get { return currentLevelNumber; }
-		set { currentLevelNumber = value; }
-	}
-	
 	public int race_index {
 		get { return currentLevelNumber; }
 	}
@@ -86,14 +74,6 @@ public class UserManager : MonoBehaviour {
 	public int quickRaceLevelNum {
 		get { return selectedLevel; }
 		set { selectedLevel = value; }
-	}
-	
-	public int f {
-		get { return unlockLevelNum; }
-	}
-	
-	public int carSlots {
-		get { return playerLevel; }
 	}
 	
 	public int level {

@@ -88,16 +88,16 @@ public class career_race_menu : MonoBehaviour {
 		
 		
 		if(isQuick){
-			currentTracker=userMan.b;
+			currentTracker=userMan.levelNumber;
 			newPos.x=(float)xValues[currentTracker];
 			// The strip moves opposite to the item so the chosen one ends up at the origin.
 			newPos.x=-newPos.x;				// set up creep on menu
 		}else {
-			currentTracker=userMan.B;
+			currentTracker=userMan.currentLevelNumber;
 			newPos.x=(float)xValues[currentTracker];
 			newPos.x=-newPos.x;		
 			
-			int unlockCheck=userMan.f;
+			int unlockCheck=userMan.unlockLevelNum;
 			int progCheck=userMan.GetProgress();
 			trackLabel.text="One more track to go!"+unlockCheck+" / "+progCheck;
 			
@@ -190,18 +190,18 @@ public class career_race_menu : MonoBehaviour {
 			
 			bool hasUnlock=false;
 			Debug.Log("Tracker is "+currentTracker);
-			// Quick race needs the track unlocked; career needs carSlots to reach the level
+			// Quick race needs the track unlocked; career needs playerLevel to reach the level
 			// number.
 			if(isQuick){
-				userMan.b=currentTracker;
+				userMan.levelNumber=currentTracker;
 				if(userMan.isTrackUnlocked(item.level-1)){
 					hasUnlock=true;
 				}
 				
 				
 			} else{
-				userMan.B=currentTracker;
-				if(userMan.carSlots >= item.level){
+				userMan.currentLevelNumber=currentTracker;
+				if(userMan.playerLevel >= item.level){
 					hasUnlock=true;
 				}
 				

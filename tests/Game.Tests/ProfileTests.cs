@@ -172,7 +172,7 @@ public class ProfileTests
 		Key(Submit);
 		Engine.Run(2.5f);
 		Assert.Equal("obnotro_main_level_select", Application.loadedLevelName);
-		Assert.Equal(1, user.B);
+		Assert.Equal(1, user.currentLevelNumber);
 
 		Steer(-1f);
 		Key(Submit);
@@ -206,7 +206,7 @@ public class ProfileTests
 		Engine.Run(1.5f);
 		Steer(-1f);
 		Key(Submit);
-		Assert.Equal(2, Play.Find<UserManager>().b);
+		Assert.Equal(2, Play.Find<UserManager>().levelNumber);
 		Key(Back);
 		Engine.Run(2.1f);
 		Assert.Equal("mainMenu", Application.loadedLevelName);

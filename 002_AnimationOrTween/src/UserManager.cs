@@ -51,7 +51,7 @@ public class UserManager : MonoBehaviour {
 	/// Whether the end screen (EndRecord) was shown for full career progress; saved with the slot.
 	/// </summary>
 	[NonSerialized]
-	public bool byk;
+	public bool endRecordShown;
 	
 	// The last race's result, told by levelManager.tellUser.
 	[NonSerialized]
@@ -323,7 +323,7 @@ public class UserManager : MonoBehaviour {
 		unlockLevelNum = 3;
 		
 		currentCareerLevel = 0;
-		byk = false;
+		endRecordShown = false;
 		resetTimes();
 		
 		PlayerPrefs.SetString("_UserName_"+uS, userName);
@@ -406,7 +406,7 @@ public class UserManager : MonoBehaviour {
 			currentLevelNumber = PlayerPrefs.GetInt("_CurrentLevelNumber_"+slotNum);
 			levelNumber = PlayerPrefs.GetInt("_TrackNumber_"+slotNum);
 			currentCareerLevel = PlayerPrefs.GetInt("_CurrentCareerLevel_"+slotNum);
-			byk = PlayerPrefs.GetInt("_EndRecord_"+slotNum) == 1;
+			endRecordShown = PlayerPrefs.GetInt("_EndRecord_"+slotNum) == 1;
 			
 			int tempFakeTouch = PlayerPrefs.GetInt("_FakeTouch_"+slotNum);
 			if(tempFakeTouch == 1){
@@ -464,7 +464,7 @@ public class UserManager : MonoBehaviour {
 		PlayerPrefs.SetInt("_CurrentLevelNumber_"+uS, currentLevelNumber);
 		PlayerPrefs.SetInt("_TrackNumber_"+uS, levelNumber);
 		PlayerPrefs.SetInt("_CurrentCareerLevel_"+uS, currentCareerLevel);
-		PlayerPrefs.SetInt("_EndRecord_"+uS, byk ? 1 : 0);
+		PlayerPrefs.SetInt("_EndRecord_"+uS, endRecordShown ? 1 : 0);
 		
 		if(fakeTouchTest){
 			PlayerPrefs.SetInt("_FakeTouch_"+uS, 1);

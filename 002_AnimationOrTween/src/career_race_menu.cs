@@ -102,12 +102,12 @@ public class career_race_menu : MonoBehaviour {
 			trackLabel.text="One more track to go!"+unlockCheck+" / "+progCheck;
 			
 			
-			// Reaching full progress shows the end screen once; the byk flag is saved so it won't
+			// Reaching full progress shows the end screen once; the endRecordShown flag is saved so it won't
 			// repeat.
-			if(progCheck >= 100 && !userMan.byk){
+			if(progCheck >= 100 && !userMan.endRecordShown){
 				
 				Application.LoadLevel("EndRecord");
-				userMan.byk=true;
+				userMan.endRecordShown=true;
 				userMan.updateFile();
 				
 			}

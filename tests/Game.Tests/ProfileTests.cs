@@ -239,7 +239,7 @@ public class ProfileTests
 		Assert.Equal("EndRecord", Application.loadedLevelName);
 
 		NextRun("obnotro_main_level_select");
-		Assert.True(Play.Find<UserManager>().byk);
+		Assert.True(Play.Find<UserManager>().endRecordShown);
 		Assert.Equal("obnotro_main_level_select", Application.loadedLevelName);
 	}
 }

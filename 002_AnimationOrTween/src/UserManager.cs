@@ -337,8 +337,7 @@ public class UserManager : MonoBehaviour {
 		PlayerPrefs.SetInt("_NumCarsAvail_"+uS, unlockedCars.Count);
 		
 		for(int i = 0; i < unlockedCars.Count; i++){
-			int k;
-			k = (int)unlockedCars[i];
+			int k = (int)unlockedCars[i];
 			PlayerPrefs.SetInt("_UnlockedCarData_"+uS+"_"+i, k);
 		}
 		
@@ -348,8 +347,7 @@ public class UserManager : MonoBehaviour {
 		levelNumber = 0;
 		homeTrack = 0;
 		for(int i = 0; i < unlockedTracks.Count; i++){
-			int k;
-			k = (int)unlockedTracks[i];
+			int k = (int)unlockedTracks[i];
 			PlayerPrefs.SetInt("_UnlockedTrackData_"+uS+"_"+i, k);
 		}
 		
@@ -441,8 +439,7 @@ public class UserManager : MonoBehaviour {
 		if(unlockedCars != null){
 			PlayerPrefs.SetInt("_NumCarsAvail_"+uS, unlockedCars.Count);
 			for(int i = 0; i < unlockedCars.Count; i++){
-				int k;
-				k = (int)unlockedCars[i];
+				int k = (int)unlockedCars[i];
 				PlayerPrefs.SetInt("_UnlockedCarData_"+uS+"_"+i, k);
 				
 			}
@@ -454,8 +451,7 @@ public class UserManager : MonoBehaviour {
 			PlayerPrefs.SetInt("_NumTracksAvail_"+uS, unlockedTracks.Count);
 			
 			for(int i = 0; i < unlockedTracks.Count; i++){
-				int k;
-				k = (int)unlockedTracks[i];
+				int k = (int)unlockedTracks[i];
 				PlayerPrefs.SetInt("_UnlockedTrackData_"+uS+"_"+i, k);
 			}
 		}

@@ -61,10 +61,9 @@ public static class Helper
 	public const string PARAMETER28 = "playerlevel";
 
 	/// <summary>
-	/// levelLoader: the parent object of the menu items, the items' component and its logs.
+	/// levelLoader: the parent object of the menu items and its logs.
 	/// </summary>
 	public const string PARAMETER_LEVELITEMS = "LevelItems";
-	public const string PARAMETER29 = "level_menu_item";
 	public const string PARAMETER_PARSELEVELS = "Parsing levels, quick play: ";
 	public const string PARAMETER_ITEMSLOADED = "Levels loaded: ";
 

@@ -215,7 +215,7 @@ public class levelLoader : MonoBehaviour
 					
 					// If the prefab lacks the named component, this yields null and the next line
 					// throws.
-					level_menu_item loader = (level_menu_item) theInstantiation.GetComponent(Helper.PARAMETER29);
+					level_menu_item loader = (level_menu_item) theInstantiation.GetComponent(typeof(level_menu_item));
 					
 					loader.matchingID = levelCount;
 					loader.filename = level_filename;

@@ -67,7 +67,7 @@ public static partial class Scenes
 		if (GameObject.Find("UserManager") == null)
 		{
 			Object.Instantiate(Resources.Load("FrontEnd/RaceManagers")).name = "UserManager";
-			Object.Instantiate(Resources.Load("FrontEnd/LevelManager")).name = Helper.PARAMETER30;
+			Object.Instantiate(Resources.Load("FrontEnd/LevelManager")).name = Helper.PARAMETER_PREDATACONTROLLER;
 		}
 		MainCamera();
 		FrontEndInput();

@@ -121,7 +121,7 @@ public static partial class Scenes
 	// picker picks it from the items the level loader makes.
 	static void RacePersistentManagers(string scene)
 	{
-		if (GameObject.Find(Helper.PARAMETER30) != null)
+		if (GameObject.Find(Helper.PARAMETER_PREDATACONTROLLER) != null)
 			return;
 		GameObject userGo = (GameObject)Object.Instantiate(Resources.Load("FrontEnd/RaceManagers"));
 		userGo.name = "UserManager";

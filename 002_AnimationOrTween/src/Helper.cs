@@ -11,33 +11,33 @@ public static class Helper
 	public const string PARAMETER_ONLANGUAGESELECTION = "OnLanguageSelection";
 
 	/// <summary>
-	/// Difficulty names 0-6 of a level menu item. PARAMETER7 is also the one-character pad of the
+	/// Difficulty names 0-6 of a level menu item. PARAMETER_ZERO is also the one-character pad of the
 	/// item's time text, so it is "0".
 	/// </summary>
-	public const string PARAMETER1 = "Novice";
-	public const string PARAMETER2 = "Easy";
-	public const string PARAMETER3 = "Medium";
-	public const string PARAMETER4 = "Hard";
-	public const string PARAMETER5 = "Expert";
-	public const string PARAMETER6 = "Insane";
-	public const string PARAMETER7 = "0";
+	public const string PARAMETER_NOVICE = "Novice";
+	public const string PARAMETER_EASY = "Easy";
+	public const string PARAMETER_MEDIUM = "Medium";
+	public const string PARAMETER_HARD = "Hard";
+	public const string PARAMETER_EXPERT = "Expert";
+	public const string PARAMETER_INSANE = "Insane";
+	public const string PARAMETER_ZERO = "0";
 
 	/// <summary>
 	/// Pieces of a level menu item's label: name, difficulty, laps and best time.
 	/// </summary>
-	public const string PARAMETER8 = "\n";
-	public const string PARAMETER9 = "  Laps: ";
-	public const string PARAMETER10 = "  Best: ";
-	public const string PARAMETER11 = ":";
-	public const string PARAMETER12 = "--:--:--";
+	public const string PARAMETER_NEWLINE = "\n";
+	public const string PARAMETER_LAPS_TEXT = "  Laps: ";
+	public const string PARAMETER_BEST_TEXT = "  Best: ";
+	public const string PARAMETER_COLON = ":";
+	public const string PARAMETER_NOTIME = "--:--:--";
 
 	/// <summary>
 	/// Medal sprite names for places 1-3, and the item's place logs.
 	/// </summary>
-	public const string PARAMETER13 = "1st";
+	public const string PARAMETER_1ST = "1st";
 	public const string PARAMETER_2ND = "2nd";
 	public const string PARAMETER_3RD = "3rd";
-	public const string PARAMETER14 = "No place sprite on this level item";
+	public const string PARAMETER_NOPLACESPRITE = "No place sprite on this level item";
 	public const string PARAMETER_PLACE = "Place: ";
 
 	/// <summary>
@@ -45,20 +45,20 @@ public static class Helper
 	/// </summary>
 	public const string PARAMETER_LEVEL_LIST = "level_list";
 	public const string PARAMETER_LEVEL = "level";
-	public const string PARAMETER15 = "label";
-	public const string PARAMETER16 = "filename";
-	public const string PARAMETER17 = "graphic";
-	public const string PARAMETER18 = "difficulty";
-	public const string PARAMETER19 = "laps";
-	public const string PARAMETER20 = "mousedifficulty";
-	public const string PARAMETER21 = "cars";
-	public const string PARAMETER22 = "car";
-	public const string PARAMETER23 = "startingtimer";
-	public const string PARAMETER24 = "unlocktime";
-	public const string PARAMETER25 = "entryfee";
-	public const string PARAMETER26 = "prizemoney";
-	public const string PARAMETER27 = "place";
-	public const string PARAMETER28 = "playerlevel";
+	public const string PARAMETER_LABEL = "label";
+	public const string PARAMETER_FILENAME = "filename";
+	public const string PARAMETER_GRAPHIC = "graphic";
+	public const string PARAMETER_DIFFICULTY = "difficulty";
+	public const string PARAMETER_LAPS = "laps";
+	public const string PARAMETER_MOUSEDIFFICULTY = "mousedifficulty";
+	public const string PARAMETER_CARS = "cars";
+	public const string PARAMETER_CAR = "car";
+	public const string PARAMETER_STARTINGTIMER = "startingtimer";
+	public const string PARAMETER_UNLOCKTIME = "unlocktime";
+	public const string PARAMETER_ENTRYFEE = "entryfee";
+	public const string PARAMETER_PRIZEMONEY = "prizemoney";
+	public const string PARAMETER_PLACE_TAG = "place";
+	public const string PARAMETER_PLAYERLEVEL = "playerlevel";
 
 	/// <summary>
 	/// levelLoader: the parent object of the menu items and its logs.
@@ -71,15 +71,15 @@ public static class Helper
 	/// levelManager: the persistent object's name (gameController finds it by this name), the
 	/// screenshot path pieces and its logs.
 	/// </summary>
-	public const string PARAMETER30 = "PreDataController";
-	public const string PARAMETER3_1 = "/screenshot_";
-	public const string PARAMETER31 = ".png";
-	public const string PARAMETER32 = "Available car types, quick play: ";
-	public const string PARAMETER34 = "Level cars, quick play: ";
-	public const string PARAMETER35 = ", count: ";
-	public const string PARAMETER36 = "Selecting level";
-	public const string PARAMETER37 = "Level found";
-	public const string PARAMETER38 = "Quick play: ";
-	public const string PARAMETER39 = "Level selected";
-	public const string PARAMETER40 = "The selected level has no filename";
+	public const string PARAMETER_PREDATACONTROLLER = "PreDataController";
+	public const string PARAMETER_SCREENSHOT = "/screenshot_";
+	public const string PARAMETER_PNG = ".png";
+	public const string PARAMETER_AVAILABLECARTYPES = "Available car types, quick play: ";
+	public const string PARAMETER_LEVELCARS = "Level cars, quick play: ";
+	public const string PARAMETER_COUNT = ", count: ";
+	public const string PARAMETER_SELECTINGLEVEL = "Selecting level";
+	public const string PARAMETER_LEVELFOUND = "Level found";
+	public const string PARAMETER_QUICKPLAY = "Quick play: ";
+	public const string PARAMETER_LEVELSELECTED = "Level selected";
+	public const string PARAMETER_NOFILENAME = "The selected level has no filename";
 }

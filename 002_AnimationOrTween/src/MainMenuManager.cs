@@ -85,7 +85,7 @@ public class MainMenuManager : MonoBehaviour {
 			userManager = (UserManager)FindObjectOfType(typeof(UserManager));
 			userManager.saveData();
 			
-			GameObject levelMgr = GameObject.Find(Helper.PARAMETER30);
+			GameObject levelMgr = GameObject.Find(Helper.PARAMETER_PREDATACONTROLLER);
 			if(levelMgr == null){
 				Instantiate(instructionsManager);
 			}

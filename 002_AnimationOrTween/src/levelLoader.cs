@@ -106,53 +106,53 @@ public class levelLoader : MonoBehaviour
 
 					foreach (XmlNode stats in levels)
 					{
-						if (stats.Name == Helper.PARAMETER15)
+						if (stats.Name == Helper.PARAMETER_LABEL)
 						{					
 							sLabel = stats.InnerText;
 						}					
-						if (stats.Name == Helper.PARAMETER16)
+						if (stats.Name == Helper.PARAMETER_FILENAME)
 						{	
 							level_filename = stats.InnerText;
 						}
            
-						if (stats.Name == Helper.PARAMETER17)
+						if (stats.Name == Helper.PARAMETER_GRAPHIC)
 						{					
 							graphicNameHolder = stats.InnerText;
 						}		
 
-						if (stats.Name == Helper.PARAMETER18)
+						if (stats.Name == Helper.PARAMETER_DIFFICULTY)
 						{					
 							// Convert.ToInt16 throws on non-numeric text or values outside
 							// -32768..32767, which stops the whole parse.
 							difficulty = Convert.ToInt16(stats.InnerText);
 						}												
-						if (stats.Name == Helper.PARAMETER19)
+						if (stats.Name == Helper.PARAMETER_LAPS)
 						{					
 							totalLaps = Convert.ToInt16(stats.InnerText);
 						}
 											
-						if (stats.Name == Helper.PARAMETER20)
+						if (stats.Name == Helper.PARAMETER_MOUSEDIFFICULTY)
 						{					
 							blm_mousediff = Convert.ToInt16(stats.InnerText);
 						}
 						
-						if (stats.Name == Helper.PARAMETER21)
+						if (stats.Name == Helper.PARAMETER_CARS)
 						{					
 							foreach (XmlNode carname in stats)
 							{
-								if(carname.Name == Helper.PARAMETER22)
+								if(carname.Name == Helper.PARAMETER_CAR)
 								{
 									availableCars.Add(Convert.ToInt16(carname.InnerText));
 								}
 							}
 						}
 
-						if (stats.Name == Helper.PARAMETER23)
+						if (stats.Name == Helper.PARAMETER_STARTINGTIMER)
 						{					
 							startingTimer = Convert.ToInt16(stats.InnerText);
 						}
 
-						if(stats.Name == Helper.PARAMETER24)
+						if(stats.Name == Helper.PARAMETER_UNLOCKTIME)
 						{					
 							hasUnlocked = true;
 							unlockTime = Convert.ToInt16(stats.InnerText);
@@ -160,22 +160,22 @@ public class levelLoader : MonoBehaviour
 
 						// This tag stores the amount negated. If both money tags appear, the later
 						// one wins.
-						if(stats.Name == Helper.PARAMETER25)
+						if(stats.Name == Helper.PARAMETER_ENTRYFEE)
 						{
 							prizeMoney = -Convert.ToSingle(stats.InnerText);
 						}
 
-						if(stats.Name == Helper.PARAMETER26)
+						if(stats.Name == Helper.PARAMETER_PRIZEMONEY)
 						{
 							prizeMoney = Convert.ToSingle(stats.InnerText);
 						}
 
-						if(stats.Name == Helper.PARAMETER27)
+						if(stats.Name == Helper.PARAMETER_PLACE_TAG)
 						{
 							Place = Convert.ToInt16(stats.InnerText);
 						}
 
-						if(stats.Name == Helper.PARAMETER28)
+						if(stats.Name == Helper.PARAMETER_PLAYERLEVEL)
 						{
 							playerLevel = Convert.ToInt16(stats.InnerText);
 						}

@@ -71,7 +71,7 @@ public class levelManager : MonoBehaviour {
 
     public void Init()
     {
-        this.gameObject.name = Helper.PARAMETER30;
+        this.gameObject.name = Helper.PARAMETER_PREDATACONTROLLER;
 
         // Renamed to a fixed name and kept across scene loads.
         DontDestroyOnLoad(this.transform.gameObject);
@@ -85,7 +85,7 @@ public class levelManager : MonoBehaviour {
             shotCounter++;
             // F1 saves numbered screenshots under the data path. The counter starts at zero for
             // each instance, so names repeat between runs.
-            saveName= Application.dataPath + Helper.PARAMETER3_1 + shotCounter.ToString() + Helper.PARAMETER31;
+            saveName= Application.dataPath + Helper.PARAMETER_SCREENSHOT + shotCounter.ToString() + Helper.PARAMETER_PNG;
 
             Application.CaptureScreenshot(saveName);
         }
@@ -127,7 +127,7 @@ public class levelManager : MonoBehaviour {
 
     public ArrayList GetAvailableCarTypes()
     {
-        Debug.Log(Helper.PARAMETER32 + isQuickPlay);
+        Debug.Log(Helper.PARAMETER_AVAILABLECARTYPES + isQuickPlay);
 		// Quick play takes its cars from the user. Career returns the level's list, which
 		// selectLevel or hasDoneInit must have set first.
 		if(isQuickPlay)
@@ -136,16 +136,16 @@ public class levelManager : MonoBehaviour {
 		}
 		else
 		{		
-			Debug.Log(Helper.PARAMETER34 + isQuickPlay + Helper.PARAMETER35 + availableCars.Count);
+			Debug.Log(Helper.PARAMETER_LEVELCARS + isQuickPlay + Helper.PARAMETER_COUNT + availableCars.Count);
 			return availableCars;
 		}
     }
 
     public void selectLevel(int levelID)
     {
-        Debug.Log(Helper.PARAMETER36);
+        Debug.Log(Helper.PARAMETER_SELECTINGLEVEL);
         theLevel = theLoader.getLevel(levelID);
-        Debug.Log(Helper.PARAMETER37);
+        Debug.Log(Helper.PARAMETER_LEVELFOUND);
 
         // Throws if the lookup returned null. Place and playerLevel are not copied.
         level_ID = theLevel.matchingID;
@@ -162,9 +162,9 @@ public class levelManager : MonoBehaviour {
         isQuickPlay = theLevel.isQuickPlay;
 		prizeMoney  = theLevel.prizeMoney;
 
-        Debug.Log(Helper.PARAMETER38 + theLevel.isQuickPlay);
+        Debug.Log(Helper.PARAMETER_QUICKPLAY + theLevel.isQuickPlay);
         
-        Debug.Log(Helper.PARAMETER39);
+        Debug.Log(Helper.PARAMETER_LEVELSELECTED);
     }
 
     public string getFilename(int whichID)
@@ -173,7 +173,7 @@ public class levelManager : MonoBehaviour {
         // A null filename is logged but still returned.
         if(level_filename == null)
         {
-            Debug.LogError(Helper.PARAMETER40);
+            Debug.LogError(Helper.PARAMETER_NOFILENAME);
         }
         return level_filename; 
     }

@@ -72,25 +72,25 @@ public class level_menu_item : MonoBehaviour
 		switch (difficulty)
 		{
 			case 0:
-				formattedName= Helper.PARAMETER1 ;
+				formattedName= Helper.PARAMETER_NOVICE ;
 				break;
 			case 1:
-				formattedName= Helper.PARAMETER2 ;
+				formattedName= Helper.PARAMETER_EASY ;
 				break;
 			case 2:
-				formattedName= Helper.PARAMETER3 ;
+				formattedName= Helper.PARAMETER_MEDIUM ;
 				break;
 			case 3:
-				formattedName= Helper.PARAMETER4 ;
+				formattedName= Helper.PARAMETER_HARD ;
 				break;
 			case 4:
-				formattedName= Helper.PARAMETER5 ;
+				formattedName= Helper.PARAMETER_EXPERT ;
 				break;
 			case 5:
-				formattedName= Helper.PARAMETER6 ;
+				formattedName= Helper.PARAMETER_INSANE ;
 				break;
 			case 6:
-				formattedName= Helper.PARAMETER7 ;
+				formattedName= Helper.PARAMETER_ZERO ;
 				break;
 			default: break;
 		}
@@ -98,7 +98,7 @@ public class level_menu_item : MonoBehaviour
 
 		if (tex_Label != null)
 		{
-			tex_Label.text = label + Helper.PARAMETER8 + formattedName + Helper.PARAMETER9 + totalLaps + Helper.PARAMETER10 + GetFormattedTime (bestTime);
+			tex_Label.text = label + Helper.PARAMETER_NEWLINE + formattedName + Helper.PARAMETER_LAPS_TEXT + totalLaps + Helper.PARAMETER_BEST_TEXT + GetFormattedTime (bestTime);
 		}
 	}
 
@@ -116,40 +116,40 @@ public class level_menu_item : MonoBehaviour
 		tinyseconds = ((int)(finalTime * 100)) % 100;
 		convertToString = seconds;
 		ss = convertToString.ToString();
-		// A single-digit part gets Helper.PARAMETER7 prepended, making it two characters.
+		// A single-digit part gets Helper.PARAMETER_ZERO prepended, making it two characters.
 		if(ss.Length < 2)
 		{
-			ss = Helper.PARAMETER7 + ss;
+			ss = Helper.PARAMETER_ZERO + ss;
 		}
 		convertToString = minutes;
 		mm = convertToString.ToString();
 		if(mm.Length < 2)
 		{
-			mm = Helper.PARAMETER7 + mm;
+			mm = Helper.PARAMETER_ZERO + mm;
 		}
 		
 		convertToString = hours;
 		hh = convertToString.ToString();
 		if(hh.Length < 2)
 		{
-			hh = Helper.PARAMETER7 + hh;
+			hh = Helper.PARAMETER_ZERO + hh;
 		}
 
 		convertToString = tinyseconds;
 		ts = convertToString.ToString();
 		if(ts.Length < 2)
 		{
-			ts = Helper.PARAMETER7 + ts;
+			ts = Helper.PARAMETER_ZERO + ts;
 		}
 
-		stringHolder = mm + Helper.PARAMETER11 + ss + Helper.PARAMETER11 + ts;
+		stringHolder = mm + Helper.PARAMETER_COLON + ss + Helper.PARAMETER_COLON + ts;
 
 		
-		// When minutes, seconds and hundredths are all zero (never raced), Helper.PARAMETER12 is
+		// When minutes, seconds and hundredths are all zero (never raced), Helper.PARAMETER_NOTIME is
 		// returned in place of the time.
 		if (minutes == 0 && seconds == 0 && tinyseconds == 0)
 		{
-			stringHolder= Helper.PARAMETER12;
+			stringHolder= Helper.PARAMETER_NOTIME;
 		}
 		
 		return stringHolder;
@@ -178,13 +178,13 @@ public class level_menu_item : MonoBehaviour
 	public void setPlace(int whichPlace)
 	{
 		placeArray = new ArrayList();
-		placeArray.Add(Helper.PARAMETER13);
+		placeArray.Add(Helper.PARAMETER_1ST);
 		placeArray.Add(Helper.PARAMETER_2ND);
 		placeArray.Add(Helper.PARAMETER_3RD);
 
 		if(tex_Place == null)
 		{
-			Debug.Log(Helper.PARAMETER14);
+			Debug.Log(Helper.PARAMETER_NOPLACESPRITE);
 			return;
 		}
 		else

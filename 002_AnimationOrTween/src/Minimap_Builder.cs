@@ -89,11 +89,11 @@ public class Minimap_Builder : MonoBehaviour {
 		/// Create a game object to use as container
 		if(mNewRoute == null){
 			mNewRoute = new GameObject(mMeshName);
-			mNewRoute.AddComponent(Minotro.mMeshFilter);
+			mNewRoute.AddComponent(typeof(MeshFilter));
 			mNewRoute.AddComponent<MeshRenderer>();
 			
 			// Add a collider
-			mNewRoute.AddComponent(Minotro.mBoxCollider);
+			mNewRoute.AddComponent(typeof(BoxCollider));
 			
 		}else{
 			return;
@@ -175,12 +175,12 @@ public class Minimap_Builder : MonoBehaviour {
 		mMesh.RecalculateNormals();
 		
 		/// Add the mesh to the gameobject
-		MeshFilter mMeshFilter = (MeshFilter)mNewRoute.GetComponent(Minotro.mMeshFilter);
+		MeshFilter mMeshFilter = (MeshFilter)mNewRoute.GetComponent(typeof(MeshFilter));
 		mMeshFilter.mesh = mMesh;
 		
 		/// Add a collider to the mesh
 		if(mUseMoreComponents){
-			mNewRoute.AddComponent(Minotro.mMeshCollider);
+			mNewRoute.AddComponent(typeof(MeshCollider));
 		}
 		
 		/// White layer fix

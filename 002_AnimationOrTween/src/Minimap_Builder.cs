@@ -73,8 +73,7 @@ public class Minimap_Builder : MonoBehaviour {
 		
 		// Fit waypoints onto ground using a raycast
 		if(mUseAdvancedMinimap){
-			RaycastHit hit;
-			hit = new RaycastHit();
+			RaycastHit hit = new RaycastHit();
 			
 			// Fit all nodes onto ground
 			foreach(Transform mTT in mWaypoints){

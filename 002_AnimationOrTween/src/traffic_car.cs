@@ -16,14 +16,14 @@ public class traffic_car : MonoBehaviour {
 	private Transform myTrans;
 	private GameObject myGameObject;
 	
-        private RaycastHit hit2;
+        private RaycastHit groundHit;
         private Vector3 oldCarPos3;
         private Rigidbody rbody;
         private LayerMask lmask;
         private Vector3 down;
 	private iMove aVehMove;
 	private Vector3 posStore;
-	private bool cultivate = false;
+	private bool crashHandled = false;
 	
 	private traffic_manager trafManRef;
 	
@@ -56,15 +56,15 @@ public class traffic_car : MonoBehaviour {
         {
             // Casts from 3 units above along down for up to 200 units; with no hit, the transform
             // is left as it is this frame.
-            if (Physics.Raycast(myTrans.position + down * 3, -down, out hit2, 200, lmask))
+            if (Physics.Raycast(myTrans.position + down * 3, -down, out groundHit, 200, lmask))
             {
 
 		oldCarPos3 = myTrans.position;
 		// The car sits 0.3 below the hit point.
-		oldCarPos3.y = hit2.point.y - 0.3f;
+		oldCarPos3.y = groundHit.point.y - 0.3f;
 		myTrans.position = oldCarPos3;
 
-		Quaternion q = 	Quaternion.FromToRotation(Vector3.up, hit2.normal);
+		Quaternion q = 	Quaternion.FromToRotation(Vector3.up, groundHit.normal);
 		// Keeps only yaw, then tilts that onto the ground normal.
 		myTrans.rotation =  Quaternion.Euler(0.0f, myTrans.eulerAngles.y, 0.0f);
 		myTrans.rotation  = q *  myTrans.rotation;
@@ -114,10 +114,10 @@ public class traffic_car : MonoBehaviour {
 	void OnCollisionEnter (Collision collision){
 
 		if(collision.collider.gameObject.layer == 10){
-			// cultivate limits this to one run; nothing here resets it.
-			if(!cultivate){
+			// crashHandled limits this to one run; nothing here resets it.
+			if(!crashHandled){
                 myGameObject.SendMessage(jg.fL());
-                cultivate = true;
+                crashHandled = true;
 
 			eTran = PoolManager.Pools[jg.eL()].Spawn(explosionPre);
 			eTran.position =  myTrans.position ;
@@ -144,7 +144,7 @@ public class traffic_car : MonoBehaviour {
 			// at the averaged contact point.
 			eTran.rigidbody.AddForceAtPosition((collision.relativeVelocity.normalized) * traffDestroyMultiplier , c_pos, ForceMode.Acceleration);
 			
-			cultivate = true;
+			crashHandled = true;
 		}
 		}
 	}

@@ -32,12 +32,12 @@ public class traffic_manager : MonoBehaviour {
 		// Integer Range(0,50) returns 0-49, so values 25-49 pick the jg.fM() path and the odds are
 		// even.
 		if(UnityEngine.Random.Range(0,50) > 24){
-			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
+			startPrefab.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
 		}else{
-			((Transform)startPrefab).gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
+			startPrefab.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
 		}
 
-		((Transform)startPrefab).SendMessage(jg.fN(), this);
+		startPrefab.SendMessage(jg.fN(), this);
 	}
 	
 	public void RepositionCar(GameObject aGO){

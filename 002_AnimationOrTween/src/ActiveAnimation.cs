@@ -116,9 +116,7 @@ public class ActiveAnimation : IgnoreTimeScale
 				playDirection = (mLastDirection == AnimationOrTween.Direction.Forward) ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward;
 			}
 
-			bool state = string.IsNullOrEmpty(clipName);
-
-			if (state)
+			if (string.IsNullOrEmpty(clipName))
 			{
 				if (!mAnim.isPlaying)
 				{
@@ -165,27 +163,27 @@ public class ActiveAnimation : IgnoreTimeScale
 			NGUITools.SetActive(anim.gameObject, true);
 		}
 
-		ActiveAnimation aa = anim.GetComponent<ActiveAnimation>();
+		ActiveAnimation activeAnim = anim.GetComponent<ActiveAnimation>();
 
-		if (aa != null)
+		if (activeAnim != null)
 		{
-			aa.enabled = true;
+			activeAnim.enabled = true;
 		}
 		else
 		{
-			aa = anim.gameObject.AddComponent<ActiveAnimation>();
+			activeAnim = anim.gameObject.AddComponent<ActiveAnimation>();
 		}
 
-		aa.mAnim = anim;
+		activeAnim.mAnim = anim;
 		// DisableCondition is cast straight to Direction, so the two enums must keep matching
 		// values.
-		aa.mDisableDirection = (AnimationOrTween.Direction)disableCondition;
+		activeAnim.mDisableDirection = (AnimationOrTween.Direction)disableCondition;
 		// Callbacks from an earlier play are cleared; callers set them on the returned instance.
-		aa.eventReceiver = null;
-		aa.callWhenFinished = null;
-		aa.onFinished = null;
-		aa.Play(clipName, playDirection);
-		return aa;
+		activeAnim.eventReceiver = null;
+		activeAnim.callWhenFinished = null;
+		activeAnim.onFinished = null;
+		activeAnim.Play(clipName, playDirection);
+		return activeAnim;
 	}
 
 	public static ActiveAnimation Play(Animation anim, string clipName, AnimationOrTween.Direction playDirection)

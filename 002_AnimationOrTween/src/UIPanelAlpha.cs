@@ -19,7 +19,7 @@ public class UIPanelAlpha : MonoBehaviour
     float[] mAlpha;
 
     public float alpha = 1f;
-    float mAlpha2 = 1f;
+    float mLastAlpha = 1f;
 
     /// <summary>
     /// 当前的状态 1 半透明中
@@ -49,10 +49,10 @@ public class UIPanelAlpha : MonoBehaviour
 
             for (int i = 0, imax = mChildren.Length; i < imax; i++)
                 mAlpha[i] = mChildren[i].alpha;
-			mAlpha2 = Mathf.Clamp01(alpha);
+			mLastAlpha = Mathf.Clamp01(alpha);
 			// Alpha below 0.01 gives 0, anything else 2, so that UpdateAlpha below takes a partly
 			// transparent panel through the state-2 step that turns its colliders and tweens off.
-			state = (mAlpha2 < 0.01f ? 0 : 2);
+			state = (mLastAlpha < 0.01f ? 0 : 2);
             UpdateAlpha();
         }
     }
@@ -65,9 +65,9 @@ public class UIPanelAlpha : MonoBehaviour
     {
         alpha = Mathf.Clamp01(alpha);
 
-        if (mAlpha2 != alpha)
+        if (mLastAlpha != alpha)
         {
-            mAlpha2 = alpha;
+            mLastAlpha = alpha;
             UpdateAlpha();
         }
     }

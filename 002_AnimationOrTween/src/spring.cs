@@ -10,7 +10,7 @@ public class spring : MonoBehaviour {
 	public float Damping; // 0 - 10
 	public float restLength;
 	
-	float time_step;
+	float spring_velocity;
 	
 	public float DT;
 	public float spring_position;
@@ -24,26 +24,26 @@ public class spring : MonoBehaviour {
 	float rk4(float t, float h)
 	{
 	    float position = spring_position;
-	    // time_step holds the velocity here, not a time step.
-	    float vel = time_step;
+	    // spring_velocity holds the velocity here, not a time step.
+	    float vel = spring_velocity;
 	   
 	    float k1x = dx(t,position,vel); float k1v = dv(t,position,vel);
 	    
 	    // The four slopes are sampled at the start, twice at the midpoint and once at the end,
 	    // then weighted 1-2-2-1.
-	    position = spring_position + h/2*k1x; vel = time_step + h/2*k1v;
+	    position = spring_position + h/2*k1x; vel = spring_velocity + h/2*k1v;
 	    float k2x = dx(t,position,vel); float k2v = dv(t,position,vel);
 	    
-	    position = spring_position + h/2*k2x; vel = time_step + h/2*k2v;
+	    position = spring_position + h/2*k2x; vel = spring_velocity + h/2*k2v;
 	    float k3x = dx(t,position,vel); float k3v = dv(t,position,vel);
 	    
-	    position = spring_position + h*k3x; vel = time_step + h*k3v;
+	    position = spring_position + h*k3x; vel = spring_velocity + h*k3v;
 	    float k4x = dx(t,position,vel); float k4v = dv(t,position,vel);
 	
 	    // update the values of x and v using average estimated slopes
 	
 	    spring_position += h/6 * (k1x + 2*k2x + 2*k3x + k4x);
-	    time_step += h/6 * (k1v + 2*k2v + 2*k3v + k4v);
+	    spring_velocity += h/6 * (k1v + 2*k2v + 2*k3v + k4v);
 	
 	    t = t + h;
 
@@ -58,7 +58,7 @@ public class spring : MonoBehaviour {
 	{
 		// Reset starts the spring at rest at position 0 with zero velocity.
 		spring_position = 0;
-		time_step = 0;
+		spring_velocity = 0;
 		
 		DT = 0.02f;
 		if (aTime > 0) { DT = aTime; }

@@ -25,17 +25,17 @@ public class RotatableGuiItem : MonoBehaviour{
 			return;
 		}
 		//draw the overlay
-		GUI.DrawTexture(new Rect((float)(Screen.width/2 + 165), (float)(Screen.height-144), 128,128),overlay);
+		GUI.DrawTexture(new Rect(Screen.width/2 + 165, Screen.height-144, 128,128),overlay);
 		//calculate the pointer positon around the wheel axis
 		Matrix4x4 matrixBackup = GUI.matrix;
 
 		//do rotation centered around wished needle position
-		needlePointerRotationCorrector = new Vector2((float)(Screen.width/2 + 173 + 64), (float)(Screen.height-134 + 64));
+		needlePointerRotationCorrector = new Vector2(Screen.width/2 + 173 + 64, Screen.height-134 + 64);
 		// The -95 degree offset aligns the needle texture with rotationValue zero; the pivot is
 		// the centre of the 128 px needle rect.
 		GUIUtility.RotateAroundPivot(rotationValue -95.0f, needlePointerRotationCorrector);
 		
-		boundingBoxNeedle = new Rect((float)(Screen.width/2 + 173), (float)(Screen.height-134), 128, 128);
+		boundingBoxNeedle = new Rect(Screen.width/2 + 173, Screen.height-134, 128, 128);
 
 		// Lower depth draws this GUI above others.
 		GUI.depth = -6;

@@ -26,7 +26,7 @@ public class fireworker : MonoBehaviour {
 	
 	void launchFirework () {
 		//create a firework at a random position
-		GameObject.Instantiate(firework, new Vector3((float) Random.Range(-25,25), (float) Random.Range(-10,20), (float) Random.Range(1,10)), Quaternion.identity);
+		GameObject.Instantiate(firework, new Vector3(Random.Range(-25,25), Random.Range(-10,20), Random.Range(1,10)), Quaternion.identity);
 		// The float overload includes both ends: 1 to 3.2 seconds.
 		Invoke("launchFirework",Random.Range(1f,3.2f));
 	}

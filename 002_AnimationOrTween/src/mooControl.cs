@@ -11,6 +11,6 @@ public class mooControl : MonoBehaviour {
 		audio.Play();
 		CancelInvoke("moo");
 		// Integer Random.Range excludes 15, so calls come 5 to 14 seconds apart.
-		Invoke("moo", (float)Random.Range(5, 15));
+		Invoke("moo", Random.Range(5, 15));
 	}
 }

@@ -51,9 +51,8 @@ public class MeshCombineUtility {
 		Vector2[] uv1 = new Vector2[vertexcount];
 		int[] triangles = new int[indexcount];
 		int[] triStrip = new int[triStripIndexCount];
-		int offset;
 
-		offset = 0;
+		int offset = 0;
 		foreach (var combine in combines) {
 			if (combine.mesh)
 				Copy(combine.mesh.vertexCount, combine.mesh.vertices, vertices, ref offset, combine.transform);

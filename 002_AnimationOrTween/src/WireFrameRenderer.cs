@@ -117,14 +117,12 @@ public class WireFrameRenderer : MonoBehaviour
 	/// </summary>
 	public void AddLine(Line l)
 	{
-		Line line = l;
-		
 		bool found = lines.Any(_line => {
-			return line == _line;
+			return l == _line;
 		});
 
 		if(!found)
-			lines.Add(line);
+			lines.Add(l);
 	}
 	
 	void OnDestroy()

@@ -20,7 +20,7 @@ public class Waypoints_Controller : MonoBehaviour
     private bool isUpdated = false;
     private Transform bestTrans;
     private Vector3 diff;
-    private float w = 0;
+    private float dist_sqr = 0;
     private bool follow_in_order = true;
     private bool flatten_points = true;
     public int ray_height = 100;
@@ -160,11 +160,11 @@ public class Waypoints_Controller : MonoBehaviour
         {
             currentTrans = (Transform)wp[i];
             diff = (currentTrans.position - aPos);
-            w = diff.sqrMagnitude;
-            if (w < shortestDist_sqr)
+            dist_sqr = diff.sqrMagnitude;
+            if (dist_sqr < shortestDist_sqr)
             {
                 bestTrans = currentTrans;
-                shortestDist_sqr = w;
+                shortestDist_sqr = dist_sqr;
             }
         }
         return bestTrans;
@@ -183,11 +183,11 @@ public class Waypoints_Controller : MonoBehaviour
         {
             currentTrans = (Transform)wp[i];
             diff = (currentTrans.position - aPos);
-            w = diff.sqrMagnitude;
-            if (w < shortestDist_sqr)
+            dist_sqr = diff.sqrMagnitude;
+            if (dist_sqr < shortestDist_sqr)
             {
                 index = i;
-                shortestDist_sqr = w;
+                shortestDist_sqr = dist_sqr;
             }
         }
         return index;

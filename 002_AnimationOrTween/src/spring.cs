@@ -24,7 +24,6 @@ public class spring : MonoBehaviour {
 	float rk4(float t, float h)
 	{
 	    float position = spring_position;
-	    // spring_velocity holds the velocity here, not a time step.
 	    float vel = spring_velocity;
 	   
 	    float k1x = dx(t,position,vel); float k1v = dv(t,position,vel);

@@ -135,8 +135,8 @@ public class traffic_car : MonoBehaviour {
 			    c_nrm += c.normal;
 			}				
 			// Averages contact points, e.g. contacts at (0,0,0) and (2,0,0) give (1,0,0).
-			c_pos /= (float)collision.contacts.Length;
-			c_nrm /= (float)collision.contacts.Length;
+			c_pos /= collision.contacts.Length;
+			c_nrm /= collision.contacts.Length;
 			
 			float DirectionTaken = Vector3.Dot(c_nrm, collision.relativeVelocity.normalized);
 				

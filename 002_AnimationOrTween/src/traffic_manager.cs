@@ -12,7 +12,7 @@ public class traffic_manager : MonoBehaviour {
 	
 	private ArrayList allCars;
 	
-	private Transform startPrefab;
+	private Transform spawnedCar;
 	
 	private Transform oldCarRef;
 	
@@ -26,18 +26,18 @@ public class traffic_manager : MonoBehaviour {
 
 	void InstantiateCar(){
 		
-		startPrefab = PoolManager.Pools[jg.eL()].Spawn(carPre);
+		spawnedCar = PoolManager.Pools[jg.eL()].Spawn(carPre);
 		
-		allCars.Add(startPrefab);
+		allCars.Add(spawnedCar);
 		// Integer Range(0,50) returns 0-49, so values 25-49 pick the jg.fM() path and the odds are
 		// even.
 		if(UnityEngine.Random.Range(0,50) > 24){
-			startPrefab.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
+			spawnedCar.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fM()]);
 		}else{
-			startPrefab.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
+			spawnedCar.gameObject.SendMessage(jg.fl(), WaypointManager.PathByName[jg.fm()]);
 		}
 
-		startPrefab.SendMessage(jg.fN(), this);
+		spawnedCar.SendMessage(jg.fN(), this);
 	}
 	
 	public void RepositionCar(GameObject aGO){
